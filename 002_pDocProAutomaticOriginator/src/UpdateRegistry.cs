@@ -1,0 +1,43 @@
+using Microsoft.Win32;
+using System.Security.Cryptography;
+using System.Management;
+
+namespace pDocProAutomaticOriginator
+{
+    public class UpdateRegistry
+    {
+        /// <summary>
+        /// Opened read-only in the constructor and held for the object's lifetime; stays null when
+        /// the key is absent.
+        /// </summary>
+        RegistryKey _regKey;
+        string rProductPath = string.Empty;
+        public UpdateRegistry()
+        {
+            rProductPath = "Software\\pDoc Pro App Server";
+            _regKey = Registry.LocalMachine.OpenSubKey(rProductPath, false);
+        }
+        /// <summary>
+        /// The key is closed only when the finalizer runs, so the handle lives until garbage
+        /// collection.
+        /// </summary>
+        ~UpdateRegistry()
+        {
+            if (_regKey != null)
+            {
+                _regKey.Close();
+            }
+        }
+        public string GetAuthenticationID()
+        {
+            string authID = string.Empty;
+            if (_regKey != null)
+            {
+                // Returns null, not empty, when the value is missing; a non-string value throws on
+                // the cast.
+                authID = (string)_regKey.GetValue("AuthenticationID");
+            }
+            return authID;
+        }
+    }
+}
