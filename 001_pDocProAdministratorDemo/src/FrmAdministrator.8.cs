@@ -12,8 +12,6 @@ using System.Xml;
 using System.Xml.Linq;
 using log4net;
 using Microsoft.Win32;
-using pDocProHelper.Clients;
-using pDocProHelper.IniFileParser;
 using Topaz;
 
 namespace pDocProAdministratorDemo
@@ -1268,7 +1266,7 @@ namespace pDocProAdministratorDemo
 
         #region ClientNameMatcher
 
-        private sealed class ClientNameMatcher
+        private sealed partial class ClientNameMatcher
         {
             public string clientIdentifier;
 

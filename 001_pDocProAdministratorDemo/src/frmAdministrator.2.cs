@@ -17,7 +17,6 @@ using System.Threading;
 using Topaz.pDocProServerSDK;
 using log4net;
 using log4net.Config;
-using Topaz.pDocProHelper;
 
 
 

@@ -11,7 +11,6 @@ using Microsoft.Win32;
 
 using Topaz.pDocProServerSDK;
 
-using Helpers;
 
 using log4net;
 using log4net.Config;
@@ -689,15 +688,15 @@ namespace pDocProAdministratorDemo
 
                     ClientStatus status = signClient.GetClientStatus(authID);
 
-                    if (status == ClientStatus.available)
+                    if (status == ClientStatus.Available)
                     {
                         ShowMessage(MSG_CLIENT_STATUS_AVAILABLE, false);
                     }
-                    else if (status == ClientStatus.busy)
+                    else if (status == ClientStatus.Busy)
                     {
                         ShowMessage(MSG_CLIENT_STATUS_BUSY, false);
                     }
-                    else if (status == ClientStatus.not_available)
+                    else if (status == ClientStatus.NotAvailable)
                     {
                         ShowMessage(MSG_CLIENT_STATUS_NOT_AVAILABLE, false);
                     }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Topaz.pDocProServerSDK;
 using Microsoft.Win32;
 using System.IO;
-using Topaz.pDocProHelper;
 using log4net;
 using System.Threading;
 using System.Drawing;
@@ -931,7 +930,7 @@ namespace pDocProAdministratorDemo
                 // Reverting raises this event again with an unchanged value, so the check is
                 // skipped that time.
                 ClientStatus clientStatus = signingClient.GetClientStatus(authenID);
-                if (clientStatus == ClientStatus.RUNNING)
+                if (clientStatus == ClientStatus.Busy)
                 {
                     ShowMessage(MSG_DEFAULT_CLIENT_RUNNING, false);
                     cmbDefaultClient.SelectedItem = _prevSelDefaultClient;

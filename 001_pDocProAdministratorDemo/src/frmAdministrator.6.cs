@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using Topaz.pDocProServerSDK;
-using pDocProHelper;
 
 namespace pDocProAdministratorDemo
 {
@@ -153,8 +152,8 @@ namespace pDocProAdministratorDemo
 					// Rows are labelled "friendly (id)". With includeSubItems true,
 					// FindItemWithText also searches sub-items from index 0 and matches on a
 					// prefix.
-					ListViewItem item = lstvwSignClients.FindItemWithText(friendlyName + " (" + clientIdentifier + ")", true, 0);
-					if (item != null)
+					ListViewItem existingItem = lstvwSignClients.FindItemWithText(friendlyName + " (" + clientIdentifier + ")", true, 0);
+					if (existingItem != null)
 					{
 						foreach (ListViewItem Item in lstvwSignClients.Items)
 						{

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using pDocProHelper;
 using Topaz;
 using Topaz.pDocProServerSDK;
 

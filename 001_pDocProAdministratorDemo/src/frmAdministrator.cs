@@ -6,16 +6,9 @@ using System.IO;
 using System.Drawing.Imaging;
 using System.Threading;
 using System.ComponentModel;
-using Topaz.pDocProSDK.Utilities;
 using System.Security.Principal;
-using Topaz.ClientFramework.Platform.pSign.Util;
-using Topaz.ClientFramework.Platform.pSign.Communicator;
-using Topaz.ClientFramework.Platform.pSign;
-using Topaz.ClientFramework.Platform.pSign.Exceptions;
 using System.Net.NetworkInformation;
 using System.Security.AccessControl;
-using Topaz.ClientFramework.Platform.pSign.Misc;
-using pDocProAdministratorDemo.pDocServerSDK.Utilities;
 
 namespace pDocProAdministratorDemo
 {
