@@ -1,0 +1,42 @@
+using System.IO;
+using System.Text;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+
+namespace pDocPro.Tests
+{
+    /// <summary>PDFs made by the tests.</summary>
+    public static class Pdf
+    {
+        /// <summary>Writes a PDF of the given pages, encrypted with the password when one is given.</summary>
+        public static string Create(string path, int pages = 1, string password = null, int permissions = -1)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (FileStream output = new FileStream(path, FileMode.Create))
+            {
+                Document document = new Document(PageSize.A4);
+                PdfWriter writer = PdfWriter.GetInstance(document, output);
+                if (password != null)
+                {
+                    writer.SetEncryption(Encoding.ASCII.GetBytes(password), Encoding.ASCII.GetBytes(password), permissions, PdfWriter.STRENGTH128BITS);
+                }
+                document.Open();
+                for (int page = 1; page <= pages; page++)
+                {
+                    if (page > 1)
+                    {
+                        document.NewPage();
+                    }
+                    document.Add(new Paragraph("Page " + page));
+                }
+                document.Close();
+            }
+            return path;
+        }
+
+        public static PdfReader Open(string path, string password = null)
+        {
+            return password == null ? new PdfReader(path) : new PdfReader(path, Encoding.ASCII.GetBytes(password));
+        }
+    }
+}
