@@ -48,6 +48,14 @@ namespace pDocPro.Tests
             get { return XDocument.Load(ConfigurationFile).Root; }
         }
 
+        /// <summary>Changes ConfigurationData.xml, keeping its encoding.</summary>
+        public static void EditConfiguration(Action<XElement> edit)
+        {
+            XDocument document = XDocument.Load(ConfigurationFile);
+            edit(document.Root);
+            document.Save(ConfigurationFile);
+        }
+
         /// <summary>Starts a device stand-in on a port of its own, which discovery is pointed at.</summary>
         public static SigningClientDevice.Program StartDevice(out int port, params string[] options)
         {

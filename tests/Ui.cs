@@ -36,7 +36,11 @@ namespace pDocPro.Tests
                 timer.Tick += (s, e) => AnswerDialogs();
                 timer.Start();
                 ready.Set();
-                Application.Run();
+                // Application.Exit, which the programs call, ends the loop; the tests go on.
+                while (true)
+                {
+                    Application.Run();
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;

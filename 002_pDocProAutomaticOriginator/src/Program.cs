@@ -240,6 +240,10 @@ namespace pDocProAutomaticOriginator
                 // A message loop with no form keeps the tray icon and its menu alive until
                 // Application.Exit.
                 Application.Run();
+                // The tray icon is removed while the message loop can still take it down; left to
+                // its finalizer, it outlives the display connection under Mono and the process
+                // does not end.
+                _notify.Dispose();
             }
             catch (Exception e)
             {
@@ -1024,7 +1028,7 @@ namespace pDocProAutomaticOriginator
                     while (true)
                     {
                         ClientStatus clientStatus = signingClient.GetClientStatus(_authID);
-                        if (clientStatus == ClientStatus.available)
+                        if (clientStatus == ClientStatus.Available)
                         {
                             // A reachable client puts the monitor back into oldest-first order for
                             // the next tick.
@@ -1123,7 +1127,7 @@ namespace pDocProAutomaticOriginator
                             // The document then goes to SignPDF below without any fields added.
                             break;
                         }
-                        else if (clientStatus == ClientStatus.notAvailable)
+                        else if (clientStatus == ClientStatus.NotAvailable)
                         {
                             index++;
                             if (index >= 4)
@@ -1142,7 +1146,7 @@ namespace pDocProAutomaticOriginator
                             }
                             Thread.Sleep(1000);
                         }
-                        else if (clientStatus == ClientStatus.busy)
+                        else if (clientStatus == ClientStatus.Busy)
                         {
                             _fileCounter++;
                             _byOrder = false;
@@ -1199,7 +1203,7 @@ namespace pDocProAutomaticOriginator
                     while (true)
                     {        
                         ClientStatus clientStatus = signingClient.GetClientStatus(_authID);
-                        if (clientStatus == ClientStatus.notAvailable)
+                        if (clientStatus == ClientStatus.NotAvailable)
                         {
                             index++;
                             if (index >= 4)
@@ -1218,7 +1222,7 @@ namespace pDocProAutomaticOriginator
                             }
                             Thread.Sleep(1000);
                         }
-                        else if (clientStatus == ClientStatus.busy)
+                        else if (clientStatus == ClientStatus.Busy)
                         {
                             _fileCounter++;
                             _byOrder = false;
@@ -1450,11 +1454,11 @@ namespace pDocProAutomaticOriginator
                 // annotating.
                 if (_isSigning)
                 {
-                    signingClient.ClientAction = ClientActionType.forSigning;
+                    signingClient.ClientAction = ClientActionType.Signing;
                 }
                 else
                 {
-                    signingClient.ClientAction = ClientActionType.forAnnotating;
+                    signingClient.ClientAction = ClientActionType.Annotating;
                 }
 
                 // Every failure returns false, whatever the error code. The caller then leaves out
@@ -1594,7 +1598,7 @@ namespace pDocProAutomaticOriginator
                                 // The accepted receipt goes to the client before the local files
                                 // are renamed. A failed receipt is only logged, and the rename and
                                 // print still go ahead.
-                                if (!(_signingClient.SetDocReceiptStatus(_authID, DocReceiptStatus.accepted)))
+                                if (!(_signingClient.SetDocReceiptStatus(_authID, DocReceiptStatus.Accepted)))
                                 {
                                     if (log.IsDebugEnabled)
                                     {

@@ -16,7 +16,6 @@ using log4net;
 using iTextSharp.text.pdf;
 using System.Xml;
 using Topaz.pDocProServerSDK;
-using ceTe.DynamicPDF.Rasterizer;
 using System.Runtime.InteropServices;
 using System.Management;
 using System.Globalization;
