@@ -16,6 +16,7 @@ using iTextSharp.text.pdf;
 using Topaz.pDocProServerSDK;
 
 using pDocAutoFieldsInsert;
+using pDocProAutomaticOriginator;
 
 namespace pDocProOriginatorDemo
 {
@@ -332,7 +333,7 @@ namespace pDocProOriginatorDemo
 
                 ClientStatus clientStatus = _signingClient.GetClientStatus(_authID);
 
-                if (clientStatus == ClientStatus.CLIENTAVAILABLE)
+                if (clientStatus == ClientStatus.Available)
                 {
                     if (isdefaultClient)
                     {
@@ -355,7 +356,7 @@ namespace pDocProOriginatorDemo
                     }
                     lstClients.SelectedItems[0].ForeColor = Color.Black;
                 }
-                else if (clientStatus == ClientStatus.CLIENTNOTAVAILABLE)
+                else if (clientStatus == ClientStatus.NotAvailable)
                 {
                     if (isdefaultClient)
                     {
@@ -378,7 +379,7 @@ namespace pDocProOriginatorDemo
                     }
                     lstClients.SelectedItems[0].ForeColor = Color.Red;
                 }
-                else if (clientStatus == ClientStatus.CLIENTBUSY)
+                else if (clientStatus == ClientStatus.Busy)
                 {
                     if (isdefaultClient)
                     {
@@ -1017,12 +1018,12 @@ namespace pDocProOriginatorDemo
 
                 if (rdoSigning.Checked)
                 {
-                    _signingClient.ClientAction = ClientActionType.SIGN;
+                    _signingClient.ClientAction = ClientActionType.Signing;
                     action = "Signing";
                 }
                 else
                 {
-                    _signingClient.ClientAction = ClientActionType.ANNOTATE;
+                    _signingClient.ClientAction = ClientActionType.Annotating;
                     action = "Annotating";
                 }
                 
@@ -1034,7 +1035,7 @@ namespace pDocProOriginatorDemo
                 if (_enableAutosigInsert)
                 {
                     ClientStatus clientStatus1 = _signingClient.GetClientStatus(_authID);
-                    if (clientStatus1 == ClientStatus.CLIENTAVAILABLE)
+                    if (clientStatus1 == ClientStatus.Available)
                     {
                         #region Auto signature insert
                         
@@ -1166,7 +1167,7 @@ namespace pDocProOriginatorDemo
 
                         #endregion Auto Signature Insert                        
                     }
-                    else if (clientStatus1 == ClientStatus.CLIENTNOTAVAILABLE)
+                    else if (clientStatus1 == ClientStatus.NotAvailable)
                     {
                         if (log.IsDebugEnabled)
                         {
@@ -1176,7 +1177,7 @@ namespace pDocProOriginatorDemo
                         DisplayErrorMessage(MSG_CLIENT_NOT_AVAILABLE);
                         return;
                     }
-                    else if (clientStatus1 == ClientStatus.CLIENTBUSY)
+                    else if (clientStatus1 == ClientStatus.Busy)
                     {
                         if (log.IsDebugEnabled)
                         {
@@ -2720,7 +2721,7 @@ namespace pDocProOriginatorDemo
                             this.Refresh();
                             ClientStatus clientStatus = _signingClient.GetClientStatus(_authID);
                             
-                            if (clientStatus == ClientStatus.CLIENTAVAILABLE)
+                            if (clientStatus == ClientStatus.Available)
                             {
                                 if (_clientInfo[i].ClientIdentifier == _defaultClient)
                                 {
@@ -2733,7 +2734,7 @@ namespace pDocProOriginatorDemo
                                 }
                                 lstClients.Items[j].ForeColor = Color.Black;
                             }
-                            else if (clientStatus == ClientStatus.CLIENTBUSY)
+                            else if (clientStatus == ClientStatus.Busy)
                             {
                                 if (_clientInfo[i].ClientIdentifier == _defaultClient)
                                 {
@@ -2746,7 +2747,7 @@ namespace pDocProOriginatorDemo
                                 }
                                 lstClients.Items[j].ForeColor = Color.Gray;
                             }
-                            else if (clientStatus == ClientStatus.CLIENTNOTAVAILABLE)
+                            else if (clientStatus == ClientStatus.NotAvailable)
                             {
                                 if (_clientInfo[i].ClientIdentifier == _defaultClient)
                                 {
@@ -2965,7 +2966,7 @@ namespace pDocProOriginatorDemo
                                     // The client is told the document was accepted before the file
                                     // is moved. If moving fails, the row turns red, but the
                                     // acceptance has already been sent.
-                                    bool docreceiptStatus = _signingClient.SetDocReceiptStatus(_authID, DocReceiptStatus.SIGNACCEPTED);
+                                    bool docreceiptStatus = _signingClient.SetDocReceiptStatus(_authID, DocReceiptStatus.Accepted);
 
                                     if (!docreceiptStatus)
                                     {
@@ -3120,7 +3121,7 @@ namespace pDocProOriginatorDemo
                                     string selectedClient = GetClientName(_item.Text);
                                     if (selectedClient.ToUpper() == clientIdentifier.ToUpper())
                                     {
-                                        if (clientStatus == ClientStatus.CLIENTAVAILABLE)
+                                        if (clientStatus == ClientStatus.Available)
                                         {
                                             if (log.IsDebugEnabled)
                                             {
@@ -3147,7 +3148,7 @@ namespace pDocProOriginatorDemo
                                             }
                                             _item.ForeColor = Color.Black;
                                         }
-                                        else if (clientStatus == ClientStatus.CLIENTBUSY)
+                                        else if (clientStatus == ClientStatus.Busy)
                                         {
                                             if (log.IsDebugEnabled)
                                             {
@@ -3237,7 +3238,7 @@ namespace pDocProOriginatorDemo
                             {
                                 log.Debug("ORIGINATOR :: UpdateDocSignedList :: Before sending reject status to the Client " + _clientInfo + " for SIGNSUCCESS");
                             }
-                            bool docreceiptStatus = _signingClient.SetDocReceiptStatus(_authID, DocReceiptStatus.SIGNREJECTED);
+                            bool docreceiptStatus = _signingClient.SetDocReceiptStatus(_authID, DocReceiptStatus.Rejected);
 
                             if (!docreceiptStatus)
                             {
@@ -3692,7 +3693,7 @@ namespace pDocProOriginatorDemo
                                     this.Refresh();
                                     ClientStatus clientStatus = _signingClient.GetClientStatus(_authID);
 
-                                    if (clientStatus == ClientStatus.CLIENTAVAILABLE)
+                                    if (clientStatus == ClientStatus.Available)
                                     {
                                         if (lstClients.Items[i].Text.Contains('*'))
                                         {
@@ -3715,7 +3716,7 @@ namespace pDocProOriginatorDemo
                                         }
                                         lstClients.Items[i].ForeColor = Color.Black;
                                     }
-                                    else if (clientStatus == ClientStatus.CLIENTBUSY)
+                                    else if (clientStatus == ClientStatus.Busy)
                                     {
                                         if (lstClients.Items[i].Text.Contains('*'))
                                         {
@@ -3738,7 +3739,7 @@ namespace pDocProOriginatorDemo
                                         }
                                         lstClients.Items[i].ForeColor = Color.Gray;
                                     }
-                                    else if (clientStatus == ClientStatus.CLIENTNOTAVAILABLE)
+                                    else if (clientStatus == ClientStatus.NotAvailable)
                                     {
                                         if (lstClients.Items[i].Text.Contains('*'))
                                         {

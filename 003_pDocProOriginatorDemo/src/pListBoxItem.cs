@@ -1,0 +1,24 @@
+namespace pDocProOriginatorDemo
+{
+    /// <summary>
+    /// An entry of the documents list: the text shown and the full path of the document.
+    /// </summary>
+    public class pListBoxItem
+    {
+        public string _itemValue;
+
+        public string itemText { get; set; }
+
+        public string itemValue
+        {
+            get { return _itemValue; }
+            set { _itemValue = value; }
+        }
+
+        /// <summary>The list box shows this text.</summary>
+        public override string ToString()
+        {
+            return itemText;
+        }
+    }
+}
