@@ -7,23 +7,14 @@ using Xunit;
 namespace pDocPro.Tests
 {
     /// <summary>The Automatic Originator, through its Program class.</summary>
-    public class AutomaticOriginatorTests : IDisposable
+    public class AutomaticOriginatorTests
     {
         private static readonly Type Program = typeof(pDocProAutomaticOriginator.UpdateRegistry).Assembly.GetType("pDocProAutomaticOriginator.Program");
-        private readonly string _parameterFile = Path.Combine(Suite.DataFolder, "DefaultParam.xml");
 
         public AutomaticOriginatorTests()
         {
             Suite.ResetDataFolder();
             Ui.Reset();
-        }
-
-        public void Dispose()
-        {
-            if (File.Exists(_parameterFile + ".saved"))
-            {
-                File.Move(_parameterFile + ".saved", _parameterFile);
-            }
         }
 
         private static void Main()
@@ -47,7 +38,7 @@ namespace pDocPro.Tests
             });
             if (withoutParameterFile)
             {
-                File.Move(_parameterFile, _parameterFile + ".saved");
+                File.Delete(Path.Combine(Suite.DataFolder, "DefaultParam.xml"));
             }
 
             Main();

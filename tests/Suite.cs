@@ -23,16 +23,14 @@ namespace pDocPro.Tests
             }
         }
 
-        /// <summary>Empties the data folder's files and sub-folders as setup leaves them, keeping DefaultParam.xml.</summary>
+        /// <summary>Leaves the data folder as setup does: its folders, empty, and the shipped DefaultParam.xml.</summary>
         public static void ResetDataFolder()
         {
             foreach (string file in Directory.GetFiles(DataFolder))
             {
-                if (Path.GetFileName(file) != "DefaultParam.xml")
-                {
-                    File.Delete(file);
-                }
+                File.Delete(file);
             }
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Suite).Assembly.Location), "DefaultParam.xml"), Path.Combine(DataFolder, "DefaultParam.xml"));
             foreach (string folder in Directory.GetDirectories(DataFolder))
             {
                 Directory.Delete(folder, true);
@@ -54,6 +52,28 @@ namespace pDocPro.Tests
             XDocument document = XDocument.Load(ConfigurationFile);
             edit(document.Root);
             document.Save(ConfigurationFile);
+        }
+
+        /// <summary>Adds a client to ConfigurationData.xml as detection writes it.</summary>
+        public static void AddClient(string identifier, string friendlyName, int port, string timeOut = "10", string checkForExternalDevice = "False")
+        {
+            EditConfiguration(root => root.Element("System").Element("Clients").Add(new XElement("Client",
+                new XElement("Name", identifier), new XElement("FriendlyName", friendlyName), new XElement("PortNumber", port),
+                new XElement("TimeOut", timeOut), new XElement("CheckForExternalDevice", checkForExternalDevice))));
+        }
+
+        /// <summary>Opens a signing session on a device started with "--outcome none", so that it is busy.</summary>
+        public static void MakeBusy(string identifier, int port)
+        {
+            string pdf = Pdf.Create(Path.Combine(Path.GetTempPath(), "Busy" + port + ".pdf"));
+            Topaz.pDocProServerSDK.SigningClient client = new Topaz.pDocProServerSDK.SigningClient();
+            client.SelectClient(new Topaz.pDocProServerSDK.ClientInfo { ClientIdentifier = identifier, PortNumber = port });
+            client.PDFFilePath = pdf;
+            client.ParameterFilePath = Path.Combine(DataFolder, "DefaultParam.xml");
+            if (!client.PushPDF(AuthenticationID))
+            {
+                throw new InvalidOperationException("The device did not take the document: " + client.ErrorCode);
+            }
         }
 
         /// <summary>Starts a device stand-in on a port of its own, which discovery is pointed at.</summary>

@@ -66,6 +66,36 @@ namespace pDocPro.Tests
             return buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
         }
 
+        /// <summary>
+        /// Answers a file, folder or colour dialog as a user who picks the value there does. Null
+        /// for a file dialog, which closes itself, and for any other dialog.
+        /// </summary>
+        public static DialogResult? Pick(Form dialog, object value)
+        {
+            FieldInfo ownerField = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+            object owner = ownerField == null ? null : ownerField.GetValue(dialog);
+            if (owner is FileDialog)
+            {
+                // Typed into the file name box and confirmed with the dialog's own button.
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = (string)value;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).PerformClick();
+                return null;
+            }
+            else if (owner is FolderBrowserDialog)
+            {
+                ((FolderBrowserDialog)owner).SelectedPath = (string)value;
+            }
+            else if (owner is ColorDialog)
+            {
+                ((ColorDialog)owner).Color = (System.Drawing.Color)value;
+            }
+            else
+            {
+                return null;
+            }
+            return DialogResult.OK;
+        }
+
         /// <summary>The texts of the message boxes (and the titles of other dialogs) answered so far.</summary>
         public static string[] Shown
         {

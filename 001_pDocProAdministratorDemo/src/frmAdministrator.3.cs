@@ -372,14 +372,14 @@ namespace pDocProAdministratorDemo
                         // Check for display of a default scrollbar option
                         if (dictHomeScreenData["DisplayScrollBarOption"].ToString() == "1")
                         {
-                            clientHomeScreen.ScrollBarType = ScrollBarOptions.Default;
+                            clientHomeScreen.ScrollBarType = ScrollBarOptions.None;
 
                         }
                         else if (dictHomeScreenData["DisplayScrollBarOption"].ToString() == "2")
                         {
 
-                            clientHomeScreen.ScrollBarType = ScrollBarOptions.None;
-                            // With no scrollbar the width is still set to a fixed 17.
+                            clientHomeScreen.ScrollBarType = ScrollBarOptions.Default;
+                            // The default scrollbar width is a fixed 17.
                             clientHomeScreen.ScrollBarWidth = 17;
                         }
                         else if (dictHomeScreenData["DisplayScrollBarOption"].ToString() == "3")

@@ -583,7 +583,7 @@ namespace pDocProAdministratorDemo
                     if (lstvwSignClients.SelectedItems[0].SubItems.Count > 0)
                     {
                         txtSessionTimeout.Text = lstvwSignClients.SelectedItems[0].SubItems[3].Text;
-                        if (lstvwSignClients.SelectedItems[0].SubItems[3].Text == "True")
+                        if (lstvwSignClients.SelectedItems[0].SubItems[4].Text == "True")
                         {
                             chkCheckForExtDevice.Checked = true;
                         }
@@ -653,7 +653,7 @@ namespace pDocProAdministratorDemo
                         signingPadPresence = "False";
                     }
                     // UpdateClient runs only when one of the two values differs from the row.
-                    if ((signingTimeOut != lstvwSignClients.SelectedItems[0].SubItems[2].Text) || (signingPadPresence != lstvwSignClients.SelectedItems[0].SubItems[3].Text))
+                    if ((signingTimeOut != lstvwSignClients.SelectedItems[0].SubItems[3].Text) || (signingPadPresence != lstvwSignClients.SelectedItems[0].SubItems[4].Text))
                     {
                         string clientID = lstvwSignClients.SelectedItems[0].SubItems[0].Text;
                         // The row is changed before UpdateClient runs and is left changed whatever
@@ -922,7 +922,7 @@ namespace pDocProAdministratorDemo
                     return;
                 }
                 ClientInfo clientInfo = new ClientInfo();
-                clientInfo.ClientIdentifier = _prevSelDefaultClient;
+                clientInfo.ClientIdentifier = GetClientName(_prevSelDefaultClient);
                 clientInfo.PortNumber = int.Parse(portNumber);
                 SigningClient signingClient = new SigningClient();
                 signingClient.SelectClient(clientInfo);
