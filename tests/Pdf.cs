@@ -34,6 +34,29 @@ namespace pDocPro.Tests
             return path;
         }
 
+        /// <summary>Marks the PDF as certified (DocMDP), as a certifying signature does.</summary>
+        public static void Certify(string path)
+        {
+            string certified = path + ".certified";
+            PdfReader reader = new PdfReader(path);
+            using (FileStream output = new FileStream(certified, FileMode.Create))
+            {
+                PdfStamper stamper = new PdfStamper(reader, output);
+                PdfDictionary transform = new PdfDictionary();
+                transform.Put(new PdfName("TransformParams"), new PdfDictionary());
+                ((PdfDictionary)transform.Get(new PdfName("TransformParams"))).Put(PdfName.P, new PdfNumber(1));
+                PdfDictionary docMdp = new PdfDictionary();
+                docMdp.Put(new PdfName("Reference"), new PdfArray(transform));
+                PdfDictionary perms = new PdfDictionary();
+                perms.Put(new PdfName("DocMDP"), docMdp);
+                reader.Catalog.Put(new PdfName("Perms"), perms);
+                stamper.Close();
+            }
+            reader.Close();
+            File.Delete(path);
+            File.Move(certified, path);
+        }
+
         public static PdfReader Open(string path, string password = null)
         {
             return password == null ? new PdfReader(path) : new PdfReader(path, Encoding.ASCII.GetBytes(password));

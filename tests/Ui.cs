@@ -163,6 +163,11 @@ namespace pDocPro.Tests
                         _shown.Add(text);
                     }
                     form.DialogResult = result.Value;
+                    if (form.IsHandleCreated)
+                    {
+                        // A dialog of another thread notices its result when its loop wakes.
+                        form.BeginInvoke((Action)(() => { }));
+                    }
                 }
             }
         }

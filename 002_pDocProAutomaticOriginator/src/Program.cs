@@ -1324,6 +1324,7 @@ namespace pDocProAutomaticOriginator
                     frmpDocOrg._xmlfilePath = xmlfilePath;
                     frmpDocOrg._chkFldDefPath = chkForFldDefPath;
                     frmpDocOrg._enableAutoSignInsert = enableAutosigInsert;
+                    frmpDocOrg._openPwd = _openPassword;
 
                     // The confirmation form is shown from a thread-pool thread, so the timer
                     // thread returns and polling resumes while the operator decides. The form
@@ -1623,7 +1624,7 @@ namespace pDocProAutomaticOriginator
                                 string tempFilePath = Path.GetTempPath() + "\\" + Path.GetFileNameWithoutExtension(outPDFPath) + Environment.TickCount + ".tmp";
                                 File.Copy(outPDFPath, tempFilePath, true);
                                 Thread.Sleep(200);
-                                PrintPDFDocument(tempFilePath, _openPwd);
+                                PrintPDFDocument(tempFilePath, _openPassword);
                             }
                         }
                         catch (Exception ex)

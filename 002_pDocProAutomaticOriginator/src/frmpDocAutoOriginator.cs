@@ -114,7 +114,7 @@ namespace pDocProAutomaticOriginator
         /// </summary>
         private bool _isSigning = true;
         private string _authID;
-        private string _openPwd;
+        public string _openPwd;
         private string _receivedPDFPath;
         private string _sentPDFFileName;
         /// <summary>
