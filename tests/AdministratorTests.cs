@@ -333,7 +333,7 @@ namespace pDocPro.Tests
                 Ui.Post(() => Control<ComboBox>("cmbDefaultClient").SelectedItem = "Desk 2 (127.0.0.2)");
 
                 Assert.True(WaitForMessage("The selected client is busy with serving a request. The default client cannot be changed now."), string.Join(", ", Ui.Shown));
-                Assert.Equal("Desk 1 (127.0.0.1)", Ui.Run(() => Control<ComboBox>("cmbDefaultClient").SelectedItem));
+                Assert.True(Ui.WaitFor(() => (string)Control<ComboBox>("cmbDefaultClient").SelectedItem == "Desk 1 (127.0.0.1)"));
             }
             finally
             {

@@ -41,10 +41,18 @@ namespace pDocPro.Tests
             {
                 timer.Stop();
             }
+            // An operator window still open is closed as after its Confirm button, once it is shown.
             foreach (Form window in Ui.Run(() => Application.OpenForms.Cast<Form>().Where(form => form is pDocProAutomaticOriginator.frmpDocAutoOriginator).ToArray()))
             {
-                Static("_signingClient", null);
-                window.Invoke((Action)(() => window.Dispose()));
+                if (Ui.WaitFor(() => window.IsHandleCreated, 5000))
+                {
+                    window.Invoke((Action)(() =>
+                    {
+                        window.GetType().GetField("_saveClicked", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, true);
+                        window.Close();
+                    }));
+                    Closed(window);
+                }
             }
             foreach (SigningClientDevice.Program device in new[] { _device, _otherDevice })
             {

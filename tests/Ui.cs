@@ -145,14 +145,32 @@ namespace pDocPro.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
+        private static readonly HashSet<Form> _pending = new HashSet<Form>();
+
         private static void AnswerDialogs()
         {
             foreach (Form form in CopyOpenForms())
             {
-                if (!form.Modal || !form.Visible)
+                if (form.Modal && form.Visible && _pending.Add(form))
                 {
-                    continue;
+                    // A dialog of another thread is answered on its own thread, inside its loop,
+                    // without waiting on that thread.
+                    if (form.InvokeRequired)
+                    {
+                        form.BeginInvoke((Action)(() => AnswerDialog(form)));
+                    }
+                    else
+                    {
+                        AnswerDialog(form);
+                    }
                 }
+            }
+        }
+
+        private static void AnswerDialog(Form form)
+        {
+            if (form.Visible && form.DialogResult == DialogResult.None)
+            {
                 FieldInfo textField = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 string text = textField == null ? form.Text : (string)textField.GetValue(form);
                 DialogResult? result = Answer(form, text);
@@ -163,13 +181,9 @@ namespace pDocPro.Tests
                         _shown.Add(text);
                     }
                     form.DialogResult = result.Value;
-                    if (form.IsHandleCreated)
-                    {
-                        // A dialog of another thread notices its result when its loop wakes.
-                        form.BeginInvoke((Action)(() => { }));
-                    }
                 }
             }
+            _invoker.BeginInvoke((Action)(() => _pending.Remove(form)));
         }
 
         private static Form[] CopyOpenForms()
