@@ -68,7 +68,7 @@ namespace pDocProAdministratorDemo
             this.MinimizeBox = false;
             this.Name = "frmMessageBox";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Load += new System.EventHandler(this.frmMessageBox_Load);
             this.ResumeLayout(false);
         }
