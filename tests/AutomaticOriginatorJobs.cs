@@ -265,9 +265,7 @@ namespace pDocPro.Tests
 
             Assert.True(Closed(window));
             Assert.Contains(message, Ui.Shown);
-            Topaz.pDocProServerSDK.SigningClient client = new Topaz.pDocProServerSDK.SigningClient();
-            client.SelectClient(new Topaz.pDocProServerSDK.ClientInfo { ClientIdentifier = "127.0.0.1", PortNumber = _port });
-            Assert.Equal(Topaz.pDocProServerSDK.ClientStatus.Available, client.GetClientStatus(Suite.AuthenticationID));
+            Assert.Equal(Topaz.pDocProServerSDK.ClientStatus.Available, Suite.StatusOf(_port));
         }
 
         private static string Definition(string path, string targetClient)
@@ -350,9 +348,7 @@ namespace pDocPro.Tests
             Assert.True(Ui.WaitFor(() => Ui.Shown.Length == 2), string.Join(" / ", Ui.Shown));
             Assert.Equal(new[] { "There are still files in the monitor folder.  Do you want the Automatic Originator to delete them before closing?",
                 "Closing the Originator will terminate session(s) that is in progress.  Do you wish to continue?" }, Ui.Shown);
-            Topaz.pDocProServerSDK.SigningClient client = new Topaz.pDocProServerSDK.SigningClient();
-            client.SelectClient(new Topaz.pDocProServerSDK.ClientInfo { ClientIdentifier = "127.0.0.1", PortNumber = _port });
-            Assert.True(Ui.WaitFor(() => client.GetClientStatus(Suite.AuthenticationID) == Topaz.pDocProServerSDK.ClientStatus.Available));
+            Assert.True(Ui.WaitFor(() => Suite.StatusOf(_port) == Topaz.pDocProServerSDK.ClientStatus.Available));
             Call("OnProcessExit", null, EventArgs.Empty);
             Assert.Empty(Directory.GetFiles(Monitor));
         }

@@ -471,9 +471,7 @@ namespace pDocPro.Tests
 
             Assert.True(Ui.WaitFor(() => _form.IsDisposed));
             Assert.Contains("Closing the Originator will delete all entries in the Documents History and terminate active sessions that are in progress. Do you wish to continue?", Ui.Shown);
-            Topaz.pDocProServerSDK.SigningClient client = new Topaz.pDocProServerSDK.SigningClient();
-            client.SelectClient(new Topaz.pDocProServerSDK.ClientInfo { ClientIdentifier = "127.0.0.1", PortNumber = _port });
-            Assert.Equal(Topaz.pDocProServerSDK.ClientStatus.Available, client.GetClientStatus(Suite.AuthenticationID));
+            Assert.Equal(Topaz.pDocProServerSDK.ClientStatus.Available, Suite.StatusOf(_port));
         }
     }
 }

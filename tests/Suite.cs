@@ -76,6 +76,14 @@ namespace pDocPro.Tests
             }
         }
 
+        /// <summary>What the device at 127.0.0.1 on this port answers for its status.</summary>
+        public static Topaz.pDocProServerSDK.ClientStatus StatusOf(int port)
+        {
+            Topaz.pDocProServerSDK.SigningClient client = new Topaz.pDocProServerSDK.SigningClient();
+            client.SelectClient(new Topaz.pDocProServerSDK.ClientInfo { ClientIdentifier = "127.0.0.1", PortNumber = port });
+            return client.GetClientStatus(AuthenticationID);
+        }
+
         /// <summary>Starts a device stand-in on a port of its own, which discovery is pointed at.</summary>
         public static SigningClientDevice.Program StartDevice(out int port, params string[] options)
         {
