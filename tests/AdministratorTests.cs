@@ -124,6 +124,7 @@ namespace pDocPro.Tests
                 Assert.Equal("Image Only", Control<ComboBox>("cmbSignPosition").SelectedItem);
                 Assert.StartsWith("Version ", Control<Label>("lblVersion").Text);
                 Assert.True(Control<Label>("lblVersion").Text.Length > "Version ".Length);
+                Assert.StartsWith("Copyright", Control<Label>("lblCopyRight").Text);
             });
             Assert.Empty(Ui.Shown);
         }

@@ -215,6 +215,30 @@ namespace pDocPro.Tests
         }
 
         [Fact]
+        public void ManualConfirmationStoresUnderTheOperatorFields()
+        {
+            Start("1", "1", root =>
+            {
+                root.Element("FileNaming").Element("SelectionOption").Value = "2";
+                root.Element("FileNaming").Element("FirstNameLabel").Value = "First name";
+                root.Element("FileNaming").Element("RoomNumberLabel").Value = "Room";
+            });
+            Drop("Invoice");
+            Form window = Window();
+            Assert.True(ConfirmEnabled(window));
+
+            window.BeginInvoke((Action)(() =>
+            {
+                Ui.Get<TextBox>(window, "txtFirstName").Text = "Ann";
+                Ui.Get<TextBox>(window, "txtRoomNumber").Text = "12";
+                Ui.Get<Button>(window, "btnConfirmSave").PerformClick();
+            }));
+
+            Assert.True(Closed(window));
+            Assert.Matches(@"^Ann-12-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Stored("Ann").Single()));
+        }
+
+        [Fact]
         public void AutoConfirmationStoresWithoutTheOperator()
         {
             Start("2", "1");
@@ -225,15 +249,17 @@ namespace pDocPro.Tests
             Assert.Matches(@"^Invoice-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Stored("Invoice").Single()));
         }
 
-        [Fact]
-        public void ACancelledDocumentIsConfirmedAndNotStored()
+        [Theory]
+        [InlineData("SIGNCANCELLED", "User has tapped the CANCEL button")]
+        [InlineData("SIGNERROR", "An error occurred during the process.")]
+        public void ACancelledOrFailedDocumentIsConfirmedAndNotStored(string outcome, string status)
         {
-            Start("1", "1", "--outcome", "SIGNCANCELLED");
+            Start("1", "1", "--outcome", outcome);
             Drop("Invoice");
             Form window = Window();
             Assert.True(ConfirmEnabled(window));
             Assert.Equal("Confirm Cancel", On(window, () => Ui.Get<Button>(window, "btnConfirmSave").Text));
-            Assert.Equal("User has tapped the CANCEL button", On(window, () => Ui.Get<Label>(window, "lblSigningProcess").Text.Trim()));
+            Assert.True(Ui.WaitFor(() => On(window, () => Ui.Get<Label>(window, "lblSigningProcess").Text.Trim()) == status));
 
             window.BeginInvoke((Action)(() => Ui.Get<Button>(window, "btnConfirmSave").PerformClick()));
 
