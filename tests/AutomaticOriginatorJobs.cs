@@ -166,7 +166,7 @@ namespace pDocPro.Tests
             Drop("Invoice");
             Form window = Window();
             Assert.True(ConfirmEnabled(window));
-            Assert.Equal("User has tapped the DONE button.", On(window, () => Ui.Get<Label>(window, "lblSigningProcess").Text.Trim()));
+            Assert.True(Ui.WaitFor(() => On(window, () => Ui.Get<Label>(window, "lblSigningProcess").Text.Trim()) == "User has tapped the DONE button."));
             bool askedForPages = false;
             Answer((form, text) => (askedForPages |= form is pDocProAutomaticOriginator.PrintForm) ? DialogResult.OK : (DialogResult?)null);
 
@@ -258,7 +258,7 @@ namespace pDocPro.Tests
             Drop("Invoice");
             Form window = Window();
             Assert.True(ConfirmEnabled(window));
-            Assert.Equal("Confirm Cancel", On(window, () => Ui.Get<Button>(window, "btnConfirmSave").Text));
+            Assert.True(Ui.WaitFor(() => On(window, () => Ui.Get<Button>(window, "btnConfirmSave").Text) == "Confirm Cancel"));
             Assert.True(Ui.WaitFor(() => On(window, () => Ui.Get<Label>(window, "lblSigningProcess").Text.Trim()) == status));
 
             window.BeginInvoke((Action)(() => Ui.Get<Button>(window, "btnConfirmSave").PerformClick()));

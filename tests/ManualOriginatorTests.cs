@@ -32,13 +32,15 @@ namespace pDocPro.Tests
 
         public void Dispose()
         {
-            if (_form != null && !_form.IsDisposed)
-            {
-                Ui.Run(() => _form.Dispose());
-            }
+            // The device goes first, so that no message of its sessions reaches a disposed window.
             if (_device != null)
             {
                 _device.Stop();
+                System.Threading.Thread.Sleep(200);
+            }
+            if (_form != null && !_form.IsDisposed)
+            {
+                Ui.Run(() => _form.Dispose());
             }
             Suite.ResetDataFolder();
         }

@@ -12,14 +12,14 @@ namespace pDocPro.Tests
         public static readonly string ConfigurationFile = Path.Combine(DataFolder, "ConfigurationData.xml");
         private static int _nextPort = 5600;
 
-        public static string AuthenticationID
+        /// <summary>The registry's authentication ID, read once: Mono's registry is not safe to read from many threads at once.</summary>
+        public static readonly string AuthenticationID = ReadAuthenticationID();
+
+        private static string ReadAuthenticationID()
         {
-            get
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\pDoc Pro App Server", false))
             {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\pDoc Pro App Server", false))
-                {
-                    return (string)key.GetValue("AuthenticationID");
-                }
+                return (string)key.GetValue("AuthenticationID");
             }
         }
 
@@ -89,10 +89,12 @@ namespace pDocPro.Tests
         {
             port = _nextPort++;
             Environment.SetEnvironmentVariable("PDOC_DISCOVERY_PORTS", port + "-" + port);
-            string[] args = new string[options.Length + 2];
+            string[] args = new string[options.Length + 4];
             options.CopyTo(args, 0);
             args[options.Length] = "--port";
             args[options.Length + 1] = port.ToString();
+            args[options.Length + 2] = "--auth";
+            args[options.Length + 3] = AuthenticationID;
             SigningClientDevice.Program device = new SigningClientDevice.Program(args);
             device.Start();
             return device;
