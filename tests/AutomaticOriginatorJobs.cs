@@ -17,8 +17,6 @@ namespace pDocPro.Tests
     {
         private static readonly Type Program = typeof(pDocProAutomaticOriginator.UpdateRegistry).Assembly.GetType("pDocProAutomaticOriginator.Program");
         private static readonly string Monitor = Path.Combine(Suite.DataFolder, "Monitor");
-        private static readonly string Storage = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "pDoc Pro App Server");
-        private static readonly string Printed = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
         private SigningClientDevice.Program _device;
         private SigningClientDevice.Program _otherDevice;
         private int _port;
@@ -28,9 +26,9 @@ namespace pDocPro.Tests
             Suite.ResetDataFolder();
             Ui.Reset();
             Answer(Ui.Answer);
-            if (Directory.Exists(Storage))
+            if (Directory.Exists(Suite.Storage))
             {
-                Directory.Delete(Storage, true);
+                Directory.Delete(Suite.Storage, true);
             }
         }
 
@@ -124,16 +122,6 @@ namespace pDocPro.Tests
             return Pdf.Create(Path.Combine(Monitor, name + ".pdf"), 2);
         }
 
-        private static string[] Stored(string name)
-        {
-            return Directory.Exists(Storage) ? Directory.GetFiles(Storage, name + "*.pdf") : new string[0];
-        }
-
-        private static int PrintedCount()
-        {
-            return Directory.Exists(Printed) ? Directory.GetFiles(Printed).Length : 0;
-        }
-
         /// <summary>The operator window opened for a document, on its own thread.</summary>
         private static Form Window()
         {
@@ -161,7 +149,7 @@ namespace pDocPro.Tests
         [Fact]
         public void ManualConfirmationStoresUnderTheOperatorTextAndPrintsWithTheDialog()
         {
-            int printed = PrintedCount();
+            int printed = Suite.PrintedCount();
             Start("1", "3", root => root.Element("Operator").Element("DisplayPrintDialog").Value = "1");
             Drop("Invoice");
             Form window = Window();
@@ -177,17 +165,17 @@ namespace pDocPro.Tests
             }));
 
             Assert.True(Closed(window));
-            Assert.Matches(@"^Invoice-Ann-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Stored("Invoice").Single()));
+            Assert.Matches(@"^Invoice-Ann-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Suite.Stored("Invoice").Single()));
             Assert.True(askedForPages);
-            Assert.True(Ui.WaitFor(() => PrintedCount() == printed + 1, 30000), "no PDF printed into " + Printed);
+            Assert.True(Ui.WaitFor(() => Suite.PrintedCount() == printed + 1, 30000), "no PDF printed into " + Suite.Printed);
         }
 
         [Fact]
         public void ManualConfirmationAsksForANewNameWhenTheStoredOneIsTaken()
         {
             Start("1", "1", root => root.Element("FileNaming").Element("AppendDateAndTime").Value = "0");
-            Directory.CreateDirectory(Storage);
-            File.WriteAllText(Path.Combine(Storage, "Invoice-Ann.pdf"), "taken");
+            Directory.CreateDirectory(Suite.Storage);
+            File.WriteAllText(Path.Combine(Suite.Storage, "Invoice-Ann.pdf"), "taken");
             Drop("Invoice");
             Form window = Window();
             Assert.True(ConfirmEnabled(window));
@@ -209,8 +197,8 @@ namespace pDocPro.Tests
             }));
 
             Assert.True(Closed(window));
-            Assert.Equal("taken", File.ReadAllText(Path.Combine(Storage, "Invoice-Ann.pdf")));
-            Assert.True(File.Exists(Path.Combine(Storage, "Invoice-Ann-2.pdf")));
+            Assert.Equal("taken", File.ReadAllText(Path.Combine(Suite.Storage, "Invoice-Ann.pdf")));
+            Assert.True(File.Exists(Path.Combine(Suite.Storage, "Invoice-Ann-2.pdf")));
             Assert.StartsWith("File with the specified name already exists in the storage folder", Ui.Shown.First());
         }
 
@@ -235,7 +223,7 @@ namespace pDocPro.Tests
             }));
 
             Assert.True(Closed(window));
-            Assert.Matches(@"^Ann-12-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Stored("Ann").Single()));
+            Assert.Matches(@"^Ann-12-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Suite.Stored("Ann").Single()));
         }
 
         [Fact]
@@ -246,7 +234,7 @@ namespace pDocPro.Tests
             Form window = Window();
 
             Assert.True(Closed(window));
-            Assert.Matches(@"^Invoice-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Stored("Invoice").Single()));
+            Assert.Matches(@"^Invoice-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Suite.Stored("Invoice").Single()));
         }
 
         [Theory]
@@ -264,7 +252,7 @@ namespace pDocPro.Tests
             window.BeginInvoke((Action)(() => Ui.Get<Button>(window, "btnConfirmSave").PerformClick()));
 
             Assert.True(Closed(window));
-            Assert.Empty(Stored("Invoice"));
+            Assert.Empty(Suite.Stored("Invoice"));
         }
 
         [Theory]
@@ -316,9 +304,9 @@ namespace pDocPro.Tests
             string definition = Definition(Path.Combine(Monitor, "Invoice.XML"), "127.0.0.2");
             Drop("Invoice");
 
-            Assert.True(Ui.WaitFor(() => Stored("Invoice-D").Length == 1, 20000));
+            Assert.True(Ui.WaitFor(() => Suite.Stored("Invoice-D").Length == 1, 20000));
             Assert.True(Directory.Exists(Path.Combine(Suite.DataFolder, "Documents", "Ward (127.0.0.2)")));
-            iTextSharp.text.pdf.PdfReader reader = Pdf.Open(Stored("Invoice-D")[0]);
+            iTextSharp.text.pdf.PdfReader reader = Pdf.Open(Suite.Stored("Invoice-D")[0]);
             Assert.Equal(2f, reader.AcroFields.GetFieldPositions("Signer")[0]);
             reader.Close();
             Assert.False(File.Exists(definition));
@@ -338,8 +326,8 @@ namespace pDocPro.Tests
             });
             Pdf.Create(Path.Combine(Monitor, "Inv_0042.pdf"), 2, "secret");
 
-            Assert.True(Ui.WaitFor(() => Stored("Inv_0042-D").Length == 1, 20000));
-            iTextSharp.text.pdf.PdfReader reader = Pdf.Open(Stored("Inv_0042-D")[0], "secret");
+            Assert.True(Ui.WaitFor(() => Suite.Stored("Inv_0042-D").Length == 1, 20000));
+            iTextSharp.text.pdf.PdfReader reader = Pdf.Open(Suite.Stored("Inv_0042-D")[0], "secret");
             Assert.NotNull(reader.AcroFields.GetFieldPositions("Signer"));
             reader.Close();
             Assert.Equal(new[] { "Open Password" }, Ui.Shown);
@@ -357,7 +345,7 @@ namespace pDocPro.Tests
             System.Threading.Thread.Sleep(7000);
 
             Assert.True(File.Exists(Path.Combine(Monitor, "Invoice.pdf")));
-            Assert.Empty(Stored("Invoice"));
+            Assert.Empty(Suite.Stored("Invoice"));
         }
 
         [Fact]
@@ -404,16 +392,16 @@ namespace pDocPro.Tests
         [Fact]
         public void HeadlessPushesStoresAndPrintsEachDocument()
         {
-            int printed = PrintedCount();
+            int printed = Suite.PrintedCount();
             Start("3", "3");
             Drop("Invoice");
 
-            Assert.True(Ui.WaitFor(() => Stored("Invoice-D").Length == 1, 20000));
-            Assert.Matches(@"^Invoice-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Stored("Invoice")[0]));
+            Assert.True(Ui.WaitFor(() => Suite.Stored("Invoice-D").Length == 1, 20000));
+            Assert.Matches(@"^Invoice-D\d{8}T\d{6}\.pdf$", Path.GetFileName(Suite.Stored("Invoice")[0]));
             string documents = Path.Combine(Suite.DataFolder, "Documents", "Front Desk (127.0.0.1)");
             Assert.Equal(new[] { ".pdf", ".xml" }, Directory.GetFiles(documents).Select(Path.GetExtension).OrderBy(e => e));
             Assert.Empty(Directory.GetFiles(Monitor));
-            Assert.True(Ui.WaitFor(() => PrintedCount() == printed + 1, 30000), "no PDF printed into " + Printed);
+            Assert.True(Ui.WaitFor(() => Suite.PrintedCount() == printed + 1, 30000), "no PDF printed into " + Suite.Printed);
             Assert.Empty(Ui.Shown);
         }
 
@@ -423,7 +411,7 @@ namespace pDocPro.Tests
         [InlineData("1", "Consent", "0", @"^Invoice\.pdf$")]
         public void HeadlessNamesTheStoredDocumentAndNeverPrintsWithOption1(string standardNameOption, string standardName, string appendDateAndTime, string pattern)
         {
-            int printed = PrintedCount();
+            int printed = Suite.PrintedCount();
             Start("3", "1", root =>
             {
                 root.Element("FileNaming").Element("StandardDocNameOption").Value = standardNameOption;
@@ -432,10 +420,10 @@ namespace pDocPro.Tests
             });
             Drop("Invoice");
 
-            Assert.True(Ui.WaitFor(() => Stored("").Any(stored => System.Text.RegularExpressions.Regex.IsMatch(Path.GetFileName(stored), pattern)), 20000),
-                string.Join(", ", Stored("")));
+            Assert.True(Ui.WaitFor(() => Suite.Stored("").Any(stored => System.Text.RegularExpressions.Regex.IsMatch(Path.GetFileName(stored), pattern)), 20000),
+                string.Join(", ", Suite.Stored("")));
             System.Threading.Thread.Sleep(3000);
-            Assert.Equal(printed, PrintedCount());
+            Assert.Equal(printed, Suite.PrintedCount());
         }
 
         [Theory]
@@ -457,7 +445,7 @@ namespace pDocPro.Tests
             System.Threading.Thread.Sleep(6000);
 
             Assert.True(File.Exists(pdf));
-            Assert.Empty(Stored("Invoice"));
+            Assert.Empty(Suite.Stored("Invoice"));
         }
 
         [Theory]

@@ -12,8 +12,6 @@ namespace pDocPro.Tests
     /// <summary>The Manual Originator window, created and shown as its Main does, with device stand-ins on loopback.</summary>
     public class ManualOriginatorTests : IDisposable
     {
-        private static readonly string Storage = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "pDoc Pro App Server");
-        private static readonly string Printed = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
         private readonly string _document = Path.Combine(Suite.DataFolder, "Standard Forms", "Sample Health History Form.pdf");
         private frmOriginator1 _form;
         private SigningClientDevice.Program _device;
@@ -23,9 +21,9 @@ namespace pDocPro.Tests
         {
             Suite.ResetDataFolder();
             Ui.Reset();
-            if (Directory.Exists(Storage))
+            if (Directory.Exists(Suite.Storage))
             {
-                Directory.Delete(Storage, true);
+                Directory.Delete(Suite.Storage, true);
             }
             Pdf.Create(_document, 2);
         }
@@ -120,16 +118,6 @@ namespace pDocPro.Tests
                 Control<TextBox>("txtAddDocName").Text = text;
             });
             Click("btnPushDoc");
-        }
-
-        private static string[] Stored(string name)
-        {
-            return Directory.Exists(Storage) ? Directory.GetFiles(Storage, name + "*.pdf") : new string[0];
-        }
-
-        private static int PrintedCount()
-        {
-            return Directory.Exists(Printed) ? Directory.GetFiles(Printed).Length : 0;
         }
 
         [Fact]
@@ -250,7 +238,7 @@ namespace pDocPro.Tests
         [Fact]
         public void PushForSigningStoresTheSignedDocumentAndPrintsItAfterTheReceipt()
         {
-            int printed = PrintedCount();
+            int printed = Suite.PrintedCount();
             Open(new string[0], root => root.Element("Operator").Element("DocumentPrintOption").Value = "3");
 
             Push("Ann");
@@ -259,9 +247,9 @@ namespace pDocPro.Tests
             Assert.Equal(new[] { "Sample Health History Form", "Desk 1 (127.0.0.1)", "Signing", "Sample Health History Form-Ann" }, History(0).Where((cell, i) => i != 2));
             Assert.True(Ui.WaitFor(() => RowColour(0) == Green, 20000));
             Assert.Matches(@"^Sample Health History Form-Ann-D\d{8}T\d{6}$", History(0)[0]);
-            Assert.True(File.Exists(Path.Combine(Storage, History(0)[0] + ".pdf")));
+            Assert.True(File.Exists(Path.Combine(Suite.Storage, History(0)[0] + ".pdf")));
             Assert.True(Ui.WaitFor(() => Clients()[0] == "Desk 1 (127.0.0.1) (Available)*"));
-            Assert.True(Ui.WaitFor(() => PrintedCount() == printed + 1, 30000), "no PDF printed into " + Printed);
+            Assert.True(Ui.WaitFor(() => Suite.PrintedCount() == printed + 1, 30000), "no PDF printed into " + Suite.Printed);
         }
 
         [Theory]
@@ -362,15 +350,15 @@ namespace pDocPro.Tests
 
             Assert.True(Ui.WaitFor(() => History(0).Length == 5 && RowColour(0) == Red, 20000));
             Assert.Equal("Sample Health History Form " + mark, History(0)[0]);
-            Assert.Empty(Stored(""));
+            Assert.Empty(Suite.Stored(""));
         }
 
         [Fact]
         public void ATakenNameIsReplacedThroughTheFileNameDialog()
         {
             Open(new string[0], root => root.Element("FileNaming").Element("AppendDateAndTime").Value = "0");
-            Directory.CreateDirectory(Storage);
-            File.WriteAllText(Path.Combine(Storage, "Sample Health History Form-Ann.pdf"), "taken");
+            Directory.CreateDirectory(Suite.Storage);
+            File.WriteAllText(Path.Combine(Suite.Storage, "Sample Health History Form-Ann.pdf"), "taken");
             Ui.Answer = (form, text) =>
             {
                 if (form.GetType().Name == "MessageBoxForm")
@@ -386,8 +374,8 @@ namespace pDocPro.Tests
 
             Assert.True(Ui.WaitFor(() => History(0).Length == 5 && RowColour(0) == Green, 20000));
             Assert.Equal("Renamed", History(0)[0]);
-            Assert.True(File.Exists(Path.Combine(Storage, "Renamed.pdf")));
-            Assert.Equal("taken", File.ReadAllText(Path.Combine(Storage, "Sample Health History Form-Ann.pdf")));
+            Assert.True(File.Exists(Path.Combine(Suite.Storage, "Renamed.pdf")));
+            Assert.Equal("taken", File.ReadAllText(Path.Combine(Suite.Storage, "Sample Health History Form-Ann.pdf")));
         }
 
         [Fact]
@@ -400,7 +388,7 @@ namespace pDocPro.Tests
             Push("Ann");
 
             Assert.True(Ui.WaitFor(() => History(0).Length == 5 && RowColour(0) == Green, 20000));
-            iTextSharp.text.pdf.PdfReader reader = Pdf.Open(Path.Combine(Storage, History(0)[0] + ".pdf"));
+            iTextSharp.text.pdf.PdfReader reader = Pdf.Open(Path.Combine(Suite.Storage, History(0)[0] + ".pdf"));
             Assert.Equal(2f, reader.AcroFields.GetFieldPositions("Signer")[0]);
             reader.Close();
             reader = Pdf.Open(_document);

@@ -10,6 +10,10 @@ namespace pDocPro.Tests
     {
         public static readonly string DataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "pDoc Pro App Server");
         public static readonly string ConfigurationFile = Path.Combine(DataFolder, "ConfigurationData.xml");
+        /// <summary>The storage folder of the default configuration, where returned documents are kept.</summary>
+        public static readonly string Storage = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "pDoc Pro App Server");
+        /// <summary>Where the CUPS-PDF printer writes each job of this user.</summary>
+        public static readonly string Printed = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
         private static int _nextPort = 5600;
 
         /// <summary>The registry's authentication ID, read once: Mono's registry is not safe to read from many threads at once.</summary>
@@ -39,6 +43,16 @@ namespace pDocPro.Tests
             {
                 Directory.CreateDirectory(Path.Combine(DataFolder, folder));
             }
+        }
+
+        public static string[] Stored(string name)
+        {
+            return Directory.Exists(Storage) ? Directory.GetFiles(Storage, name + "*.pdf") : new string[0];
+        }
+
+        public static int PrintedCount()
+        {
+            return Directory.Exists(Printed) ? Directory.GetFiles(Printed).Length : 0;
         }
 
         public static XElement Configuration
