@@ -26,10 +26,6 @@ namespace pDocPro.Tests
             Suite.ResetDataFolder();
             Ui.Reset();
             Answer(Ui.Answer);
-            if (Directory.Exists(Suite.Storage))
-            {
-                Directory.Delete(Suite.Storage, true);
-            }
         }
 
         public void Dispose()

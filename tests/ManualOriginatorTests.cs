@@ -21,10 +21,6 @@ namespace pDocPro.Tests
         {
             Suite.ResetDataFolder();
             Ui.Reset();
-            if (Directory.Exists(Suite.Storage))
-            {
-                Directory.Delete(Suite.Storage, true);
-            }
             Pdf.Create(_document, 2);
         }
 

@@ -27,9 +27,16 @@ namespace pDocPro.Tests
             }
         }
 
-        /// <summary>Leaves the data folder as setup does: its folders, empty, and the shipped DefaultParam.xml.</summary>
+        /// <summary>
+        /// Leaves the data folder as setup does (its folders, empty, and the shipped
+        /// DefaultParam.xml) and the storage folder absent.
+        /// </summary>
         public static void ResetDataFolder()
         {
+            if (Directory.Exists(Storage))
+            {
+                Directory.Delete(Storage, true);
+            }
             foreach (string file in Directory.GetFiles(DataFolder))
             {
                 File.Delete(file);
