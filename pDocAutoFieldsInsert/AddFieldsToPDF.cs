@@ -78,6 +78,8 @@ namespace pDocAutoFieldsInsert
             PdfReader reader = null;
             try
             {
+                // The callers have the open password only; stamping also needs the owner's.
+                PdfReader.AllowOpenWithFullPermissions = true;
                 reader = string.IsNullOrEmpty(openPassword) ? new PdfReader(pdfFilePath) : new PdfReader(pdfFilePath, Encoding.ASCII.GetBytes(openPassword));
                 FieldDefinition missingPage = definitions.FirstOrDefault(definition => definition.Page < 1 || definition.Page > reader.NumberOfPages);
                 if (missingPage != null)

@@ -49,9 +49,9 @@ namespace pDocPro.Tests
         }
 
         [Fact]
-        public void OpensAPasswordProtectedPdfWithItsPassword()
+        public void OpensAPasswordProtectedPdfWithItsOpenPassword()
         {
-            string pdf = Pdf.Create(Path.Combine(_folder, "Secret.pdf"), 1, "secret");
+            string pdf = Pdf.Create(Path.Combine(_folder, "Secret.pdf"), 1, "secret", -1, "ownerpw");
             string definition = Definition("<Field Name=\"Signer\" Page=\"1\" Left=\"72\" Bottom=\"90\" Right=\"272\" Top=\"130\" />");
             AddFieldsToPDF addFields = new AddFieldsToPDF();
 

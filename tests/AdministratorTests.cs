@@ -537,12 +537,12 @@ namespace pDocPro.Tests
         }
 
         [Fact]
-        public void ApplySignatureParametersWritesDefaultParam()
+        public void ApplySignatureParametersWritesDefaultParamThatLoadsAgain()
         {
             Open();
             Ui.Answer = (form, text) => Ui.Pick(form, System.Drawing.Color.FromArgb(0x12, 0x34, 0x56)) ?? DialogResult.OK;
-            Click("btnSignInkColor");
-            Assert.True(Ui.WaitFor(() => Control<Label>("lblSignInkColor").BackColor.B == 0x56));
+            Click("btnPencilLineColor");
+            Assert.True(Ui.WaitFor(() => Control<Label>("lblLineInkColor").BackColor.B == 0x56));
             Ui.Reset();
             Ui.Run(() =>
             {
@@ -559,9 +559,23 @@ namespace pDocPro.Tests
             Assert.True(WaitForMessage("Information updated successfully."));
             XElement parameters = XDocument.Load(Path.Combine(Suite.DataFolder, "DefaultParam.xml")).Root;
             XElement capture = parameters.Element("SignatureCaptureData");
-            Assert.Equal(new[] { "Beside", "123456", "3", "0", "2", "1" }, new[] { "SignPosition", "InkColor", "InkThickness", "SignerPhoto", "SignerLocation", "CheckSignatureSpots" }.Select(name => (string)capture.Element(name)));
+            Assert.Equal(new[] { "Beside", "000000", "3", "0", "2", "1" }, new[] { "SignPosition", "InkColor", "InkThickness", "SignerPhoto", "SignerLocation", "CheckSignatureSpots" }.Select(name => (string)capture.Element(name)));
+            Assert.Equal("#123456", (string)parameters.Element("PencilMarkups").Element("LineColor"));
             Assert.Equal(new[] { "1", "Agreed?" }, parameters.Element("DoneButton").Elements().Select(e => e.Value));
             Assert.Equal("1", (string)parameters.Element("OnScreenKeyboard"));
+
+            Ui.Run(() => _form.Dispose());
+            Ui.Reset();
+            Open();
+            Ui.Run(() =>
+            {
+                Assert.Equal(0x123456, Control<Label>("lblLineInkColor").BackColor.ToArgb() & 0xFFFFFF);
+                Assert.Equal(3, Control<NumericUpDown>("numUpDownInkThickness").Value);
+                Assert.True(Control<RadioButton>("rdoSignerPhotoRequired").Checked);
+                Assert.True(Control<RadioButton>("rdoOSKAvailable").Checked);
+                Assert.Equal("Agreed?", Control<TextBox>("txtConfirmationMsg").Text);
+            });
+            Assert.Empty(Ui.Shown);
         }
 
         [Fact]
@@ -732,6 +746,28 @@ namespace pDocPro.Tests
                 Assert.True(Ui.WaitFor(() => Rows().SequenceEqual(new[] { "Ward (127.0.0.2)|Available|" + port + "|10|False" })), string.Join(", ", Rows()));
                 XElement client = Suite.Configuration.Element("System").Element("Clients").Element("Client");
                 Assert.Equal(new[] { "127.0.0.2", "Ward", port.ToString(), "10", "False" }, client.Elements().Select(e => e.Value));
+            }
+            finally
+            {
+                device.Stop();
+            }
+        }
+
+        [Fact]
+        public void AddClientByAddressIsRemovedWhenItsLicenceIsRefused()
+        {
+            int port;
+            SigningClientDevice.Program device = Suite.StartDevice(out port, "--id", "127.0.0.3", "--device-type", "1", "--licence-key", "ANDROID-KEY-30");
+            try
+            {
+                Open();
+                Ui.Run(() => Control<TextBox>("txtClientIdentifier").Text = "127.0.0.3");
+                Click("btnAddNewpDocProClient");
+
+                Assert.True(WaitForMessage("New client added successfully."));
+                Assert.True(Ui.WaitFor(() => Rows().Length == 0), string.Join(", ", Rows()));
+                Assert.Empty(Suite.Configuration.Element("System").Element("Clients").Elements("Client"));
+                Assert.Equal(new[] { "New client added successfully." }, Ui.Shown);
             }
             finally
             {

@@ -320,7 +320,7 @@ namespace pDocPro.Tests
                 Ui.Get<TextBox>(form, "txtPassword").Text = "secret";
                 return DialogResult.OK;
             });
-            Pdf.Create(Path.Combine(Monitor, "Inv_0042.pdf"), 2, "secret");
+            Pdf.Create(Path.Combine(Monitor, "Inv_0042.pdf"), 2, "secret", -1, "ownerpw");
 
             Assert.True(Ui.WaitFor(() => Suite.Stored("Inv_0042-D").Length == 1, 20000));
             iTextSharp.text.pdf.PdfReader reader = Pdf.Open(Suite.Stored("Inv_0042-D")[0], "secret");

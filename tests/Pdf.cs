@@ -8,8 +8,8 @@ namespace pDocPro.Tests
     /// <summary>PDFs made by the tests.</summary>
     public static class Pdf
     {
-        /// <summary>Writes a PDF of the given pages, encrypted with the password when one is given.</summary>
-        public static string Create(string path, int pages = 1, string password = null, int permissions = -1)
+        /// <summary>Writes a PDF of the given pages, encrypted with the password (and owner password, the same by default) when one is given.</summary>
+        public static string Create(string path, int pages = 1, string password = null, int permissions = -1, string ownerPassword = null)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (FileStream output = new FileStream(path, FileMode.Create))
@@ -18,7 +18,7 @@ namespace pDocPro.Tests
                 PdfWriter writer = PdfWriter.GetInstance(document, output);
                 if (password != null)
                 {
-                    writer.SetEncryption(Encoding.ASCII.GetBytes(password), Encoding.ASCII.GetBytes(password), permissions, PdfWriter.STRENGTH128BITS);
+                    writer.SetEncryption(Encoding.ASCII.GetBytes(password), Encoding.ASCII.GetBytes(ownerPassword ?? password), permissions, PdfWriter.STRENGTH128BITS);
                 }
                 document.Open();
                 for (int page = 1; page <= pages; page++)

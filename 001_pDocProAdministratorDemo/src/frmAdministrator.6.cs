@@ -507,11 +507,8 @@ namespace pDocProAdministratorDemo
 
                     foreach (ListViewItem item in lstvwSignClients.Items)
                     {
-                        string lstViewItem = item.Text;
-                        // This uses the same "friendly (id)" parsing as above. A row label without
-                        // ')' makes Substring throw.
-                        lstViewItem = lstViewItem.Split('(').Last();
-                        lstViewItem = lstViewItem.Substring(0, lstViewItem.IndexOf(")")).Trim();
+                        // A row is labelled "friendly (id)" or, when added by hand, with the bare id.
+                        string lstViewItem = GetClientName(item.Text);
                         if (lstViewItem == clientIdentifier)
                         {
                             lstvwSignClients.Items.Remove(item);
@@ -537,9 +534,8 @@ namespace pDocProAdministratorDemo
 		/// </summary>
 		private string HexFromRGB(int r, int g, int b)
 		{
-			// The colour is formatted as #RRGGBB, parsed, and its ARGB name has the two alpha
-			// digits removed. For example, 255, 128, 0 gives "#FF8000" and returns "ff8000".
-			return System.Drawing.ColorTranslator.FromHtml(String.Format("#{0:X2}{1:X2}{2:X2}", r, g, b)).Name.Remove(0, 2);
+			// Six lower-case hex digits, RRGGBB. For example, 255, 128, 0 returns "ff8000".
+			return String.Format("{0:x2}{1:x2}{2:x2}", r, g, b);
 		}
 
         /// <summary>
