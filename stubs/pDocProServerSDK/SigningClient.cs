@@ -27,6 +27,8 @@ namespace Topaz.pDocProServerSDK
         private const int REPLY_TIMEOUT = 15000;
 
         private ClientInfo _selectedClient;
+        /// <summary>The thread that reads each client's open session, by client identifier.</summary>
+        private readonly Dictionary<string, Thread> _sessions = new Dictionary<string, Thread>();
 
         public event ClientDiscovered clientDiscovered;
         public event DocumentReceived docReceived;
@@ -122,13 +124,35 @@ namespace Topaz.pDocProServerSDK
             }
             ClientInfo client = _selectedClient;
             connection.ReceiveTimeout = 0;
-            new Thread(() => ReadSession(connection, reader, client)) { IsBackground = true }.Start();
+            Thread session = new Thread(() => ReadSession(connection, reader, client)) { IsBackground = true };
+            lock (_sessions)
+            {
+                _sessions[client.ClientIdentifier] = session;
+            }
+            session.Start();
             return true;
         }
 
+        /// <summary>
+        /// The client sends SIGNINGTERMINATED and closes the session before it answers; the call
+        /// returns once the session's reader has raised that message and ended.
+        /// </summary>
         public bool TerminateSigningSession(string authenticationID)
         {
-            return Request("TERMINATE", authenticationID, new Dictionary<string, string>()) != null;
+            if (Request("TERMINATE", authenticationID, new Dictionary<string, string>()) == null)
+            {
+                return false;
+            }
+            Thread session;
+            lock (_sessions)
+            {
+                _sessions.TryGetValue(_selectedClient.ClientIdentifier, out session);
+            }
+            if (session != null)
+            {
+                session.Join(REPLY_TIMEOUT);
+            }
+            return true;
         }
 
         public bool SetDocReceiptStatus(string authenticationID, DocReceiptStatus status)
