@@ -155,9 +155,12 @@ namespace pDocPro.Tests
             {
                 string messageBox = "";
                 Assert.True(Ui.WaitFor(() => (messageBox = Run("xdotool", "search --name \"^pDoc Pro App Manual Originator$\"")) != ""), "no message box");
-                Run("xdotool", "key --window " + messageBox.Split('\n')[0] + " Return");
-
-                Assert.True(originator.WaitForExit(15000));
+                // The box may not take keys as soon as it is found: the key is sent until the program ends.
+                Assert.True(Ui.WaitFor(() =>
+                {
+                    Run("xdotool", "key --window " + messageBox.Split('\n')[0] + " Return");
+                    return originator.WaitForExit(500);
+                }));
             }
         }
 
