@@ -129,28 +129,61 @@ namespace pDocPro.Tests
             Assert.Empty(Ui.Shown);
         }
 
-        [Fact]
-        public void DetectAddsTheClientsThatAnswerEverywhere()
+        [Theory]
+        [InlineData("Front Desk", "Front Desk (127.0.0.1)")]
+        [InlineData("", "127.0.0.1")]
+        public void DetectAddsTheClientsThatAnswerEverywhere(string friendlyName, string label)
         {
             int port;
-            SigningClientDevice.Program device = Suite.StartDevice(out port, "--name", "Front Desk", "--session-timeout", "20", "--signature-pad");
+            SigningClientDevice.Program device = Suite.StartDevice(out port, "--name", friendlyName, "--session-timeout", "20", "--signature-pad");
             try
             {
                 Open();
                 Detect("1 new client(s) found.");
 
-                Assert.Equal(new[] { "Front Desk (127.0.0.1)|Available|" + port + "|20|True" }, Rows());
+                Assert.Equal(new[] { label + "|Available|" + port + "|20|True" }, Rows());
                 XElement client = Suite.Configuration.Element("System").Element("Clients").Element("Client");
-                Assert.Equal(new[] { "127.0.0.1", "Front Desk", port.ToString(), "20", "True" }, client.Elements().Select(e => e.Value));
-                Ui.Run(() =>
-                {
-                    Assert.Equal(new object[] { "Front Desk (127.0.0.1)" }, Control<ListBox>("lstClients").Items.Cast<object>());
-                    Assert.Equal(new object[] { "Front Desk (127.0.0.1)" }, Control<ListBox>("lstTerminateClients").Items.Cast<object>());
-                    Assert.Equal(new object[] { "None", "Front Desk (127.0.0.1)" }, Control<ComboBox>("cmbDefaultClient").Items.Cast<object>());
-                });
+                Assert.Equal(new[] { "127.0.0.1", friendlyName, port.ToString(), "20", "True" }, client.Elements().Select(e => e.Value));
+                AssertListed(label);
 
                 Detect("No new clients found.");
                 Assert.Single(Rows());
+            }
+            finally
+            {
+                device.Stop();
+            }
+        }
+
+        /// <summary>The client lists of the Home Screen tab and the default-client choice.</summary>
+        private void AssertListed(params string[] labels)
+        {
+            Ui.Run(() =>
+            {
+                Assert.Equal(labels, Control<ListBox>("lstClients").Items.Cast<object>());
+                Assert.Equal(labels, Control<ListBox>("lstTerminateClients").Items.Cast<object>());
+                Assert.Equal(new[] { "None" }.Concat(labels), Control<ComboBox>("cmbDefaultClient").Items.Cast<object>());
+            });
+        }
+
+        [Fact]
+        public void DetectGivesAnOlderClientEntryItsFriendlyNameBeforeThePort()
+        {
+            int port;
+            SigningClientDevice.Program device = Suite.StartDevice(out port, "--name", "");
+            try
+            {
+                Open();
+                Ui.Run(() => _form.Dispose());
+                Suite.EditConfiguration(root => root.Element("System").Element("Clients").Add(new XElement("Client",
+                    new XElement("Name", "127.0.0.1"), new XElement("PortNumber", port), new XElement("TimeOut", "10"), new XElement("CheckForExternalDevice", "False"))));
+                Open();
+                Assert.True(Ui.WaitFor(() => Control<Button>("btnDetectpDocClients").Enabled));
+                Detect("No new clients found.");
+
+                XElement client = Suite.Configuration.Element("System").Element("Clients").Element("Client");
+                Assert.Equal(new[] { "Name", "FriendlyName", "PortNumber", "TimeOut", "CheckForExternalDevice" }, client.Elements().Select(e => e.Name.LocalName));
+                Assert.Equal(new[] { "127.0.0.1", "", port.ToString(), "10", "False" }, client.Elements().Select(e => e.Value));
             }
             finally
             {
@@ -262,23 +295,29 @@ namespace pDocPro.Tests
             SigningClientDevice.Program device = Suite.StartDevice(out port, "--outcome", "none");
             try
             {
-                OpenWithClients(port, 5599);
+                OpenWithClients(port, 5599, 5598, 5597);
+                Ui.Run(() => Control<ComboBox>("cmbDefaultClient").SelectedItem = "Desk 4 (127.0.0.4)");
                 Suite.MakeBusy("127.0.0.1", port);
                 Ui.Run(() => Control<ListView>("lstvwSignClients").Items[0].Selected = true);
                 ClickMenu("_contextMnuStrip");
                 Assert.True(WaitForMessage("The selected client is busy in serving a request and cannot be deleted. Please try after some time."), string.Join(", ", Ui.Shown));
-                Assert.Equal(2, Rows().Length);
+                Assert.Equal(4, Rows().Length);
 
                 Ui.Run(() =>
                 {
                     Control<ListView>("lstvwSignClients").Items[0].Selected = false;
                     Control<ListView>("lstvwSignClients").Items[1].Selected = true;
+                    Control<ListView>("lstvwSignClients").Items[2].Selected = true;
                 });
                 ClickMenu("_contextMnuStrip");
 
-                Assert.True(Ui.WaitFor(() => Rows().Length == 1));
+                Assert.True(Ui.WaitFor(() => Rows().Length == 2));
                 Assert.StartsWith("Desk 1 (127.0.0.1)|", Rows()[0]);
-                Assert.Equal(new[] { port.ToString() }, Suite.Configuration.Element("System").Element("Clients").Elements("Client").Select(c => (string)c.Element("PortNumber")));
+                Assert.Equal(new[] { port.ToString(), "5597" }, Suite.Configuration.Element("System").Element("Clients").Elements("Client").Select(c => (string)c.Element("PortNumber")));
+                // The default client stays chosen, and its row is selected.
+                Assert.True(Ui.WaitFor(() => Control<ListView>("lstvwSignClients").Items[1].Selected));
+                Assert.Equal("Desk 4 (127.0.0.4)", Ui.Run(() => Control<ComboBox>("cmbDefaultClient").SelectedItem));
+                Assert.Equal("127.0.0.4", (string)Suite.Configuration.Element("System").Element("DefaultClient").Element("Name"));
             }
             finally
             {
@@ -646,11 +685,35 @@ namespace pDocPro.Tests
             Assert.Contains("Unique identifier already exists for the selected field definition file. Do you want to replace it?", Ui.Shown);
             XElement mapping = XDocument.Load(unique).Root.Element("PDFDocument");
             Assert.Equal(new[] { "Consent", "Consent.xml" }, mapping.Elements().Select(e => e.Value));
+            File.WriteAllText(Path.Combine(folder, "Invoice.xml"), "<FieldDefinitions />");
+            Ui.Run(() =>
+            {
+                Control<TextBox>("txtuniqueIdentifier").Text = "Invoice";
+                Control<TextBox>("txtStaticxmlpath").Text = Path.Combine(folder, "Invoice.xml");
+            });
+            Click("btnAdd");
+            Assert.True(Ui.WaitFor(() => Control<ListView>("lstFielddefPairs").Items.Count == 2));
 
-            Ui.Run(() => Control<ListView>("lstFielddefPairs").Items[0].Selected = true);
+            Ui.Run(() =>
+            {
+                Control<ListView>("lstFielddefPairs").Items[0].Selected = true;
+                Control<ListView>("lstFielddefPairs").Items[1].Selected = true;
+            });
             ClickMenu("_contextUniqueIdentifierMnuStrip");
             Assert.True(Ui.WaitFor(() => Control<ListView>("lstFielddefPairs").Items.Count == 0));
             Assert.Empty(XDocument.Load(unique).Root.Elements());
+
+            // A file of another kind is not changed, and the user is told so.
+            File.WriteAllText(unique, "<Identifiers />");
+            Ui.Reset();
+            Ui.Run(() =>
+            {
+                Control<TextBox>("txtuniqueIdentifier").Text = "Consent";
+                Control<TextBox>("txtStaticxmlpath").Text = definition;
+            });
+            Click("btnAdd");
+            Assert.True(Ui.WaitFor(() => Ui.Shown.Any(text => text.StartsWith("pDoc Pro App Server is unable to complete this operation."))), string.Join(", ", Ui.Shown));
+            Assert.Equal("<Identifiers />", File.ReadAllText(unique));
         }
 
         /// <remarks>
@@ -731,11 +794,13 @@ namespace pDocPro.Tests
             }
         }
 
-        [Fact]
-        public void AddClientByAddressIsFoundWhenItsDeviceAnswers()
+        [Theory]
+        [InlineData("Ward", "Ward (127.0.0.2)")]
+        [InlineData("", "127.0.0.2")]
+        public void AddClientByAddressIsFoundWhenItsDeviceAnswers(string friendlyName, string label)
         {
             int port;
-            SigningClientDevice.Program device = Suite.StartDevice(out port, "--id", "127.0.0.2", "--name", "Ward");
+            SigningClientDevice.Program device = Suite.StartDevice(out port, "--id", "127.0.0.2", "--name", friendlyName);
             try
             {
                 Open();
@@ -743,9 +808,10 @@ namespace pDocPro.Tests
                 Click("btnAddNewpDocProClient");
 
                 Assert.True(WaitForMessage("New client added successfully."));
-                Assert.True(Ui.WaitFor(() => Rows().SequenceEqual(new[] { "Ward (127.0.0.2)|Available|" + port + "|10|False" })), string.Join(", ", Rows()));
+                Assert.True(Ui.WaitFor(() => Rows().SequenceEqual(new[] { label + "|Available|" + port + "|10|False" })), string.Join(", ", Rows()));
                 XElement client = Suite.Configuration.Element("System").Element("Clients").Element("Client");
-                Assert.Equal(new[] { "127.0.0.2", "Ward", port.ToString(), "10", "False" }, client.Elements().Select(e => e.Value));
+                Assert.Equal(new[] { "127.0.0.2", friendlyName, port.ToString(), "10", "False" }, client.Elements().Select(e => e.Value));
+                AssertListed(label);
             }
             finally
             {

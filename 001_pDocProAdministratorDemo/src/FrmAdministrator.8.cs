@@ -968,6 +968,7 @@ namespace pDocProAdministratorDemo
                 // The version is appended to the label's current text, so calling this twice
                 // repeats it.
                 lblVersion.Text = lblVersion.Text + (string)registryKeySoftware.GetValue("Version");
+                registryKeySoftware.Close();
                 lblProductName.Text = FOLDER_NAME;
             }
             catch (Exception ex)

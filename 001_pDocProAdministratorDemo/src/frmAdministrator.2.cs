@@ -350,17 +350,15 @@ namespace pDocProAdministratorDemo
                 {
                     // This hides the client menu, not the identifier menu that raised the event.
                     _contextMnuStrip.Visible = false;
-                    string deleteUniqueIdentifier = string.Empty;
+                    List<string> deleteUniqueIdentifiers = new List<string>();
 
                     DialogResult result = MessageBox.Show(MSG_REMOVE_PDFIDENTIFIER, CAPTION, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         foreach (ListViewItem item in lstFielddefPairs.SelectedItems)
                         {
-                            // Each loop pass overwrites this value, so after the loop it holds
-                            // only the text of the last selected row. Only that identifier is then
-                            // looked up in the file.
-                            deleteUniqueIdentifier = item.Text;
+                            // Every selected identifier is then looked up in the file.
+                            deleteUniqueIdentifiers.Add(item.Text);
                             lstFielddefPairs.Items.Remove(item);
                         }
 
@@ -370,18 +368,21 @@ namespace pDocProAdministratorDemo
                             XmlDocument xDoc = new XmlDocument();
                             xDoc.Load(directoriesFolder);
                             XmlNodeList nodeList = xDoc.GetElementsByTagName("PDFUniqueIdentifier");
-                            foreach (XmlNode node in nodeList)
+                            foreach (string deleteUniqueIdentifier in deleteUniqueIdentifiers)
                             {
-                                // Both sides are compared after trimming the file text only. An
-                                // identifier with surrounding spaces in the list would not match.
-                                if (node.InnerText.Trim() == deleteUniqueIdentifier.ToString())
+                                foreach (XmlNode node in nodeList)
                                 {
-                                    // The PDFUniqueIdentifier element sits inside a record
-                                    // element, and the whole record is removed from its parent.
-                                    // The loop stops at the first match, so a duplicate identifier
-                                    // keeps its other records.
-                                    node.ParentNode.ParentNode.RemoveChild(node.ParentNode);
-                                    break;
+                                    // Both sides are compared after trimming the file text only. An
+                                    // identifier with surrounding spaces in the list would not match.
+                                    if (node.InnerText.Trim() == deleteUniqueIdentifier.ToString())
+                                    {
+                                        // The PDFUniqueIdentifier element sits inside a record
+                                        // element, and the whole record is removed from its parent.
+                                        // The loop stops at the first match, so a duplicate identifier
+                                        // keeps its other records.
+                                        node.ParentNode.ParentNode.RemoveChild(node.ParentNode);
+                                        break;
+                                    }
                                 }
                             }
                             // The file is saved even when nothing matched, which rewrites it
@@ -434,6 +435,9 @@ namespace pDocProAdministratorDemo
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         string clientName = string.Empty;
+                        // The identifiers of every row removed from the view below, so that each
+                        // of them also leaves the files.
+                        List<string> clientNames = new List<string>();
                         foreach (ListViewItem item in lstvwSignClients.SelectedItems)
                         {
                             clientName = item.Text.Split('(').Last();
@@ -472,6 +476,7 @@ namespace pDocProAdministratorDemo
                                 {
                                     clientName = clientName.Substring(0, clientName.IndexOf(")")).Trim();
                                 }
+                                clientNames.Add(clientName);
                                 lstvwSignClients.Items.Remove(item);
                                 lstvwSignClients.Refresh();
                             }
@@ -505,6 +510,7 @@ namespace pDocProAdministratorDemo
                             {
                                 clientName = clientName.Substring(0, clientName.IndexOf(")")).Trim();
                             }
+                            clientNames.Add(clientName);
                             lstvwSignClients.Items.Remove(item);
                             lstvwSignClients.Refresh();
                         }
@@ -525,19 +531,19 @@ namespace pDocProAdministratorDemo
                             if (clientsNode != null && clientsNode.HasChildNodes)
                             {
                                 // The first child of each client element is taken as its name.
-                                // Only the first matching client is removed, and the client count
-                                // is decremented once.
+                                // Every client removed from the view is removed, and the client
+                                // count is decremented for each.
                                 for (int count = 0; count < clientsNode.ChildNodes.Count; count++)
                                 {
                                     XmlNode clientNode = clientsNode.ChildNodes[count];
                                     if (clientNode != null && clientNode.HasChildNodes)
                                     {
                                         XmlNode nameNode = clientNode.ChildNodes[0];
-                                        if (nameNode != null && nameNode.InnerText.Trim() == clientName)
+                                        if (nameNode != null && clientNames.Contains(nameNode.InnerText.Trim()))
                                         {
                                             clientsNode.RemoveChild(clientNode);
                                             _clnCount--;
-                                            break;
+                                            count--;
                                         }
                                     }
                                 }
@@ -552,9 +558,9 @@ namespace pDocProAdministratorDemo
                                 // client element with a single child gives null here rather than
                                 // throwing.
                                 XmlNode defaultSecondNode = defaultClientNode.ChildNodes[1];
-                                // The default client entry is emptied only when its name matches.
-                                // The DefaultClient element itself stays in the file.
-                                if (defaultNameNode != null && defaultNameNode.InnerText.Trim() == clientName)
+                                // The default client entry is emptied only when its name matches a
+                                // removed client. The DefaultClient element itself stays in the file.
+                                if (defaultNameNode != null && clientNames.Contains(defaultNameNode.InnerText.Trim()))
                                 {
                                     defaultClientNode.RemoveChild(defaultNameNode);
                                     if (defaultSecondNode != null)
@@ -582,7 +588,7 @@ namespace pDocProAdministratorDemo
                                 // the IP address. A Client element without an IPAddress child
                                 // makes Value throw.
                                 licenceDoc.Descendants("Client")
-                                    .Where(client => client.Element("IPAddress").Value == clientName)
+                                    .Where(client => clientNames.Contains(client.Element("IPAddress").Value))
                                     .Remove();
 
                                 // The decrypted licence XML is written next to the .enc file with
@@ -612,7 +618,7 @@ namespace pDocProAdministratorDemo
                             // entry that directly follows a removed one is not checked.
                             for (int i = 0; i < _list.Count; i++)
                             {
-                                if (clientName == _list[i].Key)
+                                if (clientNames.Contains(_list[i].Key))
                                 {
                                     _list.RemoveAt(i);
                                 }
@@ -622,17 +628,17 @@ namespace pDocProAdministratorDemo
 
                             if (cmbDefaultClient.Items.Count > 0)
                             {
-                                // The search starts at index 1 to skip "None". The same index is
-                                // used for the list view, which assumes both controls list the
-                                // clients in the same order.
+                                // The search starts at index 1 to skip "None", so combo box entry
+                                // index is list view row index - 1, which assumes both controls
+                                // list the clients in the same order.
                                 for (int index = 1; index < cmbDefaultClient.Items.Count; index++)
                                 {
                                     string defaultClient = cmbDefaultClient.Items[index].ToString();
                                     if (defaultClient == prevDefaultClient)
                                     {
                                         cmbDefaultClient.SelectedIndex = index;
-                                        lstvwSignClients.Items[index].Focused = true;
-                                        lstvwSignClients.Items[index].Selected = true;
+                                        lstvwSignClients.Items[index - 1].Focused = true;
+                                        lstvwSignClients.Items[index - 1].Selected = true;
                                         btnUpdateClient.Enabled = true;
                                         txtSessionTimeout.Enabled = true;
                                         chkCheckForExtDevice.Enabled = true;

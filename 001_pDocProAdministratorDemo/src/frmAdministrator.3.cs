@@ -210,13 +210,16 @@ namespace pDocProAdministratorDemo
 
                 // Ask from the user whether they want to save the changes, else return
                 DialogResult result = DialogResult.None;
-                result = new frmMessageBox()
+                using (frmMessageBox saveChanges = new frmMessageBox()
                 {
                     mMessage = "Do you want to save the changes?",
                     mContinue = "&Continue",
                     mCancel = "&Cancel",
                     mCaption = CAPTION
-                }.ShowDialog();
+                })
+                {
+                    result = saveChanges.ShowDialog();
+                }
 
                 // Any result other than Cancel, including closing the dialog, counts as consent to
                 // save.
@@ -367,7 +370,7 @@ namespace pDocProAdministratorDemo
                     clientHomeScreen.DisplayVideoPlayerBar = hasVideo;
 
                     // Choose scrollbar option
-                    if (dictHomeScreenData.ContainsKey("DisplayScrollBarOption"))
+                    if (dictHomeScreenData != null && dictHomeScreenData.ContainsKey("DisplayScrollBarOption"))
                     {
                         // Check for display of a default scrollbar option
                         if (dictHomeScreenData["DisplayScrollBarOption"].ToString() == "1")
@@ -965,7 +968,11 @@ namespace pDocProAdministratorDemo
                     dicFileNameOptions["AppendDateAndTime"] = "1";
 
                 // Update the file naming options into the config xml
-                UpdateFileNamingOptions(dicFileNameOptions);
+                if (!UpdateFileNamingOptions(dicFileNameOptions))
+                {
+                    ShowMessage(MSG_INFO_UPDATE_ERROR, true);
+                    return;
+                }
 
                 ShowMessage(MSG_INFO_UPDATE_SUCCESS, false);
             }

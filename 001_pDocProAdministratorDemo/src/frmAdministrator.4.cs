@@ -121,7 +121,11 @@ namespace pDocProAdministratorDemo
                 }
                 // update to xml file 
 
-                UpdateDocumentOptions(inputProps);
+                if (!UpdateDocumentOptions(inputProps))
+                {
+                    ShowMessage(MSG_INFO_UPDATE_ERROR, true);
+                    return;
+                }
 
                 ShowMessage(MSG_INFO_UPDATE_SUCCESS, false);
             }
@@ -390,7 +394,11 @@ namespace pDocProAdministratorDemo
                     UpdateDefaultClient();
                 }
                 //update the system info to xml file
-                UpdateSystemInfo(inputProps);
+                if (!UpdateSystemInfo(inputProps))
+                {
+                    ShowMessage(MSG_INFO_UPDATE_ERROR, true);
+                    return;
+                }
                 ShowMessage(MSG_INFO_UPDATE_SUCCESS, false);
             }
             catch (Exception ex)
@@ -510,13 +518,14 @@ namespace pDocProAdministratorDemo
 
                 //update to xml file 
                 bool status = UpdateParams(inputProps, paramXmlPath);
-                // An UpdateParams failure is only logged, and no message is shown.
+                // An UpdateParams failure is logged and shown.
                 if (!status)
                 {
                     if (log.IsDebugEnabled)
                     {
                         log.Debug("ADMINISTRATOR :: btnApplyParams :: Unable to update the paramter xml file.");
                     }
+                    ShowMessage(MSG_INFO_UPDATE_ERROR, true);
                     return;
                 }
 
@@ -1039,7 +1048,11 @@ namespace pDocProAdministratorDemo
                 }
 
                 // update to xml file 
-                UpdateOperatorOptions(inputProps);
+                if (!UpdateOperatorOptions(inputProps))
+                {
+                    ShowMessage(MSG_INFO_UPDATE_ERROR, true);
+                    return;
+                }
 
                 ShowMessage(MSG_INFO_UPDATE_SUCCESS, false);
             }
@@ -1092,10 +1105,12 @@ namespace pDocProAdministratorDemo
                 using (Font fnt_listItem = new Font("Tahoma", 9f, FontStyle.Underline))
                 {
 
-                    var sfc = new SolidBrush(Color.FromArgb(250, 250, 250));
-                    e.Graphics.FillRectangle(sfc, e.Bounds);
+                    using (var sfc = new SolidBrush(Color.FromArgb(250, 250, 250)))
+                    {
+                        e.Graphics.FillRectangle(sfc, e.Bounds);
+                    }
                     e.Graphics.DrawString(e.Header.Text, fnt_listItem, Brushes.Black, e.Bounds, st);
-                    e.Graphics.DrawLine(Pens.LightGray, e.Bounds.X, e.Bounds.Y, e.Bounds.Left, e.Bounds.Right);
+                    e.Graphics.DrawLine(Pens.LightGray, e.Bounds.X, e.Bounds.Y, e.Bounds.Left, e.Bounds.Bottom);
                 }
             }
         }

@@ -72,8 +72,8 @@ namespace pDocProAdministratorDemo
                 bool blnRplaceExistingFile = false;
                 path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\pDoc Pro App Server\pDocUniqueIdentifiers.xml";
 
-                // A whitespace-only identifier is rejected here, but the untrimmed text is what
-                // gets stored and compared further down.
+                // A whitespace-only identifier is rejected here; the trimmed text is what gets
+                // stored and compared further down.
                 if (string.IsNullOrEmpty(txtuniqueIdentifier.Text.Trim()))
                 {
                     ShowMessage(MSG_PDFUNIQUE_TEXT_EMPTY, true);
@@ -84,8 +84,8 @@ namespace pDocProAdministratorDemo
                 if (string.IsNullOrEmpty(txtStaticxmlpath.Text))
                 {
                     ShowMessage(MSG_FIELDDEFIN_PATH_EMPTY, true);
-                    txtDocName.Text = string.Empty;
-                    txtDocName.Focus();
+                    txtStaticxmlpath.Text = string.Empty;
+                    txtStaticxmlpath.Focus();
                     return;
                 }
                 // When the file exists, entries are merged into it. Otherwise a new file is
@@ -106,7 +106,7 @@ namespace pDocProAdministratorDemo
                         // duplicates. The comparison uses ToUpper with the current culture.
                         foreach (XmlNode nodeUniqueIden in xmlUniqueIdentifierList)
                         {
-                            if (nodeUniqueIden.InnerText.ToUpper() == txtuniqueIdentifier.Text.ToUpper())
+                            if (nodeUniqueIden.InnerText.ToUpper() == txtuniqueIdentifier.Text.Trim().ToUpper())
                             {
                                 ShowMessage(MSG_PDFUNIQUE_EXISTS, false);
                                 txtuniqueIdentifier.Focus();
@@ -128,7 +128,7 @@ namespace pDocProAdministratorDemo
                                     // of the PDFDocument entry, which is the order this method
                                     // writes. A file edited by hand with a different child order
                                     // would have the wrong element overwritten.
-                                    nodeFileDefName.ParentNode.ChildNodes[0].InnerText = txtuniqueIdentifier.Text;
+                                    nodeFileDefName.ParentNode.ChildNodes[0].InnerText = txtuniqueIdentifier.Text.Trim();
                                     blnRplaceExistingFile = true;
                                     break;
                                 }
@@ -142,14 +142,14 @@ namespace pDocProAdministratorDemo
                         {
                             XmlElement child = xmlAdminInfo.CreateElement("PDFDocument");
                             XmlNode element = xmlAdminInfo.CreateElement("PDFUniqueIdentifier");
-                            element.InnerText = txtuniqueIdentifier.Text;
+                            element.InnerText = txtuniqueIdentifier.Text.Trim();
                             child.AppendChild(element);
                             element = xmlAdminInfo.CreateElement("FieldDefinitionFile");
                             element.InnerText = Path.GetFileName(txtStaticxmlpath.Text);
                             child.AppendChild(element);
                             // New entries are appended under the first
                             // pDocUniqueIdentifierInformation element. If the root has a different
-                            // name, this throws and the add is only logged.
+                            // name, this throws and the add fails with a message.
                             xmlNodeAdminFileName[0].AppendChild(child);
                         }
                         //Save the document
@@ -169,7 +169,7 @@ namespace pDocProAdministratorDemo
                         xml.WriteStartDocument();
                         xml.WriteStartElement("pDocUniqueIdentifierInformation", string.Empty);
                         xml.WriteStartElement("PDFDocument", string.Empty);
-                        CreateNode("PDFUniqueIdentifier", txtuniqueIdentifier.Text, xml);
+                        CreateNode("PDFUniqueIdentifier", txtuniqueIdentifier.Text.Trim(), xml);
                         CreateNode("FieldDefinitionFile", System.IO.Path.GetFileName(txtStaticxmlpath.Text), xml);
                         xml.WriteEndElement();
                         xml.WriteEndElement();
@@ -186,6 +186,7 @@ namespace pDocProAdministratorDemo
                 {
                     log.Debug("Add field definition :: EXCEPTION = " + ex.Message);
                 }
+                ShowMessage(MSG_FAILED + ex.Message, true);
             }
         }
 
@@ -201,7 +202,11 @@ namespace pDocProAdministratorDemo
             Dictionary<string, object> updateData = new Dictionary<string, object>();
             updateData["AddSignaturefields"] = Convert.ToInt32(chkAddSignField.Checked);
             updateData["FieldDefinitionFolderPath"] = txtFieldDefFolder.Text.ToString();
-            UpdateAddFields(updateData);
+            if (!UpdateAddFields(updateData))
+            {
+                ShowMessage(MSG_INFO_UPDATE_ERROR, true);
+                return;
+            }
             ShowMessage(MSG_INFO_UPDATE_SUCCESS, false);
         }
         /// <summary>

@@ -83,8 +83,8 @@ namespace pDocProAdministratorDemo
 					doc.Save(_configurationFilePath);
 
 					// Each row is matched against the clients the SDK reports. An External status
-					// is shown as "Manual" in column 1, and any other status goes through
-					// UpdateClientStatus.
+					// is shown as "Manual" in column 1 of the added client's row, and any other
+					// status goes through UpdateClientStatus.
 					foreach (ListViewItem item in this.lstvwSignClients.Items)
 					{
 						string authenticationID = GetAuthenticationID();
@@ -98,7 +98,10 @@ namespace pDocProAdministratorDemo
 								ClientStatus status = sc.GetClientStatus(authenticationID);
 								if (status == ClientStatus.External)
 								{
-									item.SubItems[1].Text = "Manual";
+									if (GetClientName(item.Text) == clientIdentifier)
+									{
+										item.SubItems[1].Text = "Manual";
+									}
 								}
 								else
 								{
@@ -228,10 +231,10 @@ namespace pDocProAdministratorDemo
                                                 // failure.
                                                 var friendlyNameFound = emptyFriendlyNameClient.Select(client => client.Descendants("FriendlyName").Any()).Single();
 
-                                                if (friendlyNameFound == false && !string.IsNullOrEmpty(friendlyName))
+                                                if (friendlyNameFound == false)
                                                 {
-                                                    // It is inserted right after Name so that PortNumber
-                                                    // stays at index 2.
+                                                    // It is inserted right after Name, even when empty,
+                                                    // so that PortNumber stays at index 2.
                                                     XmlNode friendlyNameElement = conFile.CreateNode(XmlNodeType.Element, "FriendlyName", null);
                                                     friendlyNameElement.InnerText = friendlyName;
                                                     conClient.InsertAfter(friendlyNameElement, conClient.FirstChild);
@@ -303,13 +306,14 @@ namespace pDocProAdministratorDemo
                                                     comboBoxIndex++;
                                                 }
 
-                                                // The label is appended if it is still missing after
-                                                // the rename pass.
-                                                if (!cmbDefaultClient.Items.Contains(friendlyName + " (" + clientIdentifier + ")"))
+                                                // The label, "friendly (id)" or the bare id when there
+                                                // is no friendly name, is appended if it is still
+                                                // missing after the rename pass.
+                                                if (!string.IsNullOrEmpty(friendlyName) && !cmbDefaultClient.Items.Contains(friendlyName + " (" + clientIdentifier + ")"))
                                                 {
                                                     cmbDefaultClient.Items.Add(friendlyName + " (" + clientIdentifier + ")");
                                                 }
-                                                else if (cmbDefaultClient.Items.Contains(clientIdentifier))
+                                                else if (string.IsNullOrEmpty(friendlyName) && !cmbDefaultClient.Items.Contains(clientIdentifier))
                                                 {
                                                     cmbDefaultClient.Items.Add(clientIdentifier);
                                                 }
@@ -346,11 +350,11 @@ namespace pDocProAdministratorDemo
 
                                                 // This keeps the client list in step with the
                                                 // default-client combo box.
-                                                if (!lstClients.Items.Contains(friendlyName + " (" + clientIdentifier + ")"))
+                                                if (!string.IsNullOrEmpty(friendlyName) && !lstClients.Items.Contains(friendlyName + " (" + clientIdentifier + ")"))
                                                 {
                                                     lstClients.Items.Add(friendlyName + " (" + clientIdentifier + ")");
                                                 }
-                                                else if (lstClients.Items.Contains(clientIdentifier))
+                                                else if (string.IsNullOrEmpty(friendlyName) && !lstClients.Items.Contains(clientIdentifier))
                                                 {
                                                     lstClients.Items.Add(clientIdentifier);
                                                 }
@@ -387,11 +391,11 @@ namespace pDocProAdministratorDemo
 
                                                 // This keeps the terminate list in step with the
                                                 // other two lists.
-                                                if (!lstTerminateClients.Items.Contains(friendlyName + " (" + clientIdentifier + ")"))
+                                                if (!string.IsNullOrEmpty(friendlyName) && !lstTerminateClients.Items.Contains(friendlyName + " (" + clientIdentifier + ")"))
                                                 {
                                                     lstTerminateClients.Items.Add(friendlyName + " (" + clientIdentifier + ")");
                                                 }
-                                                else if (lstTerminateClients.Items.Contains(clientIdentifier))
+                                                else if (string.IsNullOrEmpty(friendlyName) && !lstTerminateClients.Items.Contains(clientIdentifier))
                                                 {
                                                     lstTerminateClients.Items.Add(clientIdentifier);
                                                 }
@@ -429,6 +433,12 @@ namespace pDocProAdministratorDemo
                     lstClients.Items.Add(friendlyName + " (" + clientIdentifier + ")");
                     lstTerminateClients.Items.Add(friendlyName + " (" + clientIdentifier + ")");
                     cmbDefaultClient.Items.Add(friendlyName + " (" + clientIdentifier + ")");
+                }
+                else
+                {
+                    lstClients.Items.Add(clientIdentifier);
+                    lstTerminateClients.Items.Add(clientIdentifier);
+                    cmbDefaultClient.Items.Add(clientIdentifier);
                 }
                 // The session timeout in the stored value comes from the text box, not from
                 // signingSessionTimeOut. Non-numeric text throws.

@@ -267,6 +267,11 @@ namespace pDocProAdministratorDemo
         private const string MSG_INFO_UPDATE_SUCCESS = "Information updated successfully.";
 
         ///<summary>
+        ///Message displayed to the user when an entry could not be updated in the xml file
+        ///</summary>
+        private const string MSG_INFO_UPDATE_ERROR = "Unable to update the information.";
+
+        ///<summary>
         ///Message displayed to the user when a client needs to be deleted from the client list.
         ///</summary>
         private const string MSG_DELETE_CLIENT = "Do you want to remove the client from list?";
