@@ -285,6 +285,14 @@ namespace pDocPro.Tests
             return path;
         }
 
+        /// <summary>Starts a second device, "Ward" at 127.0.0.2, replying after the delay, as a client.</summary>
+        private void AddWard(string delay)
+        {
+            int otherPort;
+            _otherDevice = Suite.StartDevice(out otherPort, "--id", "127.0.0.2", "--name", "Ward", "--delay", delay);
+            Suite.AddClient("127.0.0.2", "Ward", otherPort);
+        }
+
         private static void AddFields(XElement root)
         {
             root.Element("AddFields").Element("AddSignaturefields").Value = "1";
@@ -294,9 +302,7 @@ namespace pDocPro.Tests
         public void FieldsAreAddedBeforeThePushAndTheDefinitionChoosesTheClient()
         {
             Start("3", "1", AddFields);
-            int otherPort;
-            _otherDevice = Suite.StartDevice(out otherPort, "--id", "127.0.0.2", "--name", "Ward", "--delay", "300");
-            Suite.AddClient("127.0.0.2", "Ward", otherPort);
+            AddWard("300");
             string definition = Definition(Path.Combine(Monitor, "Invoice.XML"), "127.0.0.2");
             Drop("Invoice");
 
@@ -327,6 +333,46 @@ namespace pDocPro.Tests
             Assert.NotNull(reader.AcroFields.GetFieldPositions("Signer"));
             reader.Close();
             Assert.Equal(new[] { "Open Password" }, Ui.Shown);
+        }
+
+        [Fact]
+        public void AReplyIsFiledForItsOwnClientAfterALaterDocumentWentToAnother()
+        {
+            Start("3", "1", AddFields);
+            AddWard("8000");
+            Definition(Path.Combine(Monitor, "First.XML"), "127.0.0.2");
+            Drop("First");
+            Assert.True(Ui.WaitFor(() => !File.Exists(Path.Combine(Monitor, "First.pdf")), 20000));
+            Drop("Second");
+
+            Assert.True(Ui.WaitFor(() => Suite.Stored("Second-D").Length == 1, 20000));
+            Assert.True(Ui.WaitFor(() => Suite.Stored("First-D").Length == 1, 20000));
+        }
+
+        [Fact]
+        public void AnUnreadablePdfIsLeftAndTheNextDocumentIsPushed()
+        {
+            Start("3", "1", AddFields);
+            Definition(Path.Combine(Monitor, "Broken.XML"), "");
+            File.WriteAllText(Path.Combine(Monitor, "Broken.pdf"), "not a PDF");
+            System.Threading.Thread.Sleep(4000);
+            Drop("Invoice");
+
+            Assert.True(Ui.WaitFor(() => Suite.Stored("Invoice-D").Length == 1, 20000));
+            Assert.True(File.Exists(Path.Combine(Monitor, "Broken.pdf")));
+        }
+
+        [Fact]
+        public void MonitoringGoesOnAfterAnUnreadableConfiguration()
+        {
+            Start("3", "1");
+            byte[] configuration = File.ReadAllBytes(Suite.ConfigurationFile);
+            File.WriteAllText(Suite.ConfigurationFile, "<pDocProInformation>");
+            Drop("Invoice");
+            System.Threading.Thread.Sleep(4000);
+            File.WriteAllBytes(Suite.ConfigurationFile, configuration);
+
+            Assert.True(Ui.WaitFor(() => Suite.Stored("Invoice-D").Length == 1, 20000));
         }
 
         [Fact]

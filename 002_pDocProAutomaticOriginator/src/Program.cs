@@ -71,7 +71,11 @@ namespace pDocProAutomaticOriginator
         private static string _authID;
         private static bool _pushStatus = false;
 
+        // Set and read while one reply is handled, on the worker thread of that reply, so that
+        // replies of several clients handled at once do not overwrite each other's paths.
+        [ThreadStatic]
         private static string _receivedPDFPath;
+        [ThreadStatic]
         private static string _sentPDFFileName;
         private static ASCIIEncoding _encoding = null;
 
@@ -724,6 +728,12 @@ namespace pDocProAutomaticOriginator
                     }
                 }
 
+                // A PDF that could not be opened fails the check.
+                if (reader == null)
+                {
+                    return false;
+                }
+
                 //Check for certified PDF
                 if (reader.GetCertificationLevel() != 0)
                 {
@@ -798,7 +808,7 @@ namespace pDocProAutomaticOriginator
                 {
                     // The timer is stopped while a document is handled so a slow push or a dialog
                     // cannot let the next Elapsed tick start a second ProcessDocument on the same
-                    // files. It is restarted only after ProcessDocument returns.
+                    // files. It is restarted once ProcessDocument returns or throws.
                     _timerFileMonitor.Stop();
                     if (log.IsDebugEnabled)
                     {
@@ -837,6 +847,7 @@ namespace pDocProAutomaticOriginator
                 {
                     log.Debug("AUTO :: OnPDFCopiedTimedEvent :: EXCEPTION =" + ex.Message);
                 }
+                _timerFileMonitor.Start();
             }
         }
 
@@ -1591,23 +1602,29 @@ namespace pDocProAutomaticOriginator
                                 // The reply carries the port as text. A non-numeric value throws,
                                 // and the SIGNSUCCESS catch logs it.
                                 clientInfo.PortNumber = Convert.ToInt32(portNumber);
-                                _signingClient.SelectClient(clientInfo);
-                                if (log.IsDebugEnabled)
+                                // The shared instance is held while this reply's client is
+                                // selected, so that a reply of another client handled at the same
+                                // time cannot send its receipt elsewhere.
+                                lock (_signingClient)
                                 {
-                                    log.Debug("AUTO :: UpdateDocumentStatus :: Before sending accepted status to the Client " + clientIdentifier + " for SIGNSUCCESS");
-                                }
-                                // The accepted receipt goes to the client before the local files
-                                // are renamed. A failed receipt is only logged, and the rename and
-                                // print still go ahead.
-                                if (!(_signingClient.SetDocReceiptStatus(_authID, DocReceiptStatus.Accepted)))
-                                {
+                                    _signingClient.SelectClient(clientInfo);
                                     if (log.IsDebugEnabled)
                                     {
-                                        log.Debug("AUTO :: UpdateDocumentStatus :: " + _signingClient.ErrorCode);
+                                        log.Debug("AUTO :: UpdateDocumentStatus :: Before sending accepted status to the Client " + clientIdentifier + " for SIGNSUCCESS");
+                                    }
+                                    // The accepted receipt goes to the client before the local files
+                                    // are renamed. A failed receipt is only logged, and the rename and
+                                    // print still go ahead.
+                                    if (!(_signingClient.SetDocReceiptStatus(_authID, DocReceiptStatus.Accepted)))
+                                    {
+                                        if (log.IsDebugEnabled)
+                                        {
+                                            log.Debug("AUTO :: UpdateDocumentStatus :: " + _signingClient.ErrorCode);
+                                        }
                                     }
                                 }
 
-                                string outPDFPath = UpdateReceivedPDFFile(sentPDFFileName, friendlyName);
+                                string outPDFPath = UpdateReceivedPDFFile(sentPDFFileName, friendlyName, clientIdentifier);
                                 // A null or empty result means renaming failed, so nothing is
                                 // printed.
                                 if (string.IsNullOrEmpty(outPDFPath))
@@ -1731,8 +1748,9 @@ namespace pDocProAutomaticOriginator
         /// </summary>
         /// <param name="sentPDFFileName">Name of the PDF document that was sent to the client</param>
         /// <param name="friendlyName">Name of the client</param>
+        /// <param name="clientIdentifier">Identifier of the client that sent the document back</param>
         /// <returns>Returns path of the updated(signed or annotated) PDF document</returns>
-        private static string UpdateReceivedPDFFile(string sentPDFFileName, string friendlyName)
+        private static string UpdateReceivedPDFFile(string sentPDFFileName, string friendlyName, string clientIdentifier)
         {
             try
             {
@@ -1764,7 +1782,7 @@ namespace pDocProAutomaticOriginator
                     tempFile = tempFile + "-" + tempTxt;
                 }
 
-                string path = GetOutputFolderPath(friendlyName);
+                string path = GetOutputFolderPath(friendlyName, clientIdentifier);
 
                 string sFilePath = Path.GetDirectoryName(path);
 
@@ -1826,26 +1844,27 @@ namespace pDocProAutomaticOriginator
         /// Get the output folder path for the received document
         /// </summary>
         /// <param name="friendlyName">Name of the client</param>
+        /// <param name="clientIdentifier">Identifier of the client that sent the document back</param>
         /// <returns>Returns the output folder path</returns>
-        private static string GetOutputFolderPath(string friendlyName)
+        private static string GetOutputFolderPath(string friendlyName, string clientIdentifier)
         {
             try
             {
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                // _targetClient is set again for each document, so this names the folder of the
-                // client used for the most recent document.
-                if (!string.IsNullOrEmpty(_targetClient))
+                // This names the folder of the client that sent the document back, which need not
+                // be the client of the most recent document.
+                if (!string.IsNullOrEmpty(clientIdentifier))
                 {
                     if (!string.IsNullOrEmpty(friendlyName))
                     {
                         // Example: a friendly name "Desk" with identifier "C1" and a received
                         // "Invoice.pdf" gives "...\Documents\Desk (C1)\Invoice". Callers add the
                         // extension.
-                        path = path + "\\" + _productMode + "\\Documents\\" + friendlyName + " (" + _targetClient + ")" + "\\" + Path.GetFileNameWithoutExtension(_receivedPDFPath);
+                        path = path + "\\" + _productMode + "\\Documents\\" + friendlyName + " (" + clientIdentifier + ")" + "\\" + Path.GetFileNameWithoutExtension(_receivedPDFPath);
                     }
                     else
                     {
-                        path = path + "\\" + _productMode + "\\Documents\\" + _targetClient + "\\" + Path.GetFileNameWithoutExtension(_receivedPDFPath);
+                        path = path + "\\" + _productMode + "\\Documents\\" + clientIdentifier + "\\" + Path.GetFileNameWithoutExtension(_receivedPDFPath);
                     }
 
                 }
@@ -1966,6 +1985,7 @@ namespace pDocProAutomaticOriginator
                             {
                                 log.Debug("AUTO :: PrintPDFDocument :: Printing not allowed. ");
                             }
+                            reader.Close();
                             return;
                         }
                     }

@@ -1475,6 +1475,7 @@ namespace pDocProAutomaticOriginator
                             if ((PdfEncryptor.IsPrintingAllowed(reader.Permissions) == false) || (PdfEncryptor.IsDegradedPrintingAllowed(reader.Permissions) == false))
                             {
                                 if (log.IsDebugEnabled) { log.Debug("AUTO :: PrintPDFDocument :: Printing not allowed for this document. "); }
+                                reader.Close();
                                 return;
                             }
                         }
@@ -2046,9 +2047,9 @@ namespace pDocProAutomaticOriginator
 
         /// <summary>
         /// Raised by the signing client outside the UI thread. When a handle exists and marshalling
-        /// is needed, the arguments go to UpdateDocumentStatus through the delegate's own
-        /// BeginInvoke, which runs it asynchronously rather than on the form's thread. Without a
-        /// window handle the event is only logged and dropped.
+        /// is needed, the arguments go to UpdateDocumentStatus through the form's BeginInvoke, which
+        /// runs it on the form's thread without waiting. Without a window handle the event is only
+        /// logged and dropped.
         /// </summary>
         private void signingClient_DocumentReceived(object sender, DocReceivedArgs args)
         {
@@ -2059,7 +2060,7 @@ namespace pDocProAutomaticOriginator
                     if (InvokeRequired == true)
                     {
                         UpdateDocumentList objDlg = new UpdateDocumentList(UpdateDocumentStatus);
-                        objDlg.BeginInvoke(args.clientIdentifier, args.friendlyName, args.portNumber, args.sentPDFFileName, args.sentTime, args.receivedPDFFilePath, args.receivedParameterFilePath, args.receivedTime, args.docSignedStatus, args.receivedMessage, null, null);
+                        BeginInvoke(objDlg, args.clientIdentifier, args.friendlyName, args.portNumber, args.sentPDFFileName, args.sentTime, args.receivedPDFFilePath, args.receivedParameterFilePath, args.receivedTime, args.docSignedStatus, args.receivedMessage);
                     }
                     else
                     {
@@ -2127,8 +2128,8 @@ namespace pDocProAutomaticOriginator
                                 if (log.IsDebugEnabled) { log.Debug("AUTO :: UpdateDocumentStatus ::  " + _signingClient.ErrorCode); }
                             }
                         }
-                        // The control update is marshalled through the form's BeginInvoke because
-                        // this method may be running on a thread-pool thread.
+                        // The control update is queued through the form's BeginInvoke and runs
+                        // once this handler returns.
                         BeginInvoke(new UpdateFormControls(UpdateControls), CONFIRMSAVE_CAPTION_FOR_BTN, MSG_DONE_STATUS);
                         break;
                     case "SIGNCANCELLED":
