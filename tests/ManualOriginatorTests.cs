@@ -417,6 +417,30 @@ namespace pDocPro.Tests
         }
 
         [Fact]
+        public void PingShowsEachStatusOnItsOwnClientRow()
+        {
+            int other;
+            SigningClientDevice.Program otherDevice = Suite.StartDevice(out other, "--id", "127.0.0.2");
+            try
+            {
+                // A client added by hand and not yet detected, between the two others.
+                Open(new string[0], root => root.Element("System").Element("Clients").Element("Client").AddAfterSelf(new XElement("Client",
+                    new XElement("Name", "127.0.0.9"), new XElement("FriendlyName", ""), new XElement("PortNumber", ""), new XElement("TimeOut", "10"),
+                    new XElement("CheckForExternalDevice", "False"), new XElement("UnDetectedClient", "true"))), other);
+
+                Ui.Post(() => typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Control<System.Windows.Forms.Timer>("PingTime"), new object[] { EventArgs.Empty }));
+
+                string[] expected = { "Desk 1 (127.0.0.1) (Available)*", "Desk 2 (127.0.0.2) (Available)", "127.0.0.9 (Not available)" };
+                Assert.True(Ui.WaitFor(() => Clients().SequenceEqual(expected)), string.Join(", ", Clients()));
+            }
+            finally
+            {
+                otherDevice.Stop();
+            }
+        }
+
+        [Fact]
         public void TerminateEndsTheSessionAndTheRowIsMarked()
         {
             Open("--outcome", "none");

@@ -3661,22 +3661,23 @@ namespace pDocProOriginatorDemo
                         #region Update client status
 
                         bool boolClientStatus = false;
-                        // i is meant to follow list positions while j follows the array. The two
-                        // line up only if both skip the same null entries in the same order.
+                        // i is the list position of the client at array position j. The two differ
+                        // once an undetected client, left out at load, has been added at the end.
                         int i = 0; // Index of List view
 
                         for (j = 0; j < _clientInfo.Length; j++)
                         {
                             if (_clientInfo[j] != null)
                             {
+                                // The client's row is found by its label, as when it was added above.
+                                i = lstClients.FindItemWithText(string.IsNullOrEmpty(_clientInfo[j].FriendlyName) ? _clientInfo[j].ClientIdentifier : _clientInfo[j].FriendlyName + " (" + _clientInfo[j].ClientIdentifier + ")", true, 0).Index;
                                 boolClientStatus = false;
                                 foreach (ListViewItem item in lvwDocuments.Items)
                                 {
                                     // Rows with A, G and B all 255 are in-progress rows with the
-                                    // default background. Yellow has B = 102 and is excluded. The
-                                    // client column is lowered here, but the right-hand side keeps
-                                    // the friendly name's case.
-                                    if ((item.BackColor.A == 255) && (item.BackColor.B == 255) && (item.BackColor.G == 255) && item.SubItems[1].Text.ToLower() == (_clientInfo[j].FriendlyName + " (" + _clientInfo[j].ClientIdentifier.ToLower() + ")"))
+                                    // default background. Yellow has B = 102 and is excluded. Both
+                                    // sides of the client comparison are lowered.
+                                    if ((item.BackColor.A == 255) && (item.BackColor.B == 255) && (item.BackColor.G == 255) && item.SubItems[1].Text.ToLower() == (_clientInfo[j].FriendlyName + " (" + _clientInfo[j].ClientIdentifier + ")").ToLower())
                                     {
                                         boolClientStatus = true;
                                         break;
@@ -3787,7 +3788,6 @@ namespace pDocProOriginatorDemo
                                     }
                                     this.Refresh();
                                 }
-                                i++;
                             }
                         }
                         #endregion Update client status
@@ -4196,7 +4196,7 @@ namespace pDocProOriginatorDemo
             {
                 foreach (ListViewItem item in lvwDocuments.Items)
                 {
-                    if (item.BackColor.A == 255 && item.BackColor.B == 255 && item.BackColor.G == 255 && item.SubItems[1].Text.ToLower() == GetClientName(lstClients.SelectedItems[0].Text).ToLower())
+                    if (item.BackColor.A == 255 && item.BackColor.B == 255 && item.BackColor.G == 255 && GetClientName(item.SubItems[1].Text).ToLower() == GetClientName(lstClients.SelectedItems[0].Text).ToLower())
                     {
                         isClientBusy = true;
                         break;
@@ -4326,6 +4326,7 @@ namespace pDocProOriginatorDemo
                                 {
                                     log.Debug("ORIGINATOR :: PrintPDFDocument :: Printing not allowed. ");
                                 }
+                                reader.Close();
                                 return;
                             }
                         }
