@@ -83,6 +83,13 @@ namespace pDocPro.Tests
             return Ui.Get<T>(_form, name);
         }
 
+        /// <summary>What the ping timer's tick does, without waiting for it.</summary>
+        private void Ping()
+        {
+            Ui.Post(() => typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Control<System.Windows.Forms.Timer>("PingTime"), new object[] { EventArgs.Empty }));
+        }
+
         private void Click(string button)
         {
             Ui.Post(() => Control<Button>(button).PerformClick());
@@ -411,8 +418,7 @@ namespace pDocPro.Tests
             Assert.True(Ui.WaitFor(() => Clients()[0] == "Desk 1 (127.0.0.1) (Busy)*"), string.Join(", ", Clients()));
 
             _device.Stop();
-            Ui.Post(() => typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Control<System.Windows.Forms.Timer>("PingTime"), new object[] { EventArgs.Empty }));
+            Ping();
             Assert.True(Ui.WaitFor(() => Clients()[0] == "Desk 1 (127.0.0.1) (Not available)*"), string.Join(", ", Clients()));
         }
 
@@ -428,8 +434,7 @@ namespace pDocPro.Tests
                     new XElement("Name", "127.0.0.9"), new XElement("FriendlyName", ""), new XElement("PortNumber", ""), new XElement("TimeOut", "10"),
                     new XElement("CheckForExternalDevice", "False"), new XElement("UnDetectedClient", "true"))), other);
 
-                Ui.Post(() => typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(Control<System.Windows.Forms.Timer>("PingTime"), new object[] { EventArgs.Empty }));
+                Ping();
 
                 string[] expected = { "Desk 1 (127.0.0.1) (Available)*", "Desk 2 (127.0.0.2) (Available)", "127.0.0.9 (Not available)" };
                 Assert.True(Ui.WaitFor(() => Clients().SequenceEqual(expected)), string.Join(", ", Clients()));
