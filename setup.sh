@@ -18,7 +18,7 @@ DATA="/usr/share/pDoc Pro App Server"
 for folder in Monitor Input "Standard Forms" Documents "Field Definition Files"; do
     mkdir -p "$DATA/$folder"
 done
-[ -f "$DATA/DefaultParam.xml" ] || cp 001_pDocProAdministratorDemo/DefaultParam.xml "$DATA/DefaultParam.xml"
+[ -f "$DATA/DefaultParam.xml" ] || cp pDocProAdministratorDemo/DefaultParam.xml "$DATA/DefaultParam.xml"
 
 # The authentication ID is generated once and kept.
 csharp -e '
