@@ -625,7 +625,7 @@ namespace pDocPro.Tests
             {
                 Control<RadioButton>("rdoPrintAlways").Checked = true;
                 Control<CheckBox>("chkDisplayPrintDialog").Checked = true;
-                Control<RadioButton>("rdoOptConfrimAuto").Checked = true;
+                Control<RadioButton>("rdoOptConfirmAuto").Checked = true;
             });
             Click("btnApplyOperator");
 

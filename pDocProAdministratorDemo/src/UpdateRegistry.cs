@@ -22,7 +22,7 @@ namespace pDocProAdministratorDemo
         string _regPath = @"Control Panel\Desktop\WindowMetrics";
         #endregion
 
-        #region Constructor and desturcor
+        #region Constructor and destructor
         /// <summary>
         /// Constructor
         /// Open required registry keys and intialize registry handlers
@@ -37,7 +37,7 @@ namespace pDocProAdministratorDemo
             _rkey = Registry.CurrentUser.OpenSubKey(_regPath, true);
         }
         /// <summary>
-        /// Desturctor
+        /// Destructor
         /// Close the registry keys if open
         /// </summary>
         ~UpdateRegistry()

@@ -116,8 +116,8 @@ namespace pDocProAdministratorDemo
 					return false;
 				}
 
-				if (_reSetTimer != null)
-					_reSetTimer.Dispose();
+				if (_resetTimer != null)
+					_resetTimer.Dispose();
 
                 // Device types 1 and 2 need a licence key. Convert.ToInt32 returns 0 for a null
                 // string but throws for an empty one, and the catch below shows that as a message.
@@ -218,7 +218,7 @@ namespace pDocProAdministratorDemo
                                     {
                                         XmlNode conClient = conPath.ChildNodes[count];
 
-                                        if (conClient != null && (conClient.HasChildNodes) == true)
+                                        if (conClient != null && conClient.HasChildNodes)
                                         {
                                             if (conClient.ChildNodes[0].InnerText.Trim() == clientIdentifier)
                                             {
@@ -231,7 +231,7 @@ namespace pDocProAdministratorDemo
                                                 // failure.
                                                 var friendlyNameFound = emptyFriendlyNameClient.Select(client => client.Descendants("FriendlyName").Any()).Single();
 
-                                                if (friendlyNameFound == false)
+                                                if (!friendlyNameFound)
                                                 {
                                                     // It is inserted right after Name, even when empty,
                                                     // so that PortNumber stays at index 2.
@@ -500,7 +500,7 @@ namespace pDocProAdministratorDemo
 				btnSetUpHomeScreen.Enabled = true;
 				btnTerminateHomeScreen.Enabled = true;
 				btnGetClientStatus.Enabled = true;
-				_clnCount++;
+				_clientCount++;
 				}
 				else if (iresult == 2)
 				{
@@ -556,8 +556,7 @@ namespace pDocProAdministratorDemo
             int number;
             // TryParse uses the current culture. It accepts surrounding white space and a sign,
             // and rejects values outside the Int32 range.
-            bool result = Int32.TryParse(input, out number);
-            return result;
+            return Int32.TryParse(input, out number);
         }
 
         /// <summary>
@@ -629,19 +628,17 @@ namespace pDocProAdministratorDemo
                 {
                     for (int count = 0; count < conPath.ChildNodes.Count; count++)
                     {
-                        if ((conPath.ChildNodes[count].HasChildNodes) == true)
+                        if (conPath.ChildNodes[count].HasChildNodes)
                         {
                             for (int subcount = 0; subcount < conPath.ChildNodes[count].ChildNodes.Count; subcount++)
                             {
                                 if (conPath.ChildNodes[count].ChildNodes[0].InnerText.Trim() == clientName)
                                 {
-                                    string portNum = conPath.ChildNodes[count].ChildNodes[2].InnerText.Trim();
-                                    return portNum;
+                                    return conPath.ChildNodes[count].ChildNodes[2].InnerText.Trim();
                                 }
                                 else if (conPath.ChildNodes[count].ChildNodes[1].InnerText.Trim() + " (" + conPath.ChildNodes[count].ChildNodes[0].InnerText.Trim() + ")" == clientName)
                                 {
-                                    string portNum = conPath.ChildNodes[count].ChildNodes[2].InnerText.Trim();
-                                    return portNum;
+                                    return conPath.ChildNodes[count].ChildNodes[2].InnerText.Trim();
                                 }
                             }
                         }
@@ -959,7 +956,7 @@ namespace pDocProAdministratorDemo
             {
                 if (log.IsDebugEnabled)
                 {
-                    log.Debug("ADMINISTRATOR :: ParseDocumentOptionsData :: EXCEPTION = " + ex.Message);
+                    log.Debug("ADMINISTRATOR :: ParseFileNamingData :: EXCEPTION = " + ex.Message);
                 }
                 return null;
             }

@@ -295,7 +295,7 @@ namespace pDocProAdministratorDemo
                 {
                     if (log.IsDebugEnabled)
                     {
-                        log.Debug("ADMINISTRATOR :: btnApplyParams :: Unable to update the ScrollBar information.");
+                        log.Debug("ADMINISTRATOR :: btnApplyHomeScreen :: Unable to update the ScrollBar information.");
                     }
                     return;
                 }
@@ -338,7 +338,7 @@ namespace pDocProAdministratorDemo
                         //2nd check to verify the given ping time should be between 5 and 60 seconds
                         if (!string.IsNullOrEmpty(pingTime) && !Enumerable.Range(5, 56).Contains(int.Parse(pingTime)))
                         {
-                            ShowMessage(MSG_PING_TIME_INTERVAL_LIMTS, true);
+                            ShowMessage(MSG_PING_TIME_INTERVAL_LIMITS, true);
                             return;
                         }
                     }
@@ -346,7 +346,7 @@ namespace pDocProAdministratorDemo
                     {
                         if (chkCheckPingTime.Checked)
                         {
-                            ShowMessage(MSG_PING_TIME_INTERVAL_LIMTS, true);
+                            ShowMessage(MSG_PING_TIME_INTERVAL_LIMITS, true);
                             return;
                         }
                         //set default value 
@@ -639,7 +639,7 @@ namespace pDocProAdministratorDemo
                             // range keep the text so the user can correct it.
                             if (int.Parse(signingTimeOut) < 5 || int.Parse(signingTimeOut) > 300)
                             {
-                                ShowMessage(MSG_TIMEOUT_INTERVAL_LIMTS, true);
+                                ShowMessage(MSG_TIMEOUT_INTERVAL_LIMITS, true);
                                 txtSessionTimeout.Focus();
                                 return;
                             }
@@ -648,7 +648,7 @@ namespace pDocProAdministratorDemo
 
                     else
                     {
-                        ShowMessage(MSG_TIMEOUT_INTERVAL_LIMTS, true);
+                        ShowMessage(MSG_TIMEOUT_INTERVAL_LIMITS, true);
                         txtSessionTimeout.Focus();
                         return;
                     }
@@ -728,7 +728,7 @@ namespace pDocProAdministratorDemo
             {
                 // This is a snapshot of the client count, used by OnDetectClientTimeout to report
                 // how many clients are new.
-                _prevClnCount = _clnCount;
+                _prevClientCount = _clientCount;
 
                 _detectTimer = null;
                 // The period of -1 (Timeout.Infinite) makes each timer fire once. A timeout of 0
@@ -742,7 +742,7 @@ namespace pDocProAdministratorDemo
                     }
                     _detectTimer = new System.Threading.Timer(OnDetectClientTimeout, null, _detectClientTimeout, -1);
                 }
-                _reSetTimer = null;
+                _resetTimer = null;
                 if (_detectResetTimeout != 0)
                 {
                     if (log.IsDebugEnabled)
@@ -752,7 +752,7 @@ namespace pDocProAdministratorDemo
                     }
                     // When the reset timer fires, it starts a second discovery round in
                     // OnDetectResetTimeout.
-                    _reSetTimer = new System.Threading.Timer(OnDetectResetTimeout, null, _detectResetTimeout, -1);
+                    _resetTimer = new System.Threading.Timer(OnDetectResetTimeout, null, _detectResetTimeout, -1);
                 }
                 //sign client instance
                 SigningClient signClient = new SigningClient();
@@ -823,9 +823,9 @@ namespace pDocProAdministratorDemo
                     log.Debug("RESET TIMER OUT TIME = "
                         + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                 }
-                if (_reSetTimer != null)
+                if (_resetTimer != null)
                 {
-                    _reSetTimer.Dispose();
+                    _resetTimer.Dispose();
                 }
                 SigningClient signClient = new SigningClient();
                 //detect client call and event registration
@@ -873,17 +873,17 @@ namespace pDocProAdministratorDemo
                 string msg = string.Empty;
                 // For example, with 2 clients before and 5 now, the message is "3 new client(s)
                 // found." If the count is nonzero but lower than before, msg stays empty.
-                if (_clnCount == 0)
+                if (_clientCount == 0)
                 {
                     msg = MSG_NO_CLIENT;
                 }
-                else if (_clnCount == _prevClnCount)
+                else if (_clientCount == _prevClientCount)
                 {
                     msg = MSG_NO_NEW_CLIENT;
                 }
-                else if (_clnCount > _prevClnCount)
+                else if (_clientCount > _prevClientCount)
                 {
-                    int diffCount = _clnCount - _prevClnCount;
+                    int diffCount = _clientCount - _prevClientCount;
                     msg = diffCount + " new client(s) found.";
                 }
                 Thread.Sleep(500);
@@ -1038,7 +1038,7 @@ namespace pDocProAdministratorDemo
                 {
                     inputProps["OperatorConfirmation"] = "1";
                 }
-                else if (rdoOptConfrimAuto.Checked)
+                else if (rdoOptConfirmAuto.Checked)
                 {
                     inputProps["OperatorConfirmation"] = "2";
                 }
@@ -1086,7 +1086,7 @@ namespace pDocProAdministratorDemo
             if (e.Button == MouseButtons.Right)
             {
                 // The context menu appears only when the right-click lands on the focused item.
-                if (lstFielddefPairs.FocusedItem != null && lstFielddefPairs.FocusedItem.Bounds.Contains(e.Location) == true)
+                if (lstFielddefPairs.FocusedItem != null && lstFielddefPairs.FocusedItem.Bounds.Contains(e.Location))
                 {
                     _contextUniqueIdentifierMnuStrip.Show(Cursor.Position);
                 }

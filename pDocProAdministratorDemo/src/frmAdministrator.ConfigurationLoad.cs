@@ -291,7 +291,7 @@ namespace pDocProAdministratorDemo
                 }
                 else if (retOperatorOptionDictionary["OperatorConfirmation"].ToString() == "2")
                 {
-                    rdoOptConfrimAuto.Checked = true;
+                    rdoOptConfirmAuto.Checked = true;
                 }
                 else if (retOperatorOptionDictionary["OperatorConfirmation"].ToString() == "3")
                 {
@@ -442,10 +442,10 @@ namespace pDocProAdministratorDemo
         {
             string _xpathExpression = "pDocProInformation/System/Clients";
             string _clientName;
-            string _sessionInitiator;
+            string _friendlyName;
+            string _portNumber;
             string _sessionTimeOut;
-            string _checkSignPad;
-            string _serverSelectTime = string.Empty;
+            string _checkSignPad = string.Empty;
 
             var xDocument = new XmlDocument();
             xDocument.Load(_configurationFilePath);
@@ -455,91 +455,91 @@ namespace pDocProAdministratorDemo
             {
                 if (xNode.HasChildNodes)
                 {
-                    _clnCount = xNode.ChildNodes.Count;
+                    _clientCount = xNode.ChildNodes.Count;
 
                     for (int i = 0; i < xNode.ChildNodes.Count; i++)
                     {
                         var listViewDataGridItem = new ListViewItem();
                         _clientName = string.Empty;
-                        _sessionInitiator = string.Empty;
+                        _friendlyName = string.Empty;
+                        _portNumber = string.Empty;
                         _sessionTimeOut = string.Empty;
                         _checkSignPad = string.Empty;
-                        _serverSelectTime = string.Empty;
 
                         if (xNode.ChildNodes[i].HasChildNodes)
                         {
                             // A client element is read by position, not by name, so its child
-                            // count picks the layout: 5 children hold name, session initiator,
-                            // timeout, sign-pad check and server-select time; 4 children lack the
-                            // initiator; 6 children are read like 5 with the sixth ignored.
+                            // count picks the layout: 5 children hold name, friendly name, port
+                            // number, session timeout and sign-pad check; 4 children lack the
+                            // friendly name; 6 children are read like 5 with the sixth ignored.
                             if (xNode.ChildNodes[i].ChildNodes.Count == 5)
                             {
-                                XmlNode xTargetclientNode = xNode.ChildNodes[i].ChildNodes[0];
-                                if (xTargetclientNode != null && !string.IsNullOrEmpty(xTargetclientNode.InnerText))
+                                XmlNode xClientNameNode = xNode.ChildNodes[i].ChildNodes[0];
+                                if (xClientNameNode != null && !string.IsNullOrEmpty(xClientNameNode.InnerText))
                                 {
-                                    _clientName = xTargetclientNode.InnerText.Trim();
+                                    _clientName = xClientNameNode.InnerText.Trim();
                                 }
 
-                                XmlNode xClientNode = xNode.ChildNodes[i].ChildNodes[1];
-                                if (xClientNode != null && !string.IsNullOrEmpty(xClientNode.InnerText))
+                                XmlNode xFriendlyNameNode = xNode.ChildNodes[i].ChildNodes[1];
+                                if (xFriendlyNameNode != null && !string.IsNullOrEmpty(xFriendlyNameNode.InnerText))
                                 {
-                                    _sessionInitiator = xClientNode.InnerText.Trim();
+                                    _friendlyName = xFriendlyNameNode.InnerText.Trim();
                                 }
 
-                                XmlNode xSessionTimeNode = xNode.ChildNodes[i].ChildNodes[2];
+                                XmlNode xPortNumberNode = xNode.ChildNodes[i].ChildNodes[2];
+                                if (xPortNumberNode != null && !string.IsNullOrEmpty(xPortNumberNode.InnerText))
+                                {
+                                    _portNumber = xPortNumberNode.InnerText.Trim();
+                                }
+
+                                XmlNode xSessionTimeNode = xNode.ChildNodes[i].ChildNodes[3];
                                 if (xSessionTimeNode != null && !string.IsNullOrEmpty(xSessionTimeNode.InnerText))
                                 {
                                     _sessionTimeOut = xSessionTimeNode.InnerText.Trim();
                                 }
 
-                                XmlNode xCheckSPNode = xNode.ChildNodes[i].ChildNodes[3];
+                                XmlNode xCheckSPNode = xNode.ChildNodes[i].ChildNodes[4];
                                 if (xCheckSPNode != null && !string.IsNullOrEmpty(xCheckSPNode.InnerText))
                                 {
                                     _checkSignPad = xCheckSPNode.InnerText.Trim();
                                 }
 
-                                XmlNode xSSNode = xNode.ChildNodes[i].ChildNodes[4];
-                                if (xSSNode != null && !string.IsNullOrEmpty(xSSNode.InnerText))
-                                {
-                                    _serverSelectTime = xSSNode.InnerText.Trim();
-                                }
-
                                 if (!string.IsNullOrEmpty(_clientName))
                                 {
-                                    if (!string.IsNullOrEmpty(_sessionInitiator))
+                                    if (!string.IsNullOrEmpty(_friendlyName))
                                     {
-                                        // The grid text for a client with an initiator is
-                                        // "initiator (name)", for example "Desk1 (PC-22)";
+                                        // The grid text for a client with a friendly name is
+                                        // "friendly name (name)", for example "Desk1 (PC-22)";
                                         // GetClientName and GetDefaultClientInformation match this
                                         // exact format.
                                         listViewDataGridItem = new ListViewItem(new[]
                                         {
-                                            _sessionInitiator + " (" + _clientName + ")", "", _sessionTimeOut,
-                                            _checkSignPad, _serverSelectTime
+                                            _friendlyName + " (" + _clientName + ")", "", _portNumber,
+                                            _sessionTimeOut, _checkSignPad
                                         });
                                     }
                                     else
                                     {
                                         listViewDataGridItem = new ListViewItem(new[]
                                         {
-                                            _clientName, "", _sessionTimeOut,
-                                            _checkSignPad, _serverSelectTime
+                                            _clientName, "", _portNumber,
+                                            _sessionTimeOut, _checkSignPad
                                         });
                                     }
 
-                                    if (!string.IsNullOrEmpty(_sessionInitiator))
+                                    if (!string.IsNullOrEmpty(_friendlyName))
                                     {
-                                        lstClients.Items.Add(_sessionInitiator + " (" + _clientName + ")");
+                                        lstClients.Items.Add(_friendlyName + " (" + _clientName + ")");
                                     }
                                     else
                                     {
                                         lstClients.Items.Add(_clientName);
                                     }
 
-                                    if (!string.IsNullOrEmpty(_sessionInitiator))
+                                    if (!string.IsNullOrEmpty(_friendlyName))
                                     {
-                                        lstTerminateClients.Items.Add(_sessionInitiator + " (" + _clientName + ")");
-                                        cmbDefaultClient.Items.Add(_sessionInitiator + " (" + _clientName + ")");
+                                        lstTerminateClients.Items.Add(_friendlyName + " (" + _clientName + ")");
+                                        cmbDefaultClient.Items.Add(_friendlyName + " (" + _clientName + ")");
                                     }
                                     else
                                     {
@@ -556,57 +556,16 @@ namespace pDocProAdministratorDemo
                             }
                             else if (xNode.ChildNodes[i].ChildNodes.Count == 4)
                             {
-                                XmlNode xTargetclientNode = xNode.ChildNodes[i].ChildNodes[0];
-                                if (xTargetclientNode != null && !string.IsNullOrEmpty(xTargetclientNode.InnerText))
+                                XmlNode xClientNameNode = xNode.ChildNodes[i].ChildNodes[0];
+                                if (xClientNameNode != null && !string.IsNullOrEmpty(xClientNameNode.InnerText))
                                 {
-                                    _clientName = xTargetclientNode.InnerText.Trim();
+                                    _clientName = xClientNameNode.InnerText.Trim();
                                 }
 
-                                XmlNode xSessionTimeNode = xNode.ChildNodes[i].ChildNodes[1];
-                                if (xSessionTimeNode != null && !string.IsNullOrEmpty(xSessionTimeNode.InnerText))
+                                XmlNode xPortNumberNode = xNode.ChildNodes[i].ChildNodes[1];
+                                if (xPortNumberNode != null && !string.IsNullOrEmpty(xPortNumberNode.InnerText))
                                 {
-                                    _sessionTimeOut = xSessionTimeNode.InnerText.Trim();
-                                }
-
-                                XmlNode xCheckSPNode = xNode.ChildNodes[i].ChildNodes[2];
-                                if (xCheckSPNode != null && !string.IsNullOrEmpty(xCheckSPNode.InnerText))
-                                {
-                                    _checkSignPad = xCheckSPNode.InnerText.Trim();
-                                }
-
-                                XmlNode xSSNode = xNode.ChildNodes[i].ChildNodes[3];
-                                if (xSSNode != null && !string.IsNullOrEmpty(xSSNode.InnerText))
-                                {
-                                    _serverSelectTime = xSSNode.InnerText.Trim();
-                                }
-
-                                if (!string.IsNullOrEmpty(_clientName))
-                                {
-                                    listViewDataGridItem = new ListViewItem(new[]
-                                    {
-                                            _clientName, "", _sessionTimeOut,
-                                            _checkSignPad, _serverSelectTime
-                                        });
-
-                                    lstClients.Items.Add(_clientName);
-                                    lstTerminateClients.Items.Add(_clientName);
-                                    cmbDefaultClient.Items.Add(_clientName);
-                                    cmbDefaultClient.SelectedIndex = 0;
-                                    lstvwSignClients.Items.Add(listViewDataGridItem);
-                                }
-                            }
-                            else if (xNode.ChildNodes[i].ChildNodes.Count == 6)
-                            {
-                                XmlNode xTargetclientNode = xNode.ChildNodes[i].ChildNodes[0];
-                                if (xTargetclientNode != null && !string.IsNullOrEmpty(xTargetclientNode.InnerText))
-                                {
-                                    _clientName = xTargetclientNode.InnerText.Trim();
-                                }
-
-                                XmlNode xClientNode = xNode.ChildNodes[i].ChildNodes[1];
-                                if (xClientNode != null && !string.IsNullOrEmpty(xClientNode.InnerText))
-                                {
-                                    _sessionInitiator = xClientNode.InnerText.Trim();
+                                    _portNumber = xPortNumberNode.InnerText.Trim();
                                 }
 
                                 XmlNode xSessionTimeNode = xNode.ChildNodes[i].ChildNodes[2];
@@ -621,22 +580,63 @@ namespace pDocProAdministratorDemo
                                     _checkSignPad = xCheckSPNode.InnerText.Trim();
                                 }
 
-                                XmlNode xSSNode = xNode.ChildNodes[i].ChildNodes[4];
-                                if (xSSNode != null && !string.IsNullOrEmpty(xSSNode.InnerText))
+                                if (!string.IsNullOrEmpty(_clientName))
                                 {
-                                    _serverSelectTime = xSSNode.InnerText.Trim();
+                                    listViewDataGridItem = new ListViewItem(new[]
+                                    {
+                                            _clientName, "", _portNumber,
+                                            _sessionTimeOut, _checkSignPad
+                                        });
+
+                                    lstClients.Items.Add(_clientName);
+                                    lstTerminateClients.Items.Add(_clientName);
+                                    cmbDefaultClient.Items.Add(_clientName);
+                                    cmbDefaultClient.SelectedIndex = 0;
+                                    lstvwSignClients.Items.Add(listViewDataGridItem);
+                                }
+                            }
+                            else if (xNode.ChildNodes[i].ChildNodes.Count == 6)
+                            {
+                                XmlNode xClientNameNode = xNode.ChildNodes[i].ChildNodes[0];
+                                if (xClientNameNode != null && !string.IsNullOrEmpty(xClientNameNode.InnerText))
+                                {
+                                    _clientName = xClientNameNode.InnerText.Trim();
+                                }
+
+                                XmlNode xFriendlyNameNode = xNode.ChildNodes[i].ChildNodes[1];
+                                if (xFriendlyNameNode != null && !string.IsNullOrEmpty(xFriendlyNameNode.InnerText))
+                                {
+                                    _friendlyName = xFriendlyNameNode.InnerText.Trim();
+                                }
+
+                                XmlNode xPortNumberNode = xNode.ChildNodes[i].ChildNodes[2];
+                                if (xPortNumberNode != null && !string.IsNullOrEmpty(xPortNumberNode.InnerText))
+                                {
+                                    _portNumber = xPortNumberNode.InnerText.Trim();
+                                }
+
+                                XmlNode xSessionTimeNode = xNode.ChildNodes[i].ChildNodes[3];
+                                if (xSessionTimeNode != null && !string.IsNullOrEmpty(xSessionTimeNode.InnerText))
+                                {
+                                    _sessionTimeOut = xSessionTimeNode.InnerText.Trim();
+                                }
+
+                                XmlNode xCheckSPNode = xNode.ChildNodes[i].ChildNodes[4];
+                                if (xCheckSPNode != null && !string.IsNullOrEmpty(xCheckSPNode.InnerText))
+                                {
+                                    _checkSignPad = xCheckSPNode.InnerText.Trim();
                                 }
                                 if (!string.IsNullOrEmpty(_clientName))
                                 {
                                    
                                         // Clients with 6 children go only into the signing-client
                                         // grid, not into the client, terminate or default-client
-                                        // lists, and their session initiator is not shown in the
+                                        // lists, and their friendly name is not shown in the
                                         // grid text.
                                         listViewDataGridItem = new ListViewItem(new[]
                                             {
-                                                _clientName, "", _sessionTimeOut,
-                                                _checkSignPad, _serverSelectTime
+                                                _clientName, "", _portNumber,
+                                                _sessionTimeOut, _checkSignPad
                                             });
 
                                         cmbDefaultClient.SelectedIndex = 0;
@@ -673,7 +673,7 @@ namespace pDocProAdministratorDemo
         {
             string _xpathExpression = "pDocProInformation/System/DefaultClient";
             string _defaultClient = string.Empty;
-            string _sessionInitiator = string.Empty;
+            string _friendlyName = string.Empty;
 
             var xDocument = new XmlDocument();
             xDocument.Load(_configurationFilePath);
@@ -683,29 +683,27 @@ namespace pDocProAdministratorDemo
                 if (xNode.HasChildNodes)
                 {
                     _defaultClient = xNode.ChildNodes[0].InnerText.Trim();
-                    // ChildNodes[1] throws on a default-client node with a single child instead of
-                    // returning null, so the initiator check does not cover that case.
+                    // ChildNodes[1] is null on a default-client node with a single child.
                     if (xNode.ChildNodes[1] != null && !string.IsNullOrEmpty(xNode.ChildNodes[1].InnerText.Trim()))
-                        _sessionInitiator = xNode.ChildNodes[1].InnerText.Trim();
+                        _friendlyName = xNode.ChildNodes[1].InnerText.Trim();
 
-                    string _selectedComboBoxClient = _defaultClient;
-                    if (!string.IsNullOrEmpty(_sessionInitiator))
+                    if (!string.IsNullOrEmpty(_friendlyName))
                     {
                         // SelectedItem is set by value; if the saved default is not in the list
                         // the combo box keeps its current selection.
-                        cmbDefaultClient.SelectedItem = _sessionInitiator + " (" + _selectedComboBoxClient + ")";
+                        cmbDefaultClient.SelectedItem = _friendlyName + " (" + _defaultClient + ")";
                     }
                     else
                     {
-                        cmbDefaultClient.SelectedItem = _selectedComboBoxClient;
+                        cmbDefaultClient.SelectedItem = _defaultClient;
                     }
 
                     for (int i = 0; i < lstvwSignClients.Items.Count; i++)
                     {
                         string _strListViewSelectedText = lstvwSignClients.Items[i].Text;
-                        // The combined form is tried first, so with an empty initiator it compares
+                        // The combined form is tried first, so with an empty friendly name it compares
                         // against " (name)" and then falls back to the bare name.
-                        if (_strListViewSelectedText == _sessionInitiator + " (" + _defaultClient + ")")
+                        if (_strListViewSelectedText == _friendlyName + " (" + _defaultClient + ")")
                         {
                             lstvwSignClients.Items[i].Focused = true;
                             lstvwSignClients.Items[i].Selected = true;
@@ -776,16 +774,14 @@ namespace pDocProAdministratorDemo
                         // never updated here.
                         if (xChildNode != null && xChildNode.HasChildNodes && xChildNode.ChildNodes.Count == 5)
                         {
-                            // The key is built as "initiator (name)", so clientName must be in
-                            // that exact form; a client without an initiator only matches "
+                            // The key is built as "friendly name (name)", so clientName must be
+                            // in that exact form; a client without a friendly name only matches "
                             // (name)".
                             string _updateClientName = xChildNode.ChildNodes[1].InnerText + " (" +
                                                        xChildNode.ChildNodes[0].InnerText + ")";
                             if (_updateClientName == clientName)
                             {
-                                // This writes children 3 and 4, while GetClientInformation reads
-                                // the timeout from child 2 and the sign-pad check from child 3 for
-                                // 5-child clients.
+                                // Children 3 and 4 hold the timeout and the sign-pad check.
                                 xChildNode.ChildNodes[3].InnerText = sessionTimeOut;
                                 xChildNode.ChildNodes[4].InnerText = checkSignPad;
                                 // The file is saved on the first match only; with no match nothing
@@ -834,8 +830,7 @@ namespace pDocProAdministratorDemo
                             string _clientIdentifier = xChildNode.ChildNodes[0].InnerText;
                             if (_clientIdentifier == clientIdentifier)
                             {
-                                // Child 2 is written as the port here; GetClientInformation reads
-                                // child 2 of a 5-child client as the session timeout.
+                                // Child 2 holds the port number.
                                 xChildNode.ChildNodes[2].InnerText = portNumber;
                                 xDocument.Save(_configurationFilePath);
                                 break;
@@ -868,8 +863,7 @@ namespace pDocProAdministratorDemo
             string hostName = System.Net.Dns.GetHostName();
             // Only the first address of the host is returned; on a machine with several adapters
             // it may not be the one clients use.
-            string strIpAddress = System.Net.Dns.GetHostByName(hostName).AddressList[0].ToString();
-            return strIpAddress;
+            return System.Net.Dns.GetHostByName(hostName).AddressList[0].ToString();
         }
 
         /// <summary>
@@ -1158,7 +1152,7 @@ namespace pDocProAdministratorDemo
             {
                 if (log.IsDebugEnabled)
                 {
-                    log.Debug("ADMINISTRATOR :: UpdateSystemInfo :: EXCEPTION = " + ex.Message);
+                    log.Debug("ADMINISTRATOR :: UpdateAddFields :: EXCEPTION = " + ex.Message);
                 }
                 return false;
             }

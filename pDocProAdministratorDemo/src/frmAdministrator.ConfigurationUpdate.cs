@@ -321,7 +321,7 @@ namespace pDocProAdministratorDemo
             catch (Exception ex)
             {
                 if (log.IsDebugEnabled)
-                    log.Debug("ADMINISTRATOR :: UpdateSystemInfo :: EXCEPTION = " + ex.Message);
+                    log.Debug("ADMINISTRATOR :: UpdateDocumentOptions :: EXCEPTION = " + ex.Message);
                 return false;
             }
         }
@@ -439,7 +439,7 @@ namespace pDocProAdministratorDemo
             catch (Exception ex)
             {
                 if (log.IsDebugEnabled)
-                    log.Debug("ADMINISTRATOR :: UpdateSystemInfo :: EXCEPTION = " + ex.Message);
+                    log.Debug("ADMINISTRATOR :: UpdateFileNamingOptions :: EXCEPTION = " + ex.Message);
                 return false;
             }
         }
@@ -574,7 +574,7 @@ namespace pDocProAdministratorDemo
             catch (Exception ex)
             {
                 if (log.IsDebugEnabled)
-                    log.Debug("ADMINISTRATOR :: UpdateSystemInfo :: EXCEPTION = " + ex.Message);
+                    log.Debug("ADMINISTRATOR :: UpdateParams :: EXCEPTION = " + ex.Message);
                 return false;
             }
         }
@@ -751,7 +751,7 @@ namespace pDocProAdministratorDemo
             catch (Exception ex)
             {
                 if (log.IsDebugEnabled)
-                    log.Debug("ADMINISTRATOR :: UpdateSystemInfo :: EXCEPTION = " + ex.Message);
+                    log.Debug("ADMINISTRATOR :: UpdateHomeScreenOptions :: EXCEPTION = " + ex.Message);
                 return false;
             }
         }
@@ -795,7 +795,7 @@ namespace pDocProAdministratorDemo
                                 // A path repeated within _lstImageItems itself is added only once,
                                 // because the element appended for it the first time is found when
                                 // the later copy is checked.
-                                if (ispresent == false)
+                                if (!ispresent)
                                 {
                                     XmlNode idleImages = idleImagesXML.CreateNode(XmlNodeType.Element, "Image", null);
                                     idleImages.InnerText = _lstImageItems[i];

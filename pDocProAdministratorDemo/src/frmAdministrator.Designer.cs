@@ -179,7 +179,7 @@ namespace pDocProAdministratorDemo
             this.chkDisplayPrintDialog = new System.Windows.Forms.CheckBox();
             this.grpOptConfirmation = new System.Windows.Forms.GroupBox();
             this.rdoOptConfirmManual = new System.Windows.Forms.RadioButton();
-            this.rdoOptConfrimAuto = new System.Windows.Forms.RadioButton();
+            this.rdoOptConfirmAuto = new System.Windows.Forms.RadioButton();
             this.rdoOptConfirmDontDisplay = new System.Windows.Forms.RadioButton();
             this.label7 = new System.Windows.Forms.Label();
             this.btnApplyOperator = new System.Windows.Forms.Button();
@@ -200,7 +200,7 @@ namespace pDocProAdministratorDemo
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnClear = new System.Windows.Forms.Button();
             this.lstFielddefPairs = new System.Windows.Forms.ListView();
-            this.ClnUniqueIdentifier = new System.Windows.Forms.ColumnHeader();
+            this.clnUniqueIdentifier = new System.Windows.Forms.ColumnHeader();
             this.clnFielddefinitionFile = new System.Windows.Forms.ColumnHeader();
             this.tabAbout = new System.Windows.Forms.TabPage();
             this.grpVersionDetails = new System.Windows.Forms.GroupBox();
@@ -1923,7 +1923,7 @@ namespace pDocProAdministratorDemo
             // grpOptConfirmation
             // 
             this.grpOptConfirmation.Controls.Add(this.rdoOptConfirmManual);
-            this.grpOptConfirmation.Controls.Add(this.rdoOptConfrimAuto);
+            this.grpOptConfirmation.Controls.Add(this.rdoOptConfirmAuto);
             this.grpOptConfirmation.Controls.Add(this.rdoOptConfirmDontDisplay);
             this.grpOptConfirmation.Location = new System.Drawing.Point(10, 135);
             this.grpOptConfirmation.Name = "grpOptConfirmation";
@@ -1942,15 +1942,15 @@ namespace pDocProAdministratorDemo
             this.rdoOptConfirmManual.UseVisualStyleBackColor = true;
             this.rdoOptConfirmManual.Text = "Manual: the operator confirms each document";
             // 
-            // rdoOptConfrimAuto
+            // rdoOptConfirmAuto
             // 
-            this.rdoOptConfrimAuto.AutoSize = true;
-            this.rdoOptConfrimAuto.Location = new System.Drawing.Point(15, 43);
-            this.rdoOptConfrimAuto.Name = "rdoOptConfrimAuto";
-            this.rdoOptConfrimAuto.Size = new System.Drawing.Size(300, 20);
-            this.rdoOptConfrimAuto.TabIndex = 1;
-            this.rdoOptConfrimAuto.UseVisualStyleBackColor = true;
-            this.rdoOptConfrimAuto.Text = "Automatic: documents are saved without confirmation";
+            this.rdoOptConfirmAuto.AutoSize = true;
+            this.rdoOptConfirmAuto.Location = new System.Drawing.Point(15, 43);
+            this.rdoOptConfirmAuto.Name = "rdoOptConfirmAuto";
+            this.rdoOptConfirmAuto.Size = new System.Drawing.Size(300, 20);
+            this.rdoOptConfirmAuto.TabIndex = 1;
+            this.rdoOptConfirmAuto.UseVisualStyleBackColor = true;
+            this.rdoOptConfirmAuto.Text = "Automatic: documents are saved without confirmation";
             // 
             // rdoOptConfirmDontDisplay
             // 
@@ -2146,7 +2146,7 @@ namespace pDocProAdministratorDemo
             this.lstFielddefPairs.View = System.Windows.Forms.View.Details;
             this.lstFielddefPairs.FullRowSelect = true;
             this.lstFielddefPairs.HideSelection = false;
-            this.lstFielddefPairs.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.ClnUniqueIdentifier, this.clnFielddefinitionFile });
+            this.lstFielddefPairs.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.clnUniqueIdentifier, this.clnFielddefinitionFile });
             this.lstFielddefPairs.Location = new System.Drawing.Point(15, 85);
             this.lstFielddefPairs.Name = "lstFielddefPairs";
             this.lstFielddefPairs.Size = new System.Drawing.Size(700, 235);
@@ -2155,10 +2155,10 @@ namespace pDocProAdministratorDemo
             this.lstFielddefPairs.DrawColumnHeader += new System.Windows.Forms.DrawListViewColumnHeaderEventHandler(this.lstFielddefPairs_DrawColumnHeader);
             this.lstFielddefPairs.DrawSubItem += new System.Windows.Forms.DrawListViewSubItemEventHandler(this.lstFielddefPairs_DrawSubItem);
             // 
-            // ClnUniqueIdentifier
+            // clnUniqueIdentifier
             // 
-            this.ClnUniqueIdentifier.Text = "PDF Unique Identifier";
-            this.ClnUniqueIdentifier.Width = 320;
+            this.clnUniqueIdentifier.Text = "PDF Unique Identifier";
+            this.clnUniqueIdentifier.Width = 320;
             // 
             // clnFielddefinitionFile
             // 

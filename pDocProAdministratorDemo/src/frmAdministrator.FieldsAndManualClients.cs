@@ -154,7 +154,7 @@ namespace pDocProAdministratorDemo
                         }
                         //Save the document
                         xmlAdminInfo.Save(path);
-                        ShowMessage(MSG_PDFUNIQUE_INFO_UPADATE, false);
+                        ShowMessage(MSG_PDFUNIQUE_INFO_UPDATE, false);
                     }
                 }
                 else
@@ -201,7 +201,7 @@ namespace pDocProAdministratorDemo
             // definition folder path.
             Dictionary<string, object> updateData = new Dictionary<string, object>();
             updateData["AddSignaturefields"] = Convert.ToInt32(chkAddSignField.Checked);
-            updateData["FieldDefinitionFolderPath"] = txtFieldDefFolder.Text.ToString();
+            updateData["FieldDefinitionFolderPath"] = txtFieldDefFolder.Text;
             if (!UpdateAddFields(updateData))
             {
                 ShowMessage(MSG_INFO_UPDATE_ERROR, true);
@@ -342,7 +342,7 @@ namespace pDocProAdministratorDemo
             {
                 if (log.IsDebugEnabled)
                 {
-                    log.Debug("ADMINISTRATOR :: bntAddNewpDocProClient_Click :: EXCEPTION = " + exp.Message);
+                    log.Debug("ADMINISTRATOR :: btnAddNewpDocProClient_Click :: EXCEPTION = " + exp.Message);
                 }
             }
         }

@@ -535,7 +535,7 @@ namespace pDocProAdministratorDemo
 
                     if (setupResult)
                     {
-                        ShowMessage(MSG_SETUP_HOME_SCREEN_SUCEESS, false);
+                        ShowMessage(MSG_SETUP_HOME_SCREEN_SUCCESS, false);
                         // The wait cursor is reset only on success or exception; on a failed call
                         // it is left to the error message path.
                         Cursor.Current = Cursors.Default;
@@ -906,7 +906,7 @@ namespace pDocProAdministratorDemo
                             if (!string.IsNullOrEmpty(txtFieldLength.Text))
                             {
                                 // Check whether the field length has a valid value.
-                                bool result = CheckTextFieldLength(txtFieldLength.Text.ToString());
+                                bool result = CheckTextFieldLength(txtFieldLength.Text);
                                 if (!result)
                                 {
                                     txtFieldLength.Focus();
@@ -925,7 +925,7 @@ namespace pDocProAdministratorDemo
                         if (rdoOptional.Checked && !string.IsNullOrEmpty(txtFieldLength.Text))
                         {
                             // Check whether the field length has a valid value.
-                            bool result = CheckTextFieldLength(txtFieldLength.Text.ToString());
+                            bool result = CheckTextFieldLength(txtFieldLength.Text);
                             if (!result)
                             {
                                 txtFieldLength.Focus();

@@ -126,7 +126,7 @@ namespace pDocProAdministratorDemo
                 chkCheckForExtDevice.Enabled = false;
                 cmbDefaultClient.Items.Add("None");
                 cmbDefaultClient.SelectedIndex = 0;
-                _clnCount = 0;
+                _clientCount = 0;
                 btnClear.Enabled = false;
                 _contextMnuStrip = new ContextMenuStrip();
                 _contextImageMnuStrip = new ContextMenuStrip();
@@ -136,7 +136,7 @@ namespace pDocProAdministratorDemo
                 _deleteImage = _contextImageMnuStrip.Items.Add("Delete Image(s)");
                 _contextImageMnuStrip.ItemClicked += new ToolStripItemClickedEventHandler(contextMnuStrip_clicked);
 
-                _deletUniqueIdentifier = _contextUniqueIdentifierMnuStrip.Items.Add("Delete");
+                _deleteUniqueIdentifier = _contextUniqueIdentifierMnuStrip.Items.Add("Delete");
                 _contextUniqueIdentifierMnuStrip.ItemClicked += new ToolStripItemClickedEventHandler(_contextUniqueIdentifierMnuStrip_ItemClicked);
                 txtSaveFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\pDoc Pro App Server\\";
                 cmbSignPosition.SelectedIndex = 2;
@@ -272,7 +272,7 @@ namespace pDocProAdministratorDemo
                         // other status is shown as returned.
                         if (status == ClientStatus.NotAvailable)  //dont change status
                         {
-                            UpdateClientStatus(Convert.ToString("Manual"), clientInfo.ClientIdentifier);
+                            UpdateClientStatus("Manual", clientInfo.ClientIdentifier);
                         }
                         else
                         {
@@ -346,7 +346,7 @@ namespace pDocProAdministratorDemo
         {
             try
             {
-                if (e.ClickedItem == _deletUniqueIdentifier)
+                if (e.ClickedItem == _deleteUniqueIdentifier)
                 {
                     // This hides the client menu, not the identifier menu that raised the event.
                     _contextMnuStrip.Visible = false;
@@ -542,7 +542,7 @@ namespace pDocProAdministratorDemo
                                         if (nameNode != null && clientNames.Contains(nameNode.InnerText.Trim()))
                                         {
                                             clientsNode.RemoveChild(clientNode);
-                                            _clnCount--;
+                                            _clientCount--;
                                             count--;
                                         }
                                     }
@@ -744,7 +744,7 @@ namespace pDocProAdministratorDemo
                 {
                     if (log.IsDebugEnabled)
                     {
-                        log.Debug("ADMINISTRATOR :: DeleteClient :: Unable to retrieve AuthenticationID from the registry.");
+                        log.Debug("ADMINISTRATOR :: UpdateExistingClients :: Unable to retrieve AuthenticationID from the registry.");
                     }
                     return;
                 }

@@ -34,7 +34,7 @@ namespace pDocProAdministratorDemo
         ///<summary>
         /// Message displayed to the user when Pdf unique identifier is added/updated successfully
         ///</summary>
-        private const string MSG_PDFUNIQUE_INFO_UPADATE = "Unique identifier for PDF document added successfully.";
+        private const string MSG_PDFUNIQUE_INFO_UPDATE = "Unique identifier for PDF document added successfully.";
 
         ///<summary>
         ///Message displayed to the user when the supplied pdf's unique identifier string already exists.
@@ -84,7 +84,7 @@ namespace pDocProAdministratorDemo
         ///<summary>
         ///Message displayed to the user when the home screen is successfully applied.
         ///</summary>
-        private const string MSG_SETUP_HOME_SCREEN_SUCEESS = "Home screen for the selected client setup successfully.";
+        private const string MSG_SETUP_HOME_SCREEN_SUCCESS = "Home screen for the selected client setup successfully.";
 
         ///<summary>
         ///Message displayed to the user when the home screen is not successfully applied.
@@ -219,12 +219,12 @@ namespace pDocProAdministratorDemo
         ///<summary>
         ///Returns message if the time period for checking client status does not fall between the maximum and minimum limits.
         ///</summary>
-        private const string MSG_PING_TIME_INTERVAL_LIMTS = "Time period for checking client status should be between 5 and 60.";
+        private const string MSG_PING_TIME_INTERVAL_LIMITS = "Time period for checking client status should be between 5 and 60.";
 
         ///<summary>
         ///Returns message if the session timeout period does not fall between the maximum and minimum limits.
         ///</summary>
-        private const string MSG_TIMEOUT_INTERVAL_LIMTS = "Session timeout period should be between 5 and 300.";
+        private const string MSG_TIMEOUT_INTERVAL_LIMITS = "Session timeout period should be between 5 and 300.";
 
         ///<summary>
         ///Returns message if the length of the text to be added to the standard name is not within limits.
@@ -469,11 +469,11 @@ namespace pDocProAdministratorDemo
         /// </summary>
         private bool _customScrollWidth;
         /// <summary>
-        /// The count fields default to 0. With _prevClnCount, a previous value can be compared
+        /// The count fields default to 0. With _prevClientCount, a previous value can be compared
         /// against the current one.
         /// </summary>
-        private int _clnCount;
-        private int _prevClnCount;
+        private int _clientCount;
+        private int _prevClientCount;
         /// <summary>
         /// Declared as long, the same type .NET uses for file lengths, so summing sizes in the same
         /// type avoids int overflow. As a worked figure, ten images of 10 MB each come to
@@ -484,9 +484,9 @@ namespace pDocProAdministratorDemo
         /// System.Threading.Timer callbacks run on thread-pool threads, not the UI thread. Any
         /// control touched from these callbacks must be reached through Invoke or BeginInvoke.
         /// </summary>
-        private System.Threading.Timer _reSetTimer;
+        private System.Threading.Timer _resetTimer;
         /// <summary>
-        /// Same threading rule as _reSetTimer: the callback is not on the UI thread. This timer
+        /// Same threading rule as _resetTimer: the callback is not on the UI thread. This timer
         /// also holds unmanaged resources until Dispose is called on it.
         /// </summary>
         private System.Threading.Timer _detectTimer;      
@@ -496,7 +496,7 @@ namespace pDocProAdministratorDemo
         /// </summary>
         private ToolStripItem _deleteClient;
         private ToolStripItem _deleteImage;
-        private ToolStripItem _deletUniqueIdentifier;
+        private ToolStripItem _deleteUniqueIdentifier;
         private ContextMenuStrip _contextMnuStrip;
         private ContextMenuStrip _contextImageMnuStrip;
         private ContextMenuStrip _contextUniqueIdentifierMnuStrip;
@@ -681,7 +681,7 @@ namespace pDocProAdministratorDemo
         GroupBox grpLookupXml;
         Button btnBrowseFileName;
         ListView lstFielddefPairs;
-        ColumnHeader ClnUniqueIdentifier;
+        ColumnHeader clnUniqueIdentifier;
         ColumnHeader clnFielddefinitionFile;
         Button btnClear;
         Button btnBrowseFieldDefFile;
@@ -701,7 +701,7 @@ namespace pDocProAdministratorDemo
         RadioButton rdoSignerPhotoAbsent;
         RadioButton rdoSignerPhotoOptional;
         RadioButton rdoSignerPhotoRequired;
-        RadioButton rdoOptConfrimAuto;
+        RadioButton rdoOptConfirmAuto;
         LinkLabel linkpDocProClientIOS;
         LinkLabel linkpDocProClientAndroid;
         CheckBox chkAppendDateAndTime;
@@ -733,7 +733,7 @@ namespace pDocProAdministratorDemo
         System.Windows.Forms.Timer refreshTimer;
         # endregion
 
-        #region Enthusiast Methods
+        #region Overrides
         /// <summary>
         /// Dispose managed resources on closing the window
         /// </summary>
