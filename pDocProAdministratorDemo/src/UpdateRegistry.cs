@@ -12,14 +12,14 @@ namespace pDocProAdministratorDemo
 
         #region Registry keys declarations
 
-        RegistryKey _rClientRegkey;
-        RegistryKey _rkey;
+        RegistryKey _productKey;
+        RegistryKey _windowMetricsKey;
 
         #endregion
 
         #region Registry paths declarations
-        string _pdfSigningClientsPath = @"Software\" + _PRODUCT_NAME;
-        string _regPath = @"Control Panel\Desktop\WindowMetrics";
+        string _productKeyPath = @"Software\" + _PRODUCT_NAME;
+        string _windowMetricsPath = @"Control Panel\Desktop\WindowMetrics";
         #endregion
 
         #region Constructor and destructor
@@ -32,9 +32,9 @@ namespace pDocProAdministratorDemo
             
             // Opened read-only under HKLM; stays null when the product key is absent, and later
             // reads then return null.
-            _rClientRegkey = Registry.LocalMachine.OpenSubKey(_pdfSigningClientsPath, false);
+            _productKey = Registry.LocalMachine.OpenSubKey(_productKeyPath, false);
             // Opened writable because SetScrollWidth writes here; null when the key is missing.
-            _rkey = Registry.CurrentUser.OpenSubKey(_regPath, true);
+            _windowMetricsKey = Registry.CurrentUser.OpenSubKey(_windowMetricsPath, true);
         }
         /// <summary>
         /// Destructor
@@ -44,13 +44,13 @@ namespace pDocProAdministratorDemo
         {
             // The finalizer runs on the GC thread at an unpredictable time, so both keys stay open
             // until then.
-            if (_rClientRegkey != null)
+            if (_productKey != null)
             {
-                _rClientRegkey.Close();
+                _productKey.Close();
             }
-            if (_rkey != null)
+            if (_windowMetricsKey != null)
             {
-                _rkey.Close();
+                _windowMetricsKey.Close();
             }
         }
         #endregion
@@ -60,14 +60,12 @@ namespace pDocProAdministratorDemo
         /// <returns></returns>
         public string GetAuthenticationID()
         {
-            if(_rClientRegkey != null)
+            if(_productKey != null)
             {
                 // Returns an empty string when the key exists but has no AuthenticationID value.
                 // The cast throws InvalidCastException if the value is stored as a non-string
                 // type.
-                string value = (string)_rClientRegkey.GetValue("AuthenticationID", string.Empty);
-
-                return value;
+                return (string)_productKey.GetValue("AuthenticationID", string.Empty);
             }
 
             // Null, as opposed to an empty string, means the product key could not be opened.
@@ -80,11 +78,11 @@ namespace pDocProAdministratorDemo
         /// <param name="ScrollWidth"> required width supposed to be updated in CurrentUser key</param>
         public void SetScrollWidth(string ScrollWidth)
         {
-            if (_rkey != null )
+            if (_windowMetricsKey != null )
             {
                 // Written as a REG_SZ string value; when the key could not be opened the call does
                 // nothing and reports no error.
-                _rkey.SetValue("ScrollWidth", ScrollWidth);
+                _windowMetricsKey.SetValue("ScrollWidth", ScrollWidth);
             }
         }
     }
