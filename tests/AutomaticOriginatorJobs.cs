@@ -102,8 +102,8 @@ namespace pDocPro.Tests
                 root.Element("Operator").Element("DocumentPrintOption").Value = printOption;
                 edit(root);
             });
-            Static("_showOperatorConfrmDialog", false);
-            Static("_hideOperatorConfrmDialog", false);
+            Static("_showOperatorConfirmDialog", false);
+            Static("_hideOperatorConfirmDialog", false);
             Static("_byOrder", true);
             Static("_fileCounter", 0);
             Call("LoadConfigurationData");
@@ -396,7 +396,7 @@ namespace pDocPro.Tests
             Start("3", "1", "--outcome", "none");
             Drop("Invoice");
             Assert.True(Ui.WaitFor(() => Directory.GetFiles(Monitor).Length == 0, 20000));
-            Assert.True(Ui.WaitFor(() => ((System.Collections.IDictionary)Static("listSigningClient")).Count == 1));
+            Assert.True(Ui.WaitFor(() => ((System.Collections.IDictionary)Static("_signingClients")).Count == 1));
             Drop("Second");
 
             Ui.Post(() => Call("_mnuExitApplication_Click", null, EventArgs.Empty));

@@ -36,25 +36,25 @@ namespace pDocProAutomaticOriginator
         public static System.Collections.Queue _pdfQueue = new System.Collections.Queue();
         public static NotifyIcon _notify = null;
 
-        private static bool _enableAutosigInsert = false;
+        private static bool _enableAutoSignInsert = false;
 
         #region Members
-        private static string _FieldDefFilePath;
+        private static string _fieldDefinitionFolderPath;
         private static string _pdfFileName;
         private static string _openPassword = string.Empty;
         
-        public static Dictionary<string, string> _uniqueIden = null;
+        public static Dictionary<string, string> _uniqueIdentifiers = null;
 
         private static string _file = string.Empty;
         private static string _caption;
         private static string _productMode;
 
-        private static bool _showOperatorConfrmDialog = false;
-        private static bool _hideOperatorConfrmDialog = false;
+        private static bool _showOperatorConfirmDialog = false;
+        private static bool _hideOperatorConfirmDialog = false;
         private static bool _appendDateTime = false;
 
-        private static string _msg_Another_Instance_running;
-        private static string _msg_dir_missing;
+        private static string _msgAnotherInstanceRunning;
+        private static string _msgDirMissing;
 
         private static string _inputFolderPath;
         
@@ -79,7 +79,7 @@ namespace pDocProAutomaticOriginator
         private static string _sentPDFFileName;
         private static ASCIIEncoding _encoding = null;
 
-        private static string printOption;
+        private static string _printOption;
         private static string _openPwd;
 
         private static string _standardDocNameOption;
@@ -102,7 +102,7 @@ namespace pDocProAutomaticOriginator
         /// Maps a client identifier to the signing client that pushed a document to it. The entry
         /// lives until that client replies.
         /// </summary>
-        private static Dictionary<string, SigningClient> listSigningClient = new Dictionary<string, SigningClient>();
+        private static Dictionary<string, SigningClient> _signingClients = new Dictionary<string, SigningClient>();
         #endregion
 
         #region Error Messages
@@ -177,14 +177,14 @@ namespace pDocProAutomaticOriginator
 
                 if (isApplicationRunning)
                 {
-                    ShowMessage(_msg_Another_Instance_running, false);
+                    ShowMessage(_msgAnotherInstanceRunning, false);
                     return;
                 }
 
                 LoadConfigurationData();
                 if (string.IsNullOrEmpty(_inputFolderPath) || !Directory.Exists(_inputFolderPath))
                 {
-                    ShowMessage(_msg_dir_missing, true);
+                    ShowMessage(_msgDirMissing, true);
                     Application.Exit();
                     return;
                 }
@@ -204,11 +204,11 @@ namespace pDocProAutomaticOriginator
                     return;
                 }
 
-                string productDataFolderPath = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+                string paramFilePath = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
                 // DefaultParam.xml must exist, because every push copies it as the parameter file
                 // of the document.
-                productDataFolderPath = productDataFolderPath + @"\" + _productMode + @"\DefaultParam.xml";
-                if (!File.Exists(productDataFolderPath))
+                paramFilePath = paramFilePath + @"\" + _productMode + @"\DefaultParam.xml";
+                if (!File.Exists(paramFilePath))
                 {
                     ShowMessage(MSG_NOT_EXIST_PARAMETER_FILE, false);
                     return;
@@ -284,8 +284,8 @@ namespace pDocProAutomaticOriginator
                 DirectoryInfo directory = new DirectoryInfo(_inputFolderPath);
                 _deleteFiles = false;
                 // Sessions still in progress are asked about only when operator confirmation is
-                // off. Only in that mode does listSigningClient gather pushed documents.
-                if (_hideOperatorConfrmDialog) // Do not show the operator confirmation dialog
+                // off. Only in that mode does _signingClients gather pushed documents.
+                if (_hideOperatorConfirmDialog) // Do not show the operator confirmation dialog
                 {
                     if (log.IsDebugEnabled)
                     {
@@ -295,7 +295,7 @@ namespace pDocProAutomaticOriginator
                     bool validExit = FindFilesInputFolder(directory, files);
                     if (validExit)
                     {
-                        if (listSigningClient.Count() > 0)
+                        if (_signingClients.Count() > 0)
                         {
                             if (log.IsDebugEnabled)
                             {
@@ -310,7 +310,7 @@ namespace pDocProAutomaticOriginator
                                 System.Threading.Thread.Sleep(500);
                                 foreach (ClientInfo client in _clientInfo)
                                 {
-                                    foreach (var sigClient in listSigningClient.ToList())
+                                    foreach (var sigClient in _signingClients.ToList())
                                     {
                                         if (sigClient.Key == client.ClientIdentifier)
                                         {
@@ -443,14 +443,14 @@ namespace pDocProAutomaticOriginator
 
                 if (xmlDoc != null)
                 {
-                    XmlElement pDocInfo = xmlDoc.DocumentElement;
-                    if (pDocInfo != null)
+                    XmlElement fieldDefinitions = xmlDoc.DocumentElement;
+                    if (fieldDefinitions != null)
                     {
-                        foreach (XmlNode systemInfo in pDocInfo.ChildNodes)
+                        foreach (XmlNode definitionNode in fieldDefinitions.ChildNodes)
                         {
-                            if (systemInfo.Name == "TargetClient")
+                            if (definitionNode.Name == "TargetClient")
                             {
-                                targetClient = systemInfo.InnerText;
+                                targetClient = definitionNode.InnerText;
                                 break;
                             }
                         }
@@ -485,8 +485,8 @@ namespace pDocProAutomaticOriginator
                     }
                     return;
                 }
-                XmlNode clntList = xmldoc.SelectSingleNode("pDocProInformation/System/Clients");
-                if (clntList == null)
+                XmlNode clientList = xmldoc.SelectSingleNode("pDocProInformation/System/Clients");
+                if (clientList == null)
                 {
                     if (log.IsDebugEnabled)
                     {
@@ -494,13 +494,13 @@ namespace pDocProAutomaticOriginator
                     }
                     return;
                 }
-                if (clntList.HasChildNodes)
+                if (clientList.HasChildNodes)
                 {
-                    for (int i = 0; i < clntList.ChildNodes.Count; i++)
+                    for (int i = 0; i < clientList.ChildNodes.Count; i++)
                     {
-                        XmlNode node = clntList.ChildNodes[i];
+                        XmlNode node = clientList.ChildNodes[i];
                         // A client entry counts only with exactly five children. Child 0 is the
-                        // identifier, 2 the port, 3 the address and 4 the friendly name.
+                        // identifier.
                         if ((node != null) && (node.HasChildNodes) && (node.ChildNodes.Count == 5))
                         {
                             if (targetClient == node.ChildNodes[0].InnerText)
@@ -508,9 +508,6 @@ namespace pDocProAutomaticOriginator
                                 // Only the identifier is kept. A target not listed in the
                                 // configuration leaves _targetClient empty.
                                 _targetClient = node.ChildNodes[0].InnerText;                              
-                                string portNumber = node.ChildNodes[2].InnerText;
-                                string ipAddress = node.ChildNodes[3].InnerText;
-                                string FriendlyName = node.ChildNodes[4].InnerText;
                                 break;
                             }
                         }
@@ -586,7 +583,7 @@ namespace pDocProAutomaticOriginator
             {
                 if (log.IsDebugEnabled)
                 {
-                    log.Debug("AUTOORIGINATOR :: DisplayErrorMesage :: EXCEPTION =" + ex.Message);
+                    log.Debug("AUTOORIGINATOR :: DisplayErrorMessage :: EXCEPTION =" + ex.Message);
                 }
             }
         }
@@ -608,18 +605,18 @@ namespace pDocProAutomaticOriginator
                     string strFieldDefFileFolderPath = "pDocProInformation/AddFields/FieldDefinitionFolderPath";
                     string strAddSignField = "pDocProInformation/AddFields/AddSignaturefields";
 
-                    XmlNode childNode1 = docConfigData.SelectSingleNode(strAddSignField);
-                    if (childNode1 != null)
+                    XmlNode addSignFieldNode = docConfigData.SelectSingleNode(strAddSignField);
+                    if (addSignFieldNode != null)
                     {
                         // The stored value is "0" or "1". A non-numeric value throws, and the
                         // setting keeps its last value.
-                        _enableAutosigInsert = Convert.ToBoolean(Convert.ToInt32(childNode1.InnerText));
+                        _enableAutoSignInsert = Convert.ToBoolean(Convert.ToInt32(addSignFieldNode.InnerText));
                     }
 
-                    XmlNode childNode = docConfigData.SelectSingleNode(strFieldDefFileFolderPath);
-                    if (childNode != null)
+                    XmlNode fieldDefFolderNode = docConfigData.SelectSingleNode(strFieldDefFileFolderPath);
+                    if (fieldDefFolderNode != null)
                     {
-                        _FieldDefFilePath = Convert.ToString(childNode.InnerText);
+                        _fieldDefinitionFolderPath = fieldDefFolderNode.InnerText;
                     }   
                 }
             }
@@ -638,14 +635,14 @@ namespace pDocProAutomaticOriginator
             {
                 // The map is rebuilt on every call, so changes to the identifiers file apply to
                 // the next document.
-                _uniqueIden = new Dictionary<string, string>();
-                string productDataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                productDataFolderPath += "\\" + FOLDER_NAME + "\\pDocUniqueIdentifiers.xml";
-                if (File.Exists(productDataFolderPath))
+                _uniqueIdentifiers = new Dictionary<string, string>();
+                string uniqueIdentifiersFilePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+                uniqueIdentifiersFilePath += "\\" + FOLDER_NAME + "\\pDocUniqueIdentifiers.xml";
+                if (File.Exists(uniqueIdentifiersFilePath))
                 {
                     
                     XmlDocument xmlDoc = new XmlDocument();
-                    xmlDoc.Load(productDataFolderPath);
+                    xmlDoc.Load(uniqueIdentifiersFilePath);
 
                     XmlNodeList pdfList = xmlDoc.GetElementsByTagName("PDFDocument");
                     foreach (XmlNode pdf in pdfList)
@@ -654,7 +651,7 @@ namespace pDocProAutomaticOriginator
                         // the definition file name. A repeated fragment keeps the last one.
                         if (pdf.ChildNodes[0] != null && pdf.ChildNodes[1] != null)
                         {
-                            _uniqueIden[pdf.ChildNodes[0].InnerText] = pdf.ChildNodes[1].InnerText;
+                            _uniqueIdentifiers[pdf.ChildNodes[0].InnerText] = pdf.ChildNodes[1].InnerText;
                         }
                     }
                 }
@@ -674,7 +671,7 @@ namespace pDocProAutomaticOriginator
             _openPassword = string.Empty;
             try
             {
-                ASCIIEncoding asccEncoding = new ASCIIEncoding();
+                ASCIIEncoding asciiEncoding = new ASCIIEncoding();
                 try
                 {
                     reader = new PdfReader(pdfFilePath);
@@ -698,7 +695,7 @@ namespace pDocProAutomaticOriginator
                                 try
                                 {
                                     reader = null;
-                                    reader = new PdfReader(pdfFilePath, asccEncoding.GetBytes(_openPassword));
+                                    reader = new PdfReader(pdfFilePath, asciiEncoding.GetBytes(_openPassword));
                                     break;
                                 }
                                 catch (Exception ex)
@@ -818,8 +815,8 @@ namespace pDocProAutomaticOriginator
                     {
                         // In ordered mode the oldest file by creation time is taken, so documents
                         // go out in the order they were dropped into the folder.
-                        FileInfo file1 = directory.GetFiles("*.pdf").OrderBy(f => f.CreationTime).First();
-                        ProcessDocument(file1.FullName);
+                        FileInfo oldestFile = directory.GetFiles("*.pdf").OrderBy(f => f.CreationTime).First();
+                        ProcessDocument(oldestFile.FullName);
                     }
                     else
                     {
@@ -830,8 +827,7 @@ namespace pDocProAutomaticOriginator
                         {
                             _fileCounter = 0;
                         }
-                        string filepath = string.Empty;
-                        filepath = files[_fileCounter].FullName;
+                        string filepath = files[_fileCounter].FullName;
                         ProcessDocument(filepath);
                     }
                     if (log.IsDebugEnabled)
@@ -967,7 +963,7 @@ namespace pDocProAutomaticOriginator
                 bool chkForFldDefPath = false;
                 LoadFieldDefFilesFolderPath();
 
-                if (_enableAutosigInsert)
+                if (_enableAutoSignInsert)
                 {
                     if (log.IsDebugEnabled)
                     {
@@ -991,12 +987,12 @@ namespace pDocProAutomaticOriginator
                         // The match ignores case and tests whether the file name contains the key.
                         // When several keys match, the first entry in dictionary order wins.
                         // Example: the key "INV" matches "Inv_0042".
-                        var matchValue = _uniqueIden.Where(i => filename.ToUpper().Contains(i.Key.ToUpper())).ToList();
+                        var matchValue = _uniqueIdentifiers.Where(i => filename.ToUpper().Contains(i.Key.ToUpper())).ToList();
                         // With no match, xmlfilePath stays empty. ReadTargetClient then finds no
                         // file, and the document falls back to the default client with no fields
                         // added.
                         if (matchValue != null && matchValue.Count > 0)
-                            xmlfilePath = _FieldDefFilePath + "\\" + matchValue[0].Value;
+                            xmlfilePath = _fieldDefinitionFolderPath + "\\" + matchValue[0].Value;
                     }
 
                     // ReadTargetClient sets _targetClient only when the definition file names a
@@ -1072,7 +1068,7 @@ namespace pDocProAutomaticOriginator
                                 bool fieldAdd = addField.AddFieldToPDF(pdfFilePath, xmlfilePath, _inputFolderPath, _openPassword);
                                 if (fieldAdd)
                                 {
-                                    SignPDF(signingClient, _targetClient, pdfFilePath, xmlfilePath, chkForFldDefPath, _enableAutosigInsert);
+                                    SignPDF(signingClient, _targetClient, pdfFilePath, xmlfilePath, chkForFldDefPath, _enableAutoSignInsert);
                                     return;
                                 }
                                 if (File.Exists(pdfFilePath))
@@ -1252,7 +1248,7 @@ namespace pDocProAutomaticOriginator
                         }
                     }
                 }                
-                SignPDF(signingClient, _targetClient, pdfFilePath, xmlfilePath, chkForFldDefPath, _enableAutosigInsert);
+                SignPDF(signingClient, _targetClient, pdfFilePath, xmlfilePath, chkForFldDefPath, _enableAutoSignInsert);
             }
             catch (System.IO.IOException ex)
             {
@@ -1269,7 +1265,7 @@ namespace pDocProAutomaticOriginator
         /// <param name="signingClient">Reference to the signing client object</param>
         /// <param name="targetClient">The target client identifier</param>
         /// <param name="timerPdfFilePath">Path to the selected PDF document</param>
-        private static void SignPDF(SigningClient signingClient, string targetClient, string timerPdfFilePath, string xmlfilePath, bool chkForFldDefPath, bool enableAutosigInsert)
+        private static void SignPDF(SigningClient signingClient, string targetClient, string timerPdfFilePath, string xmlfilePath, bool chkForFldDefPath, bool enableAutoSignInsert)
         {
             try
             {
@@ -1314,7 +1310,7 @@ namespace pDocProAutomaticOriginator
                     return;
                 }
 
-                if (!_hideOperatorConfrmDialog)
+                if (!_hideOperatorConfirmDialog)
                 {
                     if (log.IsDebugEnabled)
                     {
@@ -1328,14 +1324,14 @@ namespace pDocProAutomaticOriginator
                     frmpDocOrg._productMode = _productMode;
                     frmpDocOrg._pdfFilePath = pdfPath;
                     frmpDocOrg._configurationFilePath = _configurationFilePath;
-                    frmpDocOrg._showOperatorConfrmDialog = _showOperatorConfrmDialog;
+                    frmpDocOrg._showOperatorConfirmDialog = _showOperatorConfirmDialog;
                     frmpDocOrg._client = targetClient;
                     frmpDocOrg._inputFolderPath = _inputFolderPath;
                     frmpDocOrg._signingClient = signingClient;
                     frmpDocOrg._xmlfilePath = xmlfilePath;
                     frmpDocOrg._chkFldDefPath = chkForFldDefPath;
-                    frmpDocOrg._enableAutoSignInsert = enableAutosigInsert;
-                    frmpDocOrg._openPwd = _openPassword;
+                    frmpDocOrg._enableAutoSignInsert = enableAutoSignInsert;
+                    frmpDocOrg._openPassword = _openPassword;
 
                     // The confirmation form is shown from a thread-pool thread, so the timer
                     // thread returns and polling resumes while the operator decides. The form
@@ -1354,7 +1350,7 @@ namespace pDocProAutomaticOriginator
                     // The receive handler is attached before the push, so the reply for this
                     // document is routed to UpdateDocumentStatus.
                     signingClient.docReceived += new DocumentReceived(signingClient_DocumentReceived);
-                    _pushStatus = PushPDF(signingClient, pdfPath, xmlfilePath, chkForFldDefPath, enableAutosigInsert);
+                    _pushStatus = PushPDF(signingClient, pdfPath, xmlfilePath, chkForFldDefPath, enableAutoSignInsert);
                     if (!_pushStatus)
                         return;
 		
@@ -1362,7 +1358,7 @@ namespace pDocProAutomaticOriginator
                     // identifier, so each client has at most one entry. Dictionary.Add throws if
                     // the key is already there, and the outer catch logs that. The entry is
                     // removed when any reply from that client arrives.
-                    listSigningClient.Add(targetClient, signingClient);				
+                    _signingClients.Add(targetClient, signingClient);				
                 }
             }
             catch (Exception ex)
@@ -1383,8 +1379,7 @@ namespace pDocProAutomaticOriginator
             try     
             {
                 string productDataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                productDataFolderPath = productDataFolderPath + @"\" + _productMode + @"\Input";                
-                return productDataFolderPath;
+                return productDataFolderPath + @"\" + _productMode + @"\Input";
             }
             catch (Exception ex)
             {
@@ -1411,8 +1406,8 @@ namespace pDocProAutomaticOriginator
                     log.Debug("AUTO :: In PushPDF");
                 }
 
-                string productDataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                productDataFolderPath = productDataFolderPath + @"\" + _productMode + @"\DefaultParam.xml";
+                string paramFilePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+                paramFilePath = paramFilePath + @"\" + _productMode + @"\DefaultParam.xml";
 
                 string workingDir = GetApplicationPath();
                 if (!Directory.Exists(workingDir))
@@ -1428,7 +1423,7 @@ namespace pDocProAutomaticOriginator
                 // "Invoice.pdf" gives Input\Invoice.pdf and Input\Invoice_param.xml.
                 File.Copy(pdfFilePath, updatedPdfFilePath, true);
 
-                File.Copy(productDataFolderPath, updatedParamFilePath, true);
+                File.Copy(paramFilePath, updatedParamFilePath, true);
 
                 System.Threading.Thread.Sleep(1000);
                 if (File.Exists(pdfFilePath))
@@ -1484,7 +1479,7 @@ namespace pDocProAutomaticOriginator
                     return true;
                 }
 
-                if (signingClient.ErrorCode == "CLIENTBUSY")
+                if (signingClient.ErrorCode == SigningErrHandling.CLIENTBUSY)
                 {
                     if (log.IsDebugEnabled)
                     {
@@ -1736,9 +1731,9 @@ namespace pDocProAutomaticOriginator
                 // The client's entry is removed for every reply type, including errors and unknown
                 // messages. This lets the client accept the next document and stops the exit menu
                 // from reporting it as running.
-                if (listSigningClient.ContainsKey(clientIdentifier))
+                if (_signingClients.ContainsKey(clientIdentifier))
                 {
-                    listSigningClient.Remove(clientIdentifier);
+                    _signingClients.Remove(clientIdentifier);
                 }
             }
         }
@@ -1754,65 +1749,65 @@ namespace pDocProAutomaticOriginator
         {
             try
             {
-                string tempTxt = string.Empty;
-                string tempFile = string.Empty;
+                string dateTimeStamp = string.Empty;
+                string outputFileName = string.Empty;
                 // Option "2" replaces the sent name with the standard document name, but only when
                 // one is configured. Otherwise the sent name is kept.
                 if (_standardDocNameOption == "2")
                 {
                     if (!string.IsNullOrEmpty(_stdDocumentName))
                     {
-                        tempFile = _stdDocumentName;
+                        outputFileName = _stdDocumentName;
                     }
                     else
                     {
-                        tempFile = sentPDFFileName;
+                        outputFileName = sentPDFFileName;
                     }
                 }
                 else
                 {
-                    tempFile = sentPDFFileName;                    
+                    outputFileName = sentPDFFileName;                    
                 }
                 if (_appendDateTime)
                 {
                     // The stamp is a literal D, the date as yyyyMMdd, a literal T, then HHmmss. It
                     // uses the invariant culture, so the digits do not depend on regional
                     // settings.
-                    tempTxt = DateTime.Now.ToString("DyyyyMMddTHHmmss", CultureInfo.InvariantCulture);
-                    tempFile = tempFile + "-" + tempTxt;
+                    dateTimeStamp = DateTime.Now.ToString("DyyyyMMddTHHmmss", CultureInfo.InvariantCulture);
+                    outputFileName = outputFileName + "-" + dateTimeStamp;
                 }
 
                 string path = GetOutputFolderPath(friendlyName, clientIdentifier);
 
-                string sFilePath = Path.GetDirectoryName(path);
+                string folderPath = Path.GetDirectoryName(path);
 
-                string backUpPath = sFilePath + @"\" + tempFile;
+                string outputFilePath = folderPath + @"\" + outputFileName;
 
                 // File.Move fails when the target exists, so an older output with the same final
                 // name is deleted first and is overwritten.
-                if (File.Exists(backUpPath + ".pdf"))
+                if (File.Exists(outputFilePath + ".pdf"))
                 {
-                    File.Delete(backUpPath + ".pdf");
+                    File.Delete(outputFilePath + ".pdf");
                 }
                 // The output folder holds the returned PDF and XML under the received base name.
                 // Both are renamed to the final name in that folder.
-                File.Move(path + ".pdf", backUpPath + ".pdf");
+                File.Move(path + ".pdf", outputFilePath + ".pdf");
 
-                if (File.Exists(backUpPath + ".xml"))
+                if (File.Exists(outputFilePath + ".xml"))
                 {
-                    File.Delete(backUpPath + ".xml");
+                    File.Delete(outputFilePath + ".xml");
                 }
-                File.Move(path + ".xml", backUpPath + ".xml");
+                File.Move(path + ".xml", outputFilePath + ".xml");
 
                 // The received PDF is then moved next to where it arrived, under the same final
                 // name. This is the path returned and printed.
-                sFilePath = Path.GetDirectoryName(_receivedPDFPath);
-                backUpPath = sFilePath + @"\" + tempFile;
-                if (File.Exists(backUpPath + ".pdf"))
+                folderPath = Path.GetDirectoryName(_receivedPDFPath);
+                outputFilePath = folderPath + @"\" + outputFileName;
+                if (File.Exists(outputFilePath + ".pdf"))
                 {
                     try
                     {
-                        File.Delete(backUpPath + ".pdf");
+                        File.Delete(outputFilePath + ".pdf");
                     }
                     catch (Exception ex)
                     {
@@ -1826,8 +1821,8 @@ namespace pDocProAutomaticOriginator
                         return null;
                     }
                 }
-                File.Move(_receivedPDFPath, backUpPath + ".pdf");
-                return (backUpPath + ".pdf");
+                File.Move(_receivedPDFPath, outputFilePath + ".pdf");
+                return (outputFilePath + ".pdf");
                 
             }
             catch (Exception ex)
@@ -1903,7 +1898,7 @@ namespace pDocProAutomaticOriginator
             {
                 // Print option "1" means never print. An empty option skips printing, and any
                 // value other than "2" or "3" reads the file but prints nothing.
-                if (printOption == "1")
+                if (_printOption == "1")
                 {
                     if (log.IsDebugEnabled)
                     {
@@ -1911,7 +1906,7 @@ namespace pDocProAutomaticOriginator
                     }
                     return;
                 }
-                if (!string.IsNullOrEmpty(printOption))
+                if (!string.IsNullOrEmpty(_printOption))
                 {                    
                     PdfReader reader = null;
 
@@ -1934,7 +1929,6 @@ namespace pDocProAutomaticOriginator
                                 System.Threading.Thread.Sleep(1000);
                                 if (secureRes == DialogResult.OK)
                                 {
-                                    openPwd = string.Empty;
                                     openPwd = invalidPwdDlg.SecurePwd;
                                 
                                     try
@@ -1995,7 +1989,7 @@ namespace pDocProAutomaticOriginator
                     if (reader != null)
                         reader.Close();
 
-                    if (printOption == "2")
+                    if (_printOption == "2")
                     {                        
                         if (log.IsDebugEnabled)
                         {
@@ -2003,7 +1997,7 @@ namespace pDocProAutomaticOriginator
                         }
                         Print(pdfPath, false, pageCount, openPwd);
                     }
-                    else if (printOption == "3")
+                    else if (_printOption == "3")
                     {
                         if (log.IsDebugEnabled)
                         {
@@ -2119,12 +2113,10 @@ namespace pDocProAutomaticOriginator
         {
             // On failure the error is shown and null is returned. Later calls then pass a null
             // identifier.
-            string authenticationID = string.Empty;
             try
             {
                 UpdateRegistry updReg = new UpdateRegistry();
-                authenticationID = updReg.GetAuthenticationID();
-                return authenticationID;
+                return updReg.GetAuthenticationID();
             }
             catch (Exception ex)
             {
@@ -2210,8 +2202,8 @@ namespace pDocProAutomaticOriginator
                     CreateNode("TimeSpan", "5000", writer);
                     CreateNode("PasswordRequired", "1", writer);
                     SHA256 sha = System.Security.Cryptography.SHA256.Create();
-                    string computedVal = Convert.ToBase64String(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes("pdocsigner")));
-                    CreateNode("Password", computedVal, writer);
+                    string passwordHash = Convert.ToBase64String(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes("pdocsigner")));
+                    CreateNode("Password", passwordHash, writer);
                     CreateNode("DisplayScrollBarOption", "2", writer);
                     CreateNode("ScrollBarWidth", "34", writer);
                     writer.WriteStartElement("VideoPath");
@@ -2262,8 +2254,8 @@ namespace pDocProAutomaticOriginator
             {
                 _caption = "pDoc Pro App Automatic Originator";                
                 _productMode = FOLDER_NAME;
-                _msg_dir_missing = "The Input Folder Path specified in the pDoc Pro App Administrator does not exist.";
-                _msg_Another_Instance_running = "Another instance of " + _caption + " is already running. Please close the existing instance and try again.";
+                _msgDirMissing = "The Input Folder Path specified in the pDoc Pro App Administrator does not exist.";
+                _msgAnotherInstanceRunning = "Another instance of " + _caption + " is already running. Please close the existing instance and try again.";
                 _storagePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\" + _productMode + @"\";
                 _selectionFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\" + _productMode + @"\Standard Forms\";
                 _inputFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\" + _productMode + @"\Monitor\";
@@ -2308,35 +2300,35 @@ namespace pDocProAutomaticOriginator
                 XmlDocument docConfigData = new XmlDocument();
                 docConfigData.Load(_configurationFilePath);
 
-                XmlNode childNode = docConfigData.SelectSingleNode(strinputFolderPath);
-                if (childNode != null)
+                XmlNode inputFolderNode = docConfigData.SelectSingleNode(strinputFolderPath);
+                if (inputFolderNode != null)
                 {
-                    _inputFolderPath = childNode.InnerText;
+                    _inputFolderPath = inputFolderNode.InnerText;
                 }
 
-                XmlNode childNode0 = docConfigData.SelectSingleNode(strMonitoringOption);
-                if (childNode0 != null)
+                XmlNode monitoringOptionNode = docConfigData.SelectSingleNode(strMonitoringOption);
+                if (monitoringOptionNode != null)
                 {
-                    _monitoringOption = childNode0.InnerText;
+                    _monitoringOption = monitoringOptionNode.InnerText;
                 }
 
-                XmlNode childNode00 = docConfigData.SelectSingleNode(strPollingTime);
-                if (childNode00 != null)
+                XmlNode pollingTimeNode = docConfigData.SelectSingleNode(strPollingTime);
+                if (pollingTimeNode != null)
                 {
-                    _pollingTime = Convert.ToDouble(childNode00.InnerText);
+                    _pollingTime = Convert.ToDouble(pollingTimeNode.InnerText);
                 }
 
-                XmlNode childNode1 = docConfigData.SelectSingleNode(strDefaultClient);
-                if (childNode1 != null && childNode1.HasChildNodes)
+                XmlNode defaultClientNode = docConfigData.SelectSingleNode(strDefaultClient);
+                if (defaultClientNode != null && defaultClientNode.HasChildNodes)
                 {
                     // The first child of DefaultClient is its Name element.
-                    _defaultClient = childNode1.ChildNodes[0].InnerText;
+                    _defaultClient = defaultClientNode.ChildNodes[0].InnerText;
                 }
 
-                XmlNode childNode2 = docConfigData.SelectSingleNode(strClientUsage);
-                if (childNode2 != null)
+                XmlNode clientUsageNode = docConfigData.SelectSingleNode(strClientUsage);
+                if (clientUsageNode != null)
                 {
-                    if (childNode2.InnerText == "1")
+                    if (clientUsageNode.InnerText == "1")
                     {
                         // ClientUsage "1" means annotating. Any other value, or a missing node,
                         // means signing.
@@ -2352,29 +2344,29 @@ namespace pDocProAutomaticOriginator
                     _isSigning = true;
                 }
 
-                XmlNode childNode5 = docConfigData.SelectSingleNode(strPrintOption);
-                if (childNode5 != null)
+                XmlNode printOptionNode = docConfigData.SelectSingleNode(strPrintOption);
+                if (printOptionNode != null)
                 {
-                    printOption = childNode5.InnerText;
+                    _printOption = printOptionNode.InnerText;
                 }
 
-                XmlNode childNode6 = docConfigData.SelectSingleNode(strOperatorConfirmation);
-                if (childNode6 != null)
+                XmlNode operatorConfirmationNode = docConfigData.SelectSingleNode(strOperatorConfirmation);
+                if (operatorConfirmationNode != null)
                 {
                     // OperatorConfirmation "1" or "2" shows the confirmation form, with "1" also
                     // turning on its extra option. Any other value, including the default "3",
                     // hides it.
-                    if (childNode6.InnerText == "1")
+                    if (operatorConfirmationNode.InnerText == "1")
                     {
-                        _showOperatorConfrmDialog = true;
+                        _showOperatorConfirmDialog = true;
                     }
-                    else if (childNode6.InnerText == "2")
+                    else if (operatorConfirmationNode.InnerText == "2")
                     {
-                        _showOperatorConfrmDialog = false;
+                        _showOperatorConfirmDialog = false;
                     }
                     else
                     {
-                        _hideOperatorConfrmDialog = true;
+                        _hideOperatorConfirmDialog = true;
                     }
                 }
                 else
@@ -2383,13 +2375,13 @@ namespace pDocProAutomaticOriginator
                     // move there from DocumentOptions, and confirmation defaults to "1". The hide
                     // flag stays false for this run.
                     XmlNode operatorNode = docConfigData.CreateNode(XmlNodeType.Element, "Operator", null);
-                    XmlElement printOption1 = docConfigData.CreateElement("DocumentPrintOption");
-                    printOption1.InnerText = "2";
+                    XmlElement printOptionElement = docConfigData.CreateElement("DocumentPrintOption");
+                    printOptionElement.InnerText = "2";
                     XmlElement displayPrintDia = docConfigData.CreateElement("DisplayPrintDialog");
                     displayPrintDia.InnerText = "0";
                     XmlElement operatorConfirm = docConfigData.CreateElement("OperatorConfirmation");
                     operatorConfirm.InnerText = "1";
-                    operatorNode.AppendChild(printOption1);
+                    operatorNode.AppendChild(printOptionElement);
                     operatorNode.AppendChild(displayPrintDia);
                     operatorNode.AppendChild(operatorConfirm);
                     XmlNode filenaming = docConfigData.SelectSingleNode("pDocProInformation/FileNaming");
@@ -2409,10 +2401,10 @@ namespace pDocProAutomaticOriginator
                     docConfigData.Save(_configurationFilePath);
                 }
 
-                XmlNode childNode7 = docConfigData.SelectSingleNode(strAppendDateAndTime);
-                if (childNode7 != null)
+                XmlNode appendDateTimeNode = docConfigData.SelectSingleNode(strAppendDateAndTime);
+                if (appendDateTimeNode != null)
                 {
-                    if (childNode7.InnerText == "1")
+                    if (appendDateTimeNode.InnerText == "1")
                     {
                         _appendDateTime = true;
                     }
@@ -2425,27 +2417,27 @@ namespace pDocProAutomaticOriginator
                 {
                     // A missing AppendDateAndTime is added as "1" for later runs. This run keeps
                     // _appendDateTime false.
-                    XmlNode filenangNode = docConfigData.SelectSingleNode("pDocProInformation/FileNaming");
+                    XmlNode fileNamingNode = docConfigData.SelectSingleNode("pDocProInformation/FileNaming");
                     XmlElement appendTimeNode = (XmlElement)docConfigData.SelectSingleNode("pDocProInformation/FileNaming/AppendDateAndTime");
                     if (appendTimeNode == null)
                     {
                         XmlElement appendTime = docConfigData.CreateElement("AppendDateAndTime");
                         appendTime.InnerText = "1";
-                        filenangNode.AppendChild(appendTime);
+                        fileNamingNode.AppendChild(appendTime);
                         docConfigData.Save(_configurationFilePath);
                     }
                 }
 
-                XmlNode childNode8 = docConfigData.SelectSingleNode(strStdDocName);
-                if (childNode8 != null)
+                XmlNode stdDocNameNode = docConfigData.SelectSingleNode(strStdDocName);
+                if (stdDocNameNode != null)
                 {
-                    _stdDocumentName = childNode8.InnerText;
+                    _stdDocumentName = stdDocNameNode.InnerText;
                 }
-                XmlNode childNode9 = docConfigData.SelectSingleNode(strStdDocNameOption);
-                if (childNode9 != null)
+                XmlNode stdDocNameOptionNode = docConfigData.SelectSingleNode(strStdDocNameOption);
+                if (stdDocNameOptionNode != null)
                 {
                     // Any value other than "1" counts as option "2", which uses the standard name.
-                    if (childNode9.InnerText == "1")
+                    if (stdDocNameOptionNode.InnerText == "1")
                     {
                         _standardDocNameOption = "1";
                     }

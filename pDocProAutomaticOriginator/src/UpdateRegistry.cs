@@ -11,11 +11,11 @@ namespace pDocProAutomaticOriginator
         /// the key is absent.
         /// </summary>
         RegistryKey _regKey;
-        string rProductPath = string.Empty;
+        string _productKeyPath = string.Empty;
         public UpdateRegistry()
         {
-            rProductPath = "Software\\pDoc Pro App Server";
-            _regKey = Registry.LocalMachine.OpenSubKey(rProductPath, false);
+            _productKeyPath = "Software\\pDoc Pro App Server";
+            _regKey = Registry.LocalMachine.OpenSubKey(_productKeyPath, false);
         }
         /// <summary>
         /// The key is closed only when the finalizer runs, so the handle lives until garbage

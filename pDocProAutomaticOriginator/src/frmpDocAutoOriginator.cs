@@ -114,7 +114,7 @@ namespace pDocProAutomaticOriginator
         /// </summary>
         private bool _isSigning = true;
         private string _authID;
-        public string _openPwd;
+        public string _openPassword;
         private string _receivedPDFPath;
         private string _sentPDFFileName;
         /// <summary>
@@ -161,7 +161,7 @@ namespace pDocProAutomaticOriginator
         public string _configurationFilePath;
         public string _client;
         public string _inputFolderPath;
-        public bool _showOperatorConfrmDialog;
+        public bool _showOperatorConfirmDialog;
         public bool _appendDateTime;
         public bool _chkFldDefPath;
         public bool _enableAutoSignInsert;
@@ -463,7 +463,7 @@ namespace pDocProAutomaticOriginator
                 // When the push fails, _isOpened is still false, so the Close here skips the
                 // termination prompt in FormClosing.
                 bool pushStatus = PushPDF();
-                if (pushStatus == false)
+                if (!pushStatus)
                 {
                     Close();
                     return;
@@ -480,7 +480,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: Form load :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: Form load :: EXCEPTION = " + ex.Message); }
                 // If Load throws, the window stays open with _isOpened false. Closing it then
                 // needs no confirmation.
                 ShowMessage(ex.Message, true);
@@ -498,38 +498,38 @@ namespace pDocProAutomaticOriginator
             try
             {
                 if (log.IsDebugEnabled) { log.Debug("AUTO :: in form closing"); }
-                if (_isOpened == false)
+                if (!_isOpened)
                 {
                     return;
                 }
 
-                if (_saveClicked == true)
+                if (_saveClicked)
                 {
                     return;
                 }
 
-                if (_statusReceived == true)
+                if (_statusReceived)
                 {
                     // Closing without saving after a result has arrived throws away the returned
                     // PDF and XML in the output folder, and the received PDF as well.
-                    if (_saveClicked == false)
+                    if (!_saveClicked)
                     {
                         // The path returned here has no extension, so the ".pdf" and ".xml"
                         // siblings are deleted by name.
-                        var xmlFilePath = GetOutputFolderPath(_friendlyName);
-                        if (File.Exists(xmlFilePath + ".pdf") == true)
+                        var outputPath = GetOutputFolderPath(_friendlyName);
+                        if (File.Exists(outputPath + ".pdf"))
                         {
-                            File.Delete(xmlFilePath + ".pdf");
+                            File.Delete(outputPath + ".pdf");
                             // The short pauses between deletes give the file system time to
                             // release each file before the next step.
                             Thread.Sleep(200);
                         }
-                        if (File.Exists(xmlFilePath + ".xml") == true)
+                        if (File.Exists(outputPath + ".xml"))
                         {
-                            File.Delete(xmlFilePath + ".xml");
+                            File.Delete(outputPath + ".xml");
                             Thread.Sleep(200);
                         }
-                        if (File.Exists(_receivedPDFPath) == true)
+                        if (File.Exists(_receivedPDFPath))
                         {
                             File.Delete(_receivedPDFPath);
                             Thread.Sleep(200);
@@ -540,8 +540,6 @@ namespace pDocProAutomaticOriginator
                     }
                     return;
                 }
-                // This directory object is never used in the rest of the handler.
-                DirectoryInfo inputDir = new DirectoryInfo(_inputFolderPath);
                 DialogResult result = MessageBox.Show(MSG_CLOSE_ORIGINATOR, _caption, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 if (result == DialogResult.Yes)
                 {
@@ -549,7 +547,7 @@ namespace pDocProAutomaticOriginator
                     // matches, no terminate call is made and the window closes anyway.
                     foreach (ClientInfo client in _clientInfo)
                     {
-                        if (!(client == null))
+                        if (client != null)
                         {
                             if (client.ClientIdentifier == _client)
                             {
@@ -576,7 +574,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: form closing :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: form closing :: EXCEPTION = " + ex.Message); }
             }
         }
 
@@ -695,11 +693,11 @@ namespace pDocProAutomaticOriginator
 
                     // Print options and password prompts are handled inside PrintPDFDocument. The
                     // window closes whether or not anything was printed.
-                    PrintPDFDocument(printingPath, _openPwd);
+                    PrintPDFDocument(printingPath, _openPassword);
                     Thread.Sleep(200);
                     Close();
                 }
-                else if (btnConfirmSave.Text == ERROR_CAPTION_FOR_BTN | btnConfirmSave.Text == CANCEL_CAPTION_FOR_BTN)
+                else if (btnConfirmSave.Text == ERROR_CAPTION_FOR_BTN || btnConfirmSave.Text == CANCEL_CAPTION_FOR_BTN)
                 {
                     _saveClicked = true;
                     Close();
@@ -707,7 +705,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: btnConfirmSave_Click :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: btnConfirmSave_Click :: EXCEPTION =" + ex.Message); }
             }
         }
 
@@ -725,9 +723,9 @@ namespace pDocProAutomaticOriginator
                 {
                     return;
                 }
-                if (_statusReceived == false)
+                if (!_statusReceived)
                 {
-                    if (!(_signingClient == null))
+                    if (_signingClient != null)
                     {
                         if (_clientInfo != null)
                         {
@@ -737,7 +735,7 @@ namespace pDocProAutomaticOriginator
                             // so the request goes to the client this window pushed to.
                             foreach (ClientInfo client in _clientInfo)
                             {
-                                if (!(client == null))
+                                if (client != null)
                                 {
                                     if (client.ClientIdentifier == _client)
                                     {
@@ -749,7 +747,7 @@ namespace pDocProAutomaticOriginator
 
                             if (log.IsDebugEnabled) { log.Debug("AUTO :: TerminateSession :: Before calling TerminateSigningSession"); }
                             bool status = _signingClient.TerminateSigningSession(_authID);
-                            if (status == true)
+                            if (status)
                             {
                                 if (log.IsDebugEnabled) { log.Debug("AUTO :: TerminateSession :: Session terminated successfully."); }
                                 ShowMessage(MSG_TER_SIGNING_SESSION_SUCCESS, false);
@@ -784,7 +782,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: TerminateSession :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: TerminateSession :: EXCEPTION = " + ex.Message); }
                 ShowMessage(ex.Message, true);
             }
 
@@ -865,13 +863,12 @@ namespace pDocProAutomaticOriginator
         {
             try
             {
-                String AppInputPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-                AppInputPath = AppInputPath + "\\" + _productMode + "\\" + "Input";
-                return AppInputPath;
+                String commonAppDataPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
+                return commonAppDataPath + "\\" + _productMode + "\\" + "Input";
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: GetApplicationPath :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: GetApplicationPath :: EXCEPTION = " + ex.Message); }
                 return null;
             }
 
@@ -890,12 +887,12 @@ namespace pDocProAutomaticOriginator
                 System.Diagnostics.Process pDocSignerProcess = new System.Diagnostics.Process();
 
                 pDocSignerProcess.StartInfo.FileName = Application.StartupPath + "\\pDoc Signer\\pDoc Signer.exe";
-                pDocSignerProcess.StartInfo.Arguments = '\"'.ToString() + localPDFPath + '\"'.ToString() + " true " + "true " + '\"'.ToString() + filename + '\"'.ToString();
+                pDocSignerProcess.StartInfo.Arguments = "\"" + localPDFPath + "\"" + " true " + "true " + "\"" + filename + "\"";
                 pDocSignerProcess.Start();
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: DisplayPushPDFInReadOnly :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: DisplayPushPDFInReadOnly :: EXCEPTION = " + ex.Message); }
             }
         }
 
@@ -916,7 +913,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: SetCenterToScreen :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: SetCenterToScreen :: EXCEPTION =" + ex.Message); }
             }
         }
 
@@ -934,9 +931,8 @@ namespace pDocProAutomaticOriginator
                 if (_selectionOption == "1")
                 {
 
-                    // The single bar evaluates both comparisons, which does no harm here. Any
-                    // other value of the option falls to the else branch and hides all input.
-                    if (_standardDocNameOption == "1" | _standardDocNameOption == "2")
+                    // Any other value of the option falls to the else branch and hides all input.
+                    if (_standardDocNameOption == "1" || _standardDocNameOption == "2")
                     {
                         if (_addOperatorNameOption == "1")
                         {
@@ -1114,7 +1110,7 @@ namespace pDocProAutomaticOriginator
             catch (Exception ex)
             {
 
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: SetFileNamingOptions :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: SetFileNamingOptions :: EXCEPTION =" + ex.Message); }
             }
         }
 
@@ -1233,15 +1229,15 @@ namespace pDocProAutomaticOriginator
                 // is made. Without it, an existing name is only offered for overwrite when
                 // operator confirmation is switched on. Otherwise it is replaced silently further
                 // down.
-                if (_appendDateTime == false)
+                if (!_appendDateTime)
                 {
-                    if (_showOperatorConfrmDialog)
+                    if (_showOperatorConfirmDialog)
                     {
                         // The check looks in the received files folder, where the final PDF will
                         // be placed.
                         bool isFileExists = CheckForFileExists(completeFileName);
 
-                        if (isFileExists == true)
+                        if (isFileExists)
                         {
                             DialogResult msgDialogResult = MessageBox.Show(MSG_FILEOVERWRITE, _caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             if (msgDialogResult == DialogResult.No)
@@ -1275,19 +1271,19 @@ namespace pDocProAutomaticOriginator
                 resultantPDFName = outputDir + "\\" + completeFileName;
 
                 //// if another file exists with the same name, delete and move the current file
-                if (File.Exists(resultantPDFName + ".pdf") == true) File.Delete(resultantPDFName + ".pdf");
+                if (File.Exists(resultantPDFName + ".pdf")) File.Delete(resultantPDFName + ".pdf");
                 // If the expected PDF or XML is missing in the output folder, Move throws and the
                 // method returns null, so nothing after this point runs.
                 File.Move(oldOutputPath + ".pdf", resultantPDFName + ".pdf");
 
-                if (File.Exists(resultantPDFName + ".xml") == true) File.Delete(resultantPDFName + ".xml");
+                if (File.Exists(resultantPDFName + ".xml")) File.Delete(resultantPDFName + ".xml");
                 File.Move(oldOutputPath + ".xml", resultantPDFName + ".xml");
 
                 //// now rename in the received files path
                 outputDir = Path.GetDirectoryName(_receivedPDFPath);
                 resultantPDFName = outputDir + "\\" + completeFileName;
 
-                if (File.Exists(resultantPDFName + ".pdf") == true)
+                if (File.Exists(resultantPDFName + ".pdf"))
                 {
                     try
                     {
@@ -1297,7 +1293,7 @@ namespace pDocProAutomaticOriginator
                     {
                         //// delete the original files
                         File.Delete(_receivedPDFPath);
-                        if (log.IsDebugEnabled) { log.Debug("AUTO :: UpdateReceivedPDFFile :: EXCEPTION:" + ex.Message.ToString()); }
+                        if (log.IsDebugEnabled) { log.Debug("AUTO :: UpdateReceivedPDFFile :: EXCEPTION:" + ex.Message); }
                         return null;
                     }
                 }
@@ -1308,7 +1304,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: UpdateReceivedPDFFile :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: UpdateReceivedPDFFile :: EXCEPTION = " + ex.Message); }
                 return null;
             }
 
@@ -1326,7 +1322,7 @@ namespace pDocProAutomaticOriginator
                 //// check whether the file is already exists with the same name
                 var completeFileName = Path.GetDirectoryName(_receivedPDFPath) + "\\" + fileName + ".pdf";
 
-                if (File.Exists(completeFileName) == true)
+                if (File.Exists(completeFileName))
                 {
                     return true;
                 }
@@ -1337,7 +1333,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (System.Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: CheckForFileExists :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: CheckForFileExists :: EXCEPTION =" + ex.Message); }
                 return false;
             }
         }
@@ -1352,21 +1348,21 @@ namespace pDocProAutomaticOriginator
         {
             try
             {
-                String AppInputPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
+                String outputPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
                 if (!string.IsNullOrEmpty(friendlyName))
                 {
-                    AppInputPath = AppInputPath + "\\" + _productMode + "\\Documents\\" + friendlyName + " (" + _client + ")\\" + Path.GetFileNameWithoutExtension(_receivedPDFPath);
+                    outputPath = outputPath + "\\" + _productMode + "\\Documents\\" + friendlyName + " (" + _client + ")\\" + Path.GetFileNameWithoutExtension(_receivedPDFPath);
                 }
                 else
                 {
-                    AppInputPath = AppInputPath + "\\" + _productMode + "\\Documents\\" + _client + "\\" + Path.GetFileNameWithoutExtension(_receivedPDFPath);
+                    outputPath = outputPath + "\\" + _productMode + "\\Documents\\" + _client + "\\" + Path.GetFileNameWithoutExtension(_receivedPDFPath);
                 }
 
-                return AppInputPath;
+                return outputPath;
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: GetOutputFolderPath :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: GetOutputFolderPath :: EXCEPTION =" + ex.Message); }
                 return null;
             }
         }
@@ -1400,7 +1396,7 @@ namespace pDocProAutomaticOriginator
                         else if (printOption == "2")
                         {
                             if (log.IsDebugEnabled) { log.Debug("AUTO :: PrintPDFDocument :: Ask operator before print is selected."); }
-                            if (_showOperatorConfrmDialog)
+                            if (_showOperatorConfirmDialog)
                             {
                                 if (MessageBox.Show(this, MSG_ASK_BEFORE_PRINT, _caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 {
@@ -1472,7 +1468,7 @@ namespace pDocProAutomaticOriginator
                         //// Check whether the PDF is encrypted and does not allow printing
                         if (reader.IsEncrypted())
                         {
-                            if ((PdfEncryptor.IsPrintingAllowed(reader.Permissions) == false) || (PdfEncryptor.IsDegradedPrintingAllowed(reader.Permissions) == false))
+                            if (!PdfEncryptor.IsPrintingAllowed(reader.Permissions) || !PdfEncryptor.IsDegradedPrintingAllowed(reader.Permissions))
                             {
                                 if (log.IsDebugEnabled) { log.Debug("AUTO :: PrintPDFDocument :: Printing not allowed for this document. "); }
                                 reader.Close();
@@ -1493,7 +1489,7 @@ namespace pDocProAutomaticOriginator
                         // dialog.
                         if (showPrintDialog == "1")
                         {
-                            if (_showOperatorConfrmDialog)
+                            if (_showOperatorConfirmDialog)
                             {
                                 Print(pdfPath, true, pageCount, openPwd);
                             }
@@ -1512,7 +1508,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: PrintPDFDocument :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: PrintPDFDocument :: EXCEPTION = " + ex.Message); }
             }
         }
 
@@ -1580,7 +1576,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: Print :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: Print :: EXCEPTION = " + ex.Message); }
             }
         }
 
@@ -1610,9 +1606,9 @@ namespace pDocProAutomaticOriginator
         {
             try
             {
-                if (IsHandleCreated == true)
+                if (IsHandleCreated)
                 {
-                    if (InvokeRequired == true)
+                    if (InvokeRequired)
                     {
                         // Both BeginInvoke calls are queued in order, so the button is enabled
                         // before the caption and status change.
@@ -1625,11 +1621,11 @@ namespace pDocProAutomaticOriginator
                         UpdateControls(ERROR_CAPTION_FOR_BTN, MSG_ERROR_STATUS);
                     }
                 }
-                else if (log.IsDebugEnabled) { log.Debug("AUTO :: WaitForConnectionCallBack :: IsHandleCreated false for ERROR!!!!!!!!!!!! "); }
+                else if (log.IsDebugEnabled) { log.Debug("AUTO :: SetErrorStatus :: IsHandleCreated false for ERROR!!!!!!!!!!!! "); }
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: SetErrorStatus :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: SetErrorStatus :: EXCEPTION =" + ex.Message); }
             }
         }
 
@@ -1640,9 +1636,9 @@ namespace pDocProAutomaticOriginator
         {
             try
             {
-                if (IsHandleCreated == true)
+                if (IsHandleCreated)
                 {
-                    if (InvokeRequired == true)
+                    if (InvokeRequired)
                     {
                         BeginInvoke(new InvokeEnableSaveButton(EnableConfirmSaveButton));
                         BeginInvoke(new UpdateFormControls(UpdateControls), ERROR_CAPTION_FOR_BTN, MSG_DUPLICATE_KEY_STATUS);
@@ -1653,11 +1649,11 @@ namespace pDocProAutomaticOriginator
                         UpdateControls(ERROR_CAPTION_FOR_BTN, MSG_DUPLICATE_KEY_STATUS);
                     }
                 }
-                else if (log.IsDebugEnabled) { log.Debug("AUTO :: WaitForConnectionCallBack :: IsHandleCreated false for ERROR!!!!!!!!!!!! "); }
+                else if (log.IsDebugEnabled) { log.Debug("AUTO :: SetDuplicateKeyStatus :: IsHandleCreated false for ERROR!!!!!!!!!!!! "); }
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: SetDuplicateKeyStatus :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: SetDuplicateKeyStatus :: EXCEPTION =" + ex.Message); }
             }
         }
         /// <summary>
@@ -1666,9 +1662,9 @@ namespace pDocProAutomaticOriginator
         /// </summary>
         private void SetSignAbortStatus()
         {
-            if (IsHandleCreated == true)
+            if (IsHandleCreated)
             {
-                if (InvokeRequired == true)
+                if (InvokeRequired)
                 {
                     BeginInvoke(new InvokeEnableSaveButton(EnableConfirmSaveButton));
                     BeginInvoke(new UpdateFormControls(UpdateControls), ERROR_CAPTION_FOR_BTN, MSG_SIGNABORT_STATUS);
@@ -1679,7 +1675,7 @@ namespace pDocProAutomaticOriginator
                     UpdateControls(ERROR_CAPTION_FOR_BTN, MSG_SIGNABORT_STATUS);
                 }
             }
-            else if (log.IsDebugEnabled) { log.Debug("AUTO :: WaitForConnectionCallBack :: IsHandleCreated false for ERROR!!!!!!!!!!!! "); }
+            else if (log.IsDebugEnabled) { log.Debug("AUTO :: SetSignAbortStatus :: IsHandleCreated false for ERROR!!!!!!!!!!!! "); }
         }
 
         /// <summary>
@@ -1695,7 +1691,7 @@ namespace pDocProAutomaticOriginator
             {
 
                 //// if the signing options is selecte as no need for confirmation, form will be closed without showing any confirmation screens
-                if (_showOperatorConfrmDialog == false)
+                if (!_showOperatorConfirmDialog)
                 {
                     // Expired, terminated and client-not-supported are not in this list. With
                     // confirmation off they keep the full layout for the short time before the
@@ -1737,7 +1733,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: UpdateControls :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: UpdateControls :: EXCEPTION =" + ex.Message); }
             }
 
         }
@@ -1781,7 +1777,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: ResizeAutoConfirmWindow :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: ResizeAutoConfirmWindow :: EXCEPTION =" + ex.Message); }
             }
         }
         #endregion
@@ -1800,7 +1796,7 @@ namespace pDocProAutomaticOriginator
                 if (log.IsDebugEnabled) { log.Debug("AUTO :: In Loading Configuration data from XML File"); }
                 _configValues = ParseConfigurationData();
 
-                if (!(_configValues == null) && _configValues.Count > 0)
+                if (_configValues != null && _configValues.Count > 0)
                 {
                     if (_configValues.ContainsKey("SelectionOption"))
                     {
@@ -1827,7 +1823,7 @@ namespace pDocProAutomaticOriginator
                             }
                             else
                             {
-                                // If any error occurs while storing the settings
+                                // A missing option defaults to "1".
                                 _standardDocNameOption = "1";
                             }
 
@@ -1868,7 +1864,7 @@ namespace pDocProAutomaticOriginator
                                         String val = _configValues["TextFldMaxLength"].ToString();
                                         if (!string.IsNullOrEmpty(val))
                                         {
-                                            _maxLength = Convert.ToInt32(_configValues["TextFldMaxLength"].ToString());
+                                            _maxLength = Convert.ToInt32(val);
                                         }
                                         else
                                         {
@@ -1888,7 +1884,7 @@ namespace pDocProAutomaticOriginator
                             }
                             else
                             {
-                                // If any error occurs while storing the settings
+                                // A missing option defaults to "1".
                                 _addOperatorNameOption = "1";
                             }
 
@@ -1950,7 +1946,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: LoadConfigurationData :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: LoadConfigurationData :: EXCEPTION = " + ex.Message); }
                 return false;
             }
 
@@ -1975,18 +1971,18 @@ namespace pDocProAutomaticOriginator
                 xmlDoc.Load(_configurationFilePath);
                 XmlElement root = xmlDoc.DocumentElement;
                 if (log.IsDebugEnabled) { log.Debug("AUTO :: ParseConfigurationData :: Reading Configuration data from xml file"); }
-                if (!(root == null))
+                if (root != null)
                 {
                     foreach (XmlNode childnode in root.ChildNodes)
                     {
-                        if ((childnode.Name == "DefaultClient") | (childnode.Name == "Clients") | (childnode.Name == "Images") | (childnode.Name == "DocumentsList"))
+                        if ((childnode.Name == "DefaultClient") || (childnode.Name == "Clients") || (childnode.Name == "Images") || (childnode.Name == "DocumentsList"))
                         {
                         }
                         else
                         {
                             foreach (XmlNode childSection in childnode.ChildNodes)
                             {
-                                updatedConfigValues.Add(childSection.Name.ToString(), Convert.ToString(childSection.InnerText));
+                                updatedConfigValues.Add(childSection.Name, childSection.InnerText);
                             }
                         }
                     }
@@ -1995,7 +1991,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: ParseConfigurationData :: EXCEPTION = " + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: ParseConfigurationData :: EXCEPTION = " + ex.Message); }
                 return null;
             }
 
@@ -2010,14 +2006,11 @@ namespace pDocProAutomaticOriginator
         /// </summary>
         private string GetAuthenticationID()
         {
-            System.String authID = string.Empty;
-
             try
             {
 
                 UpdateRegistry uReg = new UpdateRegistry();
-                authID = uReg.GetAuthenticationID();
-                return authID;
+                return uReg.GetAuthenticationID();
             }
             catch (Exception ex)
             {
@@ -2041,7 +2034,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: LoadClientList :: EXCEPTION:" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: LoadClientsList :: EXCEPTION:" + ex.Message); }
             }
         }
 
@@ -2055,12 +2048,12 @@ namespace pDocProAutomaticOriginator
         {
             try
             {
-                if (IsHandleCreated == true)
+                if (IsHandleCreated)
                 {
-                    if (InvokeRequired == true)
+                    if (InvokeRequired)
                     {
-                        UpdateDocumentList objDlg = new UpdateDocumentList(UpdateDocumentStatus);
-                        BeginInvoke(objDlg, args.clientIdentifier, args.friendlyName, args.portNumber, args.sentPDFFileName, args.sentTime, args.receivedPDFFilePath, args.receivedParameterFilePath, args.receivedTime, args.docSignedStatus, args.receivedMessage);
+                        UpdateDocumentList updateDocumentList = new UpdateDocumentList(UpdateDocumentStatus);
+                        BeginInvoke(updateDocumentList, args.clientIdentifier, args.friendlyName, args.portNumber, args.sentPDFFileName, args.sentTime, args.receivedPDFFilePath, args.receivedParameterFilePath, args.receivedTime, args.docSignedStatus, args.receivedMessage);
                     }
                     else
                     {
@@ -2072,7 +2065,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: signingClient_DocumentReceived :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: signingClient_DocumentReceived :: EXCEPTION =" + ex.Message); }
             }
         }
         /// <summary>
@@ -2111,7 +2104,7 @@ namespace pDocProAutomaticOriginator
                         // later relies on them.
                         _receivedPDFPath = receivedPDFPath;
                         _sentPDFFileName = sentPDFFileName;
-                        if (!(_signingClient == null))
+                        if (_signingClient != null)
                         {
                             // A fresh ClientInfo is built from the message's own identifier and
                             // port, so the acknowledgement goes back to the client that sent this
@@ -2138,7 +2131,7 @@ namespace pDocProAutomaticOriginator
                         Thread.Sleep(3000);
                         EnableConfirmSaveButton();
                         UpdateControls(ERROR_CAPTION_FOR_BTN, MSG_CANCEL_STATUS);
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             // The two-second pause leaves the status readable before the automatic
                             // close. The same pattern follows every failure below.
@@ -2150,7 +2143,7 @@ namespace pDocProAutomaticOriginator
                         break;
                     case "SIGNERROR":
                         SetErrorStatus();
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             Thread.Sleep(2000);
                             _saveClicked = true;
@@ -2160,7 +2153,7 @@ namespace pDocProAutomaticOriginator
                     case "PDOCEXPIRED":
                         EnableConfirmSaveButton();
                         UpdateControls(ERROR_CAPTION_FOR_BTN, MSG_PDOCEXPIRED_STATUS);
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             Thread.Sleep(2000);
                             _saveClicked = true;
@@ -2170,7 +2163,7 @@ namespace pDocProAutomaticOriginator
                     case "SIGNINGTERMINATED":
                         EnableConfirmSaveButton();
                         UpdateControls(ERROR_CAPTION_FOR_BTN, MSG_SESSION_TERMINATED);
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             Thread.Sleep(2000);
                             _saveClicked = true;
@@ -2180,7 +2173,7 @@ namespace pDocProAutomaticOriginator
                     case "SIGNINGTIMEDOUT":
                         EnableConfirmSaveButton();
                         UpdateControls(ERROR_CAPTION_FOR_BTN, MSG_SESSIONTIMEOUT_STATUS);
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             Thread.Sleep(2000);
                             _saveClicked = true;
@@ -2189,7 +2182,7 @@ namespace pDocProAutomaticOriginator
                         break;
                     case "DUPLICATEKEY":
                         SetDuplicateKeyStatus();
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             Thread.Sleep(2000);
                             _saveClicked = true;
@@ -2198,7 +2191,7 @@ namespace pDocProAutomaticOriginator
                         break;
                     case "SIGNABORT":
                         SetSignAbortStatus();
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             Thread.Sleep(2000);
                             _saveClicked = true;
@@ -2208,7 +2201,7 @@ namespace pDocProAutomaticOriginator
                     case "COMMUNICATIONERROR":
                         EnableConfirmSaveButton();
                         UpdateControls(ERROR_CAPTION_FOR_BTN, MSG_ERROR_STATUS);
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             Thread.Sleep(2000);
                             _saveClicked = true;
@@ -2220,7 +2213,7 @@ namespace pDocProAutomaticOriginator
                         // _receivedPDFPath is used for the move. Both come from the same
                         // transaction.
                         Thread.Sleep(2000);
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             string pdfPath = UpdateReceivedPDFFile(sentPDFFileName, friendlyName);
                             if (string.IsNullOrEmpty(pdfPath))
@@ -2235,7 +2228,7 @@ namespace pDocProAutomaticOriginator
                             File.Copy(pdfPath, printingPath, true);
                             Thread.Sleep(200);
 
-                            PrintPDFDocument(printingPath, _openPwd);
+                            PrintPDFDocument(printingPath, _openPassword);
                             Thread.Sleep(200);
                             _saveClicked = true;
                             Close();
@@ -2244,7 +2237,7 @@ namespace pDocProAutomaticOriginator
                         {
                             // If the operator has already closed the window and its files were
                             // deleted, it just finishes closing. There is nothing left to save.
-                            if (_isClosed == true)
+                            if (_isClosed)
                             {
                                 _saveClicked = true;
                                 Close();
@@ -2257,7 +2250,7 @@ namespace pDocProAutomaticOriginator
                         // Same handling as a failed receipt: either way the document has arrived
                         // locally, so it is filed the same way.
                         Thread.Sleep(2000);
-                        if (!(_showOperatorConfrmDialog == true))
+                        if (!_showOperatorConfirmDialog)
                         {
                             string pdfPath = UpdateReceivedPDFFile(sentPDFFileName, friendlyName);
                             if (string.IsNullOrEmpty(pdfPath))
@@ -2272,14 +2265,14 @@ namespace pDocProAutomaticOriginator
                             File.Copy(pdfPath, printingPath, true);
                             Thread.Sleep(200);
 
-                            PrintPDFDocument(printingPath, _openPwd);
+                            PrintPDFDocument(printingPath, _openPassword);
                             Thread.Sleep(200);
                             _saveClicked = true;
                             Close();
                         }
                         else
                         {
-                            if (_isClosed == true)
+                            if (_isClosed)
                             {
                                 _saveClicked = true;
                                 Close();
@@ -2300,7 +2293,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: UpdateDocumentStatus :: EXCEPTION:" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: UpdateDocumentStatus :: EXCEPTION:" + ex.Message); }
             }
         }
 
@@ -2360,7 +2353,7 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO ORIGINATOR :: DisplayErrorMessage :: EXCEPTION =" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO ORIGINATOR :: DisplayErrorMessage :: EXCEPTION =" + ex.Message); }
             }
         }
 
@@ -2379,11 +2372,11 @@ namespace pDocProAutomaticOriginator
                 // DefaultParam.xml must exist, or the copy below throws, and the source PDF is
                 // then deleted without being sent.
                 AppDataPath = AppDataPath + "\\" + _productMode + "\\DefaultParam.xml";
-                if (!(_clientInfo == null))
+                if (_clientInfo != null)
                 {
                     foreach (ClientInfo client in _clientInfo)
                     {
-                        if (!(client == null))
+                        if (client != null)
                         {
                             if (client.ClientIdentifier == _client)
                             {
@@ -2413,7 +2406,7 @@ namespace pDocProAutomaticOriginator
                 Thread.Sleep(1000);
                 _signingClient.ParameterFilePath = destParamPath;
                 _signingClient.PDFFilePath = destPdfPath;
-                if (_isSigning == true)
+                if (_isSigning)
                 {
                     _signingClient.ClientAction = ClientActionType.Signing;
                 }
@@ -2427,7 +2420,7 @@ namespace pDocProAutomaticOriginator
                     if (log.IsDebugEnabled) { log.Debug("AUTO :: Successfully pushed the PDF to the Client."); }
                     lblSigningProcess.Text = MSG_DOC_PUSHED;
                     //// delete the PDF from source folder
-                    if (File.Exists(_pdfFilePath) == true)
+                    if (File.Exists(_pdfFilePath))
                     {
                         // The file is set to Normal first, because File.Delete fails on a
                         // read-only file.
@@ -2487,11 +2480,11 @@ namespace pDocProAutomaticOriginator
             }
             catch (Exception ex)
             {
-                if (log.IsDebugEnabled) { log.Debug("AUTO :: PushPDF :: EXCEPTION:" + ex.Message.ToString()); }
+                if (log.IsDebugEnabled) { log.Debug("AUTO :: PushPDF :: EXCEPTION:" + ex.Message); }
             }
             // This is reached after every failure except a busy client, including exceptions, so
             // the watched folder does not resend the same document.
-            if (File.Exists(_pdfFilePath) == true)
+            if (File.Exists(_pdfFilePath))
             {
                 File.SetAttributes(_pdfFilePath, FileAttributes.Normal);
                 File.Delete(_pdfFilePath);
