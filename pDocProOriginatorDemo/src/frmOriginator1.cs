@@ -129,9 +129,9 @@ namespace pDocProOriginatorDemo
         private int _maxLength;
         private Dictionary<string, object> _configValues;
         private ASCIIEncoding _encoding;
-        private bool _enableAutosigInsert;
+        private bool _enableAutoSignInsert;
         private bool _appendDateTime;
-        private string _FieldDefFilePath;
+        private string _fieldDefinitionFolderPath;
         private ContextMenuStrip _contextMnuStrip;
         private ToolStripItem _refreshClientStatus;
 
@@ -139,7 +139,7 @@ namespace pDocProOriginatorDemo
         /// This map is filled by LoadUniqueIdentifiers before each prefix lookup. Keys are
         /// file-name fragments and values are field definition file names.
         /// </summary>
-        public static Dictionary<string, string> _uniqueIden = null;
+        public static Dictionary<string, string> _uniqueIdentifiers = null;
 
         #endregion Variables
 
@@ -445,9 +445,9 @@ namespace pDocProOriginatorDemo
                                         // Column 1 holds "friendly (identifier)" or the bare
                                         // identifier. GetClientName reduces either form to the
                                         // identifier used to match ClientInfo.
-                                        string friendlyname = GetClientName(subItems[1].Text);
+                                        string clientIdentifier = GetClientName(subItems[1].Text);
 
-                                        if (string.IsNullOrEmpty(friendlyname))
+                                        if (string.IsNullOrEmpty(clientIdentifier))
                                         {
                                             if (log.IsDebugEnabled)
                                             {
@@ -459,11 +459,11 @@ namespace pDocProOriginatorDemo
                                             return;
                                         }
 
-                                        foreach (ClientInfo _clientInfo in _clientInfo)
+                                        foreach (ClientInfo clientInfo in _clientInfo)
                                         {
-                                            if (_clientInfo != null && _clientInfo.ClientIdentifier == friendlyname)
+                                            if (clientInfo != null && clientInfo.ClientIdentifier == clientIdentifier)
                                             {
-                                                _signingClient.SelectClient(_clientInfo);
+                                                _signingClient.SelectClient(clientInfo);
 
                                                 // If one termination fails, the message is shown and
                                                 // the method returns. Later rows are not terminated,
@@ -780,7 +780,7 @@ namespace pDocProOriginatorDemo
                 }
 
                 pListBoxItem lstboxitem = lstDocuments.SelectedItem as pListBoxItem;
-                string docPath = lstboxitem._itemValue;
+                string docPath = lstboxitem.itemValue;
                 if (!File.Exists(docPath))
                 {
                     ShowMessage(MSG_NOT_EXIST_DOCUMENT_PATH, false);
@@ -980,12 +980,12 @@ namespace pDocProOriginatorDemo
                 }
 
                 // Get the Client Info from the Client Display name from ClientInfo array
-                foreach (ClientInfo _clientInfo in _clientInfo)
+                foreach (ClientInfo clientInfo in _clientInfo)
                 {
-                    if (_clientInfo != null && _clientInfo.ClientIdentifier == selClient)
+                    if (clientInfo != null && clientInfo.ClientIdentifier == selClient)
                     {
-                        name = _clientInfo.FriendlyName;
-                        _signingClient.SelectClient(_clientInfo);
+                        name = clientInfo.FriendlyName;
+                        _signingClient.SelectClient(clientInfo);
                         break;
                     }
                 }
@@ -1032,7 +1032,7 @@ namespace pDocProOriginatorDemo
 
                 // Fields are added only when the client reports as available, so a busy or absent
                 // client is refused before the PDF is modified.
-                if (_enableAutosigInsert)
+                if (_enableAutoSignInsert)
                 {
                     ClientStatus clientStatus1 = _signingClient.GetClientStatus(_authID);
                     if (clientStatus1 == ClientStatus.Available)
@@ -1062,16 +1062,16 @@ namespace pDocProOriginatorDemo
                             
                             LoadUniqueIdentifiers();
 
-                            Dictionary<string, string> identidiers = _uniqueIden;
+                            Dictionary<string, string> identifiers = _uniqueIdentifiers;
 
                             // The match is a case-insensitive substring test on the file name.
                             // When several keys match, the first in dictionary order wins.
-                            List<KeyValuePair<string, string>> matches = identidiers.Where(
+                            List<KeyValuePair<string, string>> matches = identifiers.Where(
                                 i => sFileName1.ToUpper().Contains(i.Key.ToUpper())).ToList();
 
                             if (matches != null && matches.Count > 0)
                             {
-                                sFileInXMLPath = _FieldDefFilePath + "\\" + matches[0].Value;
+                                sFileInXMLPath = _fieldDefinitionFolderPath + "\\" + matches[0].Value;
                             }
                             // With no match, sFileInXMLPath still points at the missing file
                             // beside the PDF. The test fails and the document is pushed without
@@ -1599,13 +1599,13 @@ namespace pDocProOriginatorDemo
                         Cursor.Current = Cursors.WaitCursor;
 
                         // Termination of current signing session
-                        foreach (ClientInfo _clientInfo in _clientInfo)
+                        foreach (ClientInfo clientInfo in _clientInfo)
                         {
                             // Identifiers are compared trimmed here, unlike the push path.
-                            if (_clientInfo != null && _clientInfo.ClientIdentifier.Trim() == selClient.Trim())
+                            if (clientInfo != null && clientInfo.ClientIdentifier.Trim() == selClient.Trim())
                             {
-                                friendlyName = _clientInfo.FriendlyName;
-                                _signingClient.SelectClient(_clientInfo);
+                                friendlyName = clientInfo.FriendlyName;
+                                _signingClient.SelectClient(clientInfo);
                                 break;
                             }
                         }
@@ -2074,8 +2074,8 @@ namespace pDocProOriginatorDemo
                     if (_configValues.ContainsKey("AddSignaturefields"))
                     {
                         // "0" or "1" from the file becomes a bool. A non-numeric value throws.
-                        _enableAutosigInsert = Convert.ToBoolean(Convert.ToInt32(_configValues["AddSignaturefields"]));
-                        _FieldDefFilePath = Convert.ToString(_configValues["FieldDefinitionFolderPath"]);
+                        _enableAutoSignInsert = Convert.ToBoolean(Convert.ToInt32(_configValues["AddSignaturefields"]));
+                        _fieldDefinitionFolderPath = Convert.ToString(_configValues["FieldDefinitionFolderPath"]);
                     }                    
                 }
                 GetDefaultClient();
@@ -2211,7 +2211,7 @@ namespace pDocProOriginatorDemo
             {
                 if (log.IsDebugEnabled)
                 {
-                    log.Debug("ORIGINATOR :: LoadDocumentList :: EXCEPTION = " + ex.Message);
+                    log.Debug("ORIGINATOR :: LoadDocumentsList :: EXCEPTION = " + ex.Message);
                 }
             }
         }
@@ -2274,7 +2274,7 @@ namespace pDocProOriginatorDemo
             {
                 if (log.IsDebugEnabled)
                 {
-                    log.Debug("ORIGINATOR :: UpdateDocumentsList :: EXCEPTION = " + ex.Message);
+                    log.Debug("ORIGINATOR :: UpdateMaxDocumentsList :: EXCEPTION = " + ex.Message);
                 }
                 return false;
             }
@@ -2490,7 +2490,7 @@ namespace pDocProOriginatorDemo
                         {
                             foreach (XmlNode childNode in node.ChildNodes)
                             {
-                                _configValues.Add(childNode.Name.ToString(), Convert.ToString(childNode.InnerText));
+                                _configValues.Add(childNode.Name, childNode.InnerText);
                             }
                         }
                     }
@@ -2797,7 +2797,7 @@ namespace pDocProOriginatorDemo
                 this.Refresh();
                 if (log.IsDebugEnabled)
                 {
-                    log.Debug("ORIGINATOR :: LoadClientList :: EXCEPTION:" + ex.Message);
+                    log.Debug("ORIGINATOR :: LoadClientsList :: EXCEPTION:" + ex.Message);
                 }
             }
         }
@@ -2953,11 +2953,11 @@ namespace pDocProOriginatorDemo
                                 {
                                     // A new ClientInfo built from the reply's identifier and port
                                     // is enough to address the client for the receipt.
-                                    ClientInfo _clientInfo = new ClientInfo();
-                                    _clientInfo.ClientIdentifier = clientIdentifier;
-                                    _clientInfo.FriendlyName = friendlyName;
-                                    _clientInfo.PortNumber = Convert.ToInt32(portNumber);
-                                    _signingClient.SelectClient(_clientInfo);
+                                    ClientInfo clientInfo = new ClientInfo();
+                                    clientInfo.ClientIdentifier = clientIdentifier;
+                                    clientInfo.FriendlyName = friendlyName;
+                                    clientInfo.PortNumber = Convert.ToInt32(portNumber);
+                                    _signingClient.SelectClient(clientInfo);
 
                                     if (log.IsDebugEnabled)
                                     {
@@ -3103,11 +3103,11 @@ namespace pDocProOriginatorDemo
                             Thread.Sleep(3000);
                             if (_signingClient != null)
                             {
-                                ClientInfo _clientInfo = new ClientInfo();
-                                _clientInfo.ClientIdentifier = clientIdentifier;
-                                _clientInfo.FriendlyName = friendlyName;
-                                _clientInfo.PortNumber = Convert.ToInt32(portNumber);
-                                _signingClient.SelectClient(_clientInfo);
+                                ClientInfo clientInfo = new ClientInfo();
+                                clientInfo.ClientIdentifier = clientIdentifier;
+                                clientInfo.FriendlyName = friendlyName;
+                                clientInfo.PortNumber = Convert.ToInt32(portNumber);
+                                _signingClient.SelectClient(clientInfo);
 
                                 if (log.IsDebugEnabled)
                                 {
@@ -3229,14 +3229,14 @@ namespace pDocProOriginatorDemo
                         // anything else in them.
                         if (_signingClient != null)
                         {
-                            ClientInfo _clientInfo = new ClientInfo();
-                            _clientInfo.ClientIdentifier = clientIdentifier;
-                            _clientInfo.PortNumber = Convert.ToInt32(portNumber);
-                            _signingClient.SelectClient(_clientInfo);
+                            ClientInfo clientInfo = new ClientInfo();
+                            clientInfo.ClientIdentifier = clientIdentifier;
+                            clientInfo.PortNumber = Convert.ToInt32(portNumber);
+                            _signingClient.SelectClient(clientInfo);
 
                             if (log.IsDebugEnabled)
                             {
-                                log.Debug("ORIGINATOR :: UpdateDocSignedList :: Before sending reject status to the Client " + _clientInfo + " for SIGNSUCCESS");
+                                log.Debug("ORIGINATOR :: UpdateDocSignedList :: Before sending reject status to the Client " + clientInfo + " for SIGNSUCCESS");
                             }
                             bool docreceiptStatus = _signingClient.SetDocReceiptStatus(_authID, DocReceiptStatus.Rejected);
 
@@ -4575,12 +4575,12 @@ namespace pDocProOriginatorDemo
         }
 
         /// <summary>
-        /// Loads the record of the Unique Identifiers to the _uniqueIden global variable.
+        /// Loads the record of the Unique Identifiers to the _uniqueIdentifiers global variable.
         /// </summary>
         private void LoadUniqueIdentifiers()
         {
             #region Initial Load of unique
-            _uniqueIden = new Dictionary<string, string>();
+            _uniqueIdentifiers = new Dictionary<string, string>();
 
             string appPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
             appPath += "\\" + FOLDER_NAME;
@@ -4597,7 +4597,7 @@ namespace pDocProOriginatorDemo
                 {
                     if (node.ChildNodes[0] != null && node.ChildNodes[1] != null)
                     {
-                        _uniqueIden[node.ChildNodes[0].InnerText] = node.ChildNodes[1].InnerText;
+                        _uniqueIdentifiers[node.ChildNodes[0].InnerText] = node.ChildNodes[1].InnerText;
                     }
                 }
             }

@@ -5,15 +5,9 @@ namespace pDocProOriginatorDemo
     /// </summary>
     public class pListBoxItem
     {
-        public string _itemValue;
-
         public string itemText { get; set; }
 
-        public string itemValue
-        {
-            get { return _itemValue; }
-            set { _itemValue = value; }
-        }
+        public string itemValue { get; set; }
 
         /// <summary>The list box shows this text.</summary>
         public override string ToString()
