@@ -339,7 +339,7 @@ namespace pDocProOriginatorDemo
                     {
                         if (!string.IsNullOrEmpty(friendlyName))
                         {
-                            lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Available)*";
+                            lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_AUTO_STATUS_AVAILABLE;
                         }
                         else
                         {
@@ -348,7 +348,7 @@ namespace pDocProOriginatorDemo
                     }
                     else if (!string.IsNullOrEmpty(friendlyName))
                     {
-                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Available)";
+                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_STATUS_AVAILABLE;
                     }
                     else
                     {
@@ -362,7 +362,7 @@ namespace pDocProOriginatorDemo
                     {
                         if (!string.IsNullOrEmpty(friendlyName))
                         {
-                            lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Not available)*";
+                            lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_AUTO_STATUS_NOTAVAILABLE;
                         }
                         else
                         {
@@ -371,7 +371,7 @@ namespace pDocProOriginatorDemo
                     }
                     else if (!string.IsNullOrEmpty(friendlyName))
                     {
-                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Not available)";
+                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_STATUS_NOTAVAILABLE;
                     }
                     else
                     {
@@ -385,7 +385,7 @@ namespace pDocProOriginatorDemo
                     {
                         if (!string.IsNullOrEmpty(friendlyName))
                         {
-                            lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Busy)*";
+                            lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_AUTO_STATUS_BUSY;
                         }
                         else
                         {
@@ -394,7 +394,7 @@ namespace pDocProOriginatorDemo
                     }
                     else if (!string.IsNullOrEmpty(friendlyName))
                     {
-                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Busy)";
+                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_STATUS_BUSY;
                     }
                     else
                     {
@@ -1003,14 +1003,14 @@ namespace pDocProOriginatorDemo
 
                 string sFileName = Path.GetFileNameWithoutExtension(docPath);
 
-                string fileTempInXMLPath = tempFilePath + "\\" + sFileName + ".pdf";
+                string tempPdfFilePath = tempFilePath + "\\" + sFileName + ".pdf";
 
-                string paramTempInXMLPath = tempFilePath + "\\" + sFileName + "_param.xml";
-                File.Copy(docPath, fileTempInXMLPath, true);
-                File.Copy(paramPath, paramTempInXMLPath, true);
+                string tempParamFilePath = tempFilePath + "\\" + sFileName + "_param.xml";
+                File.Copy(docPath, tempPdfFilePath, true);
+                File.Copy(paramPath, tempParamFilePath, true);
 
-                _signingClient.ParameterFilePath = paramTempInXMLPath;
-                _signingClient.PDFFilePath = fileTempInXMLPath;
+                _signingClient.ParameterFilePath = tempParamFilePath;
+                _signingClient.PDFFilePath = tempPdfFilePath;
 
                 #endregion Copying files to Temp
 
@@ -1034,8 +1034,8 @@ namespace pDocProOriginatorDemo
                 // client is refused before the PDF is modified.
                 if (_enableAutoSignInsert)
                 {
-                    ClientStatus clientStatus1 = _signingClient.GetClientStatus(_authID);
-                    if (clientStatus1 == ClientStatus.Available)
+                    ClientStatus clientStatus = _signingClient.GetClientStatus(_authID);
+                    if (clientStatus == ClientStatus.Available)
                     {
                         #region Auto signature insert
                         
@@ -1044,19 +1044,18 @@ namespace pDocProOriginatorDemo
                         {
                             log.Debug("Before adding signature field:" + DateTime.Now);
                         }
-                        string sFileName1 = Path.GetFileNameWithoutExtension(docPath);
                         string defFolderPath = Path.GetDirectoryName(docPath) + "\\";
-                        string sFileInXMLPath = defFolderPath + sFileName1 + ".XML";
-                        string p = Path.GetDirectoryName(fileTempInXMLPath) + "\\";
+                        string fieldDefinitionFilePath = defFolderPath + sFileName + ".XML";
+                        string tempFolderPath = Path.GetDirectoryName(tempPdfFilePath) + "\\";
                         
-                        if (!File.Exists(sFileInXMLPath))
+                        if (!File.Exists(fieldDefinitionFilePath))
                         {
                             // The code waits one second and checks again once, in case the
                             // definition file is still being written.
                             Thread.Sleep(1000); //Wait for one second if file not available at first time
                         }
 
-                        if (!File.Exists(sFileInXMLPath))
+                        if (!File.Exists(fieldDefinitionFilePath))
                         {
                             #region Add field using Prefix
                             
@@ -1067,16 +1066,16 @@ namespace pDocProOriginatorDemo
                             // The match is a case-insensitive substring test on the file name.
                             // When several keys match, the first in dictionary order wins.
                             List<KeyValuePair<string, string>> matches = identifiers.Where(
-                                i => sFileName1.ToUpper().Contains(i.Key.ToUpper())).ToList();
+                                i => sFileName.ToUpper().Contains(i.Key.ToUpper())).ToList();
 
                             if (matches != null && matches.Count > 0)
                             {
-                                sFileInXMLPath = _fieldDefinitionFolderPath + "\\" + matches[0].Value;
+                                fieldDefinitionFilePath = _fieldDefinitionFolderPath + "\\" + matches[0].Value;
                             }
-                            // With no match, sFileInXMLPath still points at the missing file
+                            // With no match, fieldDefinitionFilePath still points at the missing file
                             // beside the PDF. The test fails and the document is pushed without
                             // added fields.
-                            if (File.Exists(sFileInXMLPath))
+                            if (File.Exists(fieldDefinitionFilePath))
                             {
                                 //Check for signatures
                                 if (!CheckForSecurityAttributes(docPath))
@@ -1087,7 +1086,7 @@ namespace pDocProOriginatorDemo
 
                                 // Fields are written into the temporary copy, never into the
                                 // source document.
-                                if (!_addField.AddFieldToPDF(fileTempInXMLPath, sFileInXMLPath, p, _openPassword))
+                                if (!_addField.AddFieldToPDF(tempPdfFilePath, fieldDefinitionFilePath, tempFolderPath, _openPassword))
                                 {
                                     if (!string.IsNullOrEmpty(_addField.logMessage))
                                     {
@@ -1138,7 +1137,7 @@ namespace pDocProOriginatorDemo
                             }
                             AddFieldsToPDF _addField = new AddFieldsToPDF();
 
-                            if (!_addField.AddFieldToPDF(fileTempInXMLPath, sFileInXMLPath, p, _openPassword))
+                            if (!_addField.AddFieldToPDF(tempPdfFilePath, fieldDefinitionFilePath, tempFolderPath, _openPassword))
                             {
                                 if (!string.IsNullOrEmpty(_addField.logMessage))
                                 {
@@ -1167,7 +1166,7 @@ namespace pDocProOriginatorDemo
 
                         #endregion Auto Signature Insert                        
                     }
-                    else if (clientStatus1 == ClientStatus.NotAvailable)
+                    else if (clientStatus == ClientStatus.NotAvailable)
                     {
                         if (log.IsDebugEnabled)
                         {
@@ -1177,7 +1176,7 @@ namespace pDocProOriginatorDemo
                         DisplayErrorMessage(MSG_CLIENT_NOT_AVAILABLE);
                         return;
                     }
-                    else if (clientStatus1 == ClientStatus.Busy)
+                    else if (clientStatus == ClientStatus.Busy)
                     {
                         if (log.IsDebugEnabled)
                         {
@@ -1213,7 +1212,7 @@ namespace pDocProOriginatorDemo
                     {
                         if (!string.IsNullOrEmpty(name))
                         {
-                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Busy)*";
+                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_AUTO_STATUS_BUSY;
                         }                        
                         else
                         {
@@ -1222,7 +1221,7 @@ namespace pDocProOriginatorDemo
                     }
                     else if (!string.IsNullOrEmpty(name))
                     {
-                        lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Busy)";
+                        lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_STATUS_BUSY;
                     }
                     else
                     {
@@ -1248,7 +1247,7 @@ namespace pDocProOriginatorDemo
                         {
                             if (!string.IsNullOrEmpty(name))
                             {
-                                lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Busy)*";
+                                lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_AUTO_STATUS_BUSY;
                             }                            
                             else
                             {
@@ -1257,7 +1256,7 @@ namespace pDocProOriginatorDemo
                         }
                         else if (!string.IsNullOrEmpty(name))
                         {
-                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Busy)";
+                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_STATUS_BUSY;
                         }
                         else
                         {
@@ -1277,7 +1276,7 @@ namespace pDocProOriginatorDemo
                         {
                             if (!string.IsNullOrEmpty(name))
                             {
-                                lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Available)*";
+                                lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_AUTO_STATUS_AVAILABLE;
                             }                            
                             else
                             {
@@ -1286,7 +1285,7 @@ namespace pDocProOriginatorDemo
                         }
                         else if (!string.IsNullOrEmpty(name))
                         {
-                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Available)";
+                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_STATUS_AVAILABLE;
                         }
                         else
                         {
@@ -1307,7 +1306,7 @@ namespace pDocProOriginatorDemo
                         {
                             if (!string.IsNullOrEmpty(name))
                             {
-                                lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Available)*";
+                                lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_AUTO_STATUS_AVAILABLE;
                             }
                             else
                             {
@@ -1316,7 +1315,7 @@ namespace pDocProOriginatorDemo
                         }
                         else if (!string.IsNullOrEmpty(name))
                         {
-                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Available)";
+                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_STATUS_AVAILABLE;
                         }
                         else
                         {
@@ -1337,7 +1336,7 @@ namespace pDocProOriginatorDemo
                         {
                             if (!string.IsNullOrEmpty(name))
                             {
-                                lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Not available)*";
+                                lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_AUTO_STATUS_NOTAVAILABLE;
                             }
                             else
                             {
@@ -1346,7 +1345,7 @@ namespace pDocProOriginatorDemo
                         }
                         else if (!string.IsNullOrEmpty(name))
                         {
-                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + " (Not available)";
+                            lstClients.SelectedItems[0].Text = name + " (" + selClient + ")" + CLIENT_STATUS_NOTAVAILABLE;
                         }
                         else
                         {
@@ -1657,7 +1656,7 @@ namespace pDocProOriginatorDemo
                             {
                                 if (!string.IsNullOrEmpty(friendlyName))
                                 {
-                                    lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Available)*";
+                                    lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_AUTO_STATUS_AVAILABLE;
                                 }
                                 else
                                 {
@@ -1666,7 +1665,7 @@ namespace pDocProOriginatorDemo
                             }
                             else if (!string.IsNullOrEmpty(friendlyName))
                             {
-                                lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Available)";
+                                lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_STATUS_AVAILABLE;
                             }
                             else
                             {
@@ -1688,7 +1687,7 @@ namespace pDocProOriginatorDemo
                                 {
                                     if (!string.IsNullOrEmpty(friendlyName))
                                     {
-                                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Available)*";
+                                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_AUTO_STATUS_AVAILABLE;
                                     }
                                     else
                                     {
@@ -1697,7 +1696,7 @@ namespace pDocProOriginatorDemo
                                 }
                                 else if (!string.IsNullOrEmpty(friendlyName))
                                 {
-                                    lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Available)";
+                                    lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_STATUS_AVAILABLE;
                                 }
                                 else
                                 {
@@ -1717,7 +1716,7 @@ namespace pDocProOriginatorDemo
                                 {
                                     if (!string.IsNullOrEmpty(friendlyName))
                                     {
-                                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Busy)*";
+                                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_AUTO_STATUS_BUSY;
                                     }
                                     else
                                     {
@@ -1726,7 +1725,7 @@ namespace pDocProOriginatorDemo
                                 }
                                 else if (!string.IsNullOrEmpty(friendlyName))
                                 {
-                                    lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Busy)";
+                                    lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_STATUS_BUSY;
                                 }
                                 else
                                 {
@@ -1746,7 +1745,7 @@ namespace pDocProOriginatorDemo
                                 {
                                     if (!string.IsNullOrEmpty(friendlyName))
                                     {
-                                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Not available)*";
+                                        lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_AUTO_STATUS_NOTAVAILABLE;
                                     }
                                     else
                                     {
@@ -1755,7 +1754,7 @@ namespace pDocProOriginatorDemo
                                 }
                                 else if (!string.IsNullOrEmpty(friendlyName))
                                 {
-                                    lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + " (Not available)";
+                                    lstClients.SelectedItems[0].Text = friendlyName + " (" + selClient + ")" + CLIENT_STATUS_NOTAVAILABLE;
                                 }
                                 else
                                 {
@@ -1985,7 +1984,7 @@ namespace pDocProOriginatorDemo
                                         {
                                             // A non-numeric value throws, and the whole
                                             // configuration load stops at this point.
-                                            _maxLength = Convert.ToInt32(_configValues["TextFldMaxLength"].ToString());
+                                            _maxLength = Convert.ToInt32(maxlen);
                                         }
                                         else
                                         {
@@ -2387,10 +2386,10 @@ namespace pDocProOriginatorDemo
         /// </summary>
         private Dictionary<string, object> ParseConfigurationData()
         {
-            Dictionary<string, object> _configValues = new Dictionary<string, object>();
+            Dictionary<string, object> configValues = new Dictionary<string, object>();
             try
             {
-                String pathOriginator = @"pDocProInformation/Operator";
+                String pathOperator = @"pDocProInformation/Operator";
                 String pathFileNaming = @"pDocProInformation/FileNaming/AppendDateAndTime";
                 String pathAddFields = @"pDocProInformation/AddFields";
                 XmlDocument document = new XmlDocument();
@@ -2402,11 +2401,11 @@ namespace pDocProOriginatorDemo
                     log.Debug("ORIGINATOR :: Reading Configuration data from xml file");
                 }
 
-                XmlNode operatorNode = document.SelectSingleNode(pathOriginator);
+                XmlNode operatorNode = document.SelectSingleNode(pathOperator);
 
                 if (operatorNode == null)
                 {
-                    XmlNode _xmlOriginatorNode = document.CreateNode(XmlNodeType.Element, "Operator", null);
+                    XmlNode _xmlOperatorNode = document.CreateNode(XmlNodeType.Element, "Operator", null);
 
                     XmlElement docPrintOption = document.CreateElement("DocumentPrintOption");
                     docPrintOption.InnerText = "2";
@@ -2415,13 +2414,13 @@ namespace pDocProOriginatorDemo
                     XmlElement operatorConfirm = document.CreateElement("OperatorConfirmation");
                     operatorConfirm.InnerText = "1";                    
 
-                    _xmlOriginatorNode.AppendChild(docPrintOption);
-                    _xmlOriginatorNode.AppendChild(displayDialog);
-                    _xmlOriginatorNode.AppendChild(operatorConfirm);
+                    _xmlOperatorNode.AppendChild(docPrintOption);
+                    _xmlOperatorNode.AppendChild(displayDialog);
+                    _xmlOperatorNode.AppendChild(operatorConfirm);
 
                     XmlNode _xmlNodeFileNaming = document.SelectSingleNode("pDocProInformation/FileNaming");
 
-                    document.DocumentElement.InsertAfter(_xmlOriginatorNode, _xmlNodeFileNaming);
+                    document.DocumentElement.InsertAfter(_xmlOperatorNode, _xmlNodeFileNaming);
 
                     XmlElement docPrintOldOption = (XmlElement)document.SelectSingleNode("pDocProInformation/DocumentOptions/DocumentPrintOption");
                     XmlElement displayOldDialog = (XmlElement)document.SelectSingleNode("pDocProInformation/DocumentOptions/DisplayPrintDialog");
@@ -2472,9 +2471,9 @@ namespace pDocProOriginatorDemo
                     _xmlNodeAddFields.AppendChild(addSignFlds);
                     _xmlNodeAddFields.AppendChild(xmlDefFilesPath);
 
-                    XmlNode _xmlNodeOriginator = document.SelectSingleNode("pDocProInformation/Operator");
+                    XmlNode _xmlNodeOperator = document.SelectSingleNode("pDocProInformation/Operator");
 
-                    document.DocumentElement.InsertAfter(_xmlNodeAddFields, _xmlNodeOriginator);
+                    document.DocumentElement.InsertAfter(_xmlNodeAddFields, _xmlNodeOperator);
 
                     document.Save(_configurationFilePath);
                 }
@@ -2490,13 +2489,13 @@ namespace pDocProOriginatorDemo
                         {
                             foreach (XmlNode childNode in node.ChildNodes)
                             {
-                                _configValues.Add(childNode.Name, childNode.InnerText);
+                                configValues.Add(childNode.Name, childNode.InnerText);
                             }
                         }
                     }
                 }
 
-                return _configValues;
+                return configValues;
             }
             catch (Exception ex)
             {
@@ -2704,7 +2703,7 @@ namespace pDocProOriginatorDemo
                     {
                         // Undetected clients are left out here, but CheckClientStatus adds them
                         // later. List positions and array positions can therefore differ.
-                        if (_clientInfo[i] != null && _clientInfo[i].UndetectedClient == false)
+                        if (_clientInfo[i] != null && !_clientInfo[i].UndetectedClient)
                         {
                             if (!string.IsNullOrEmpty(_clientInfo[i].FriendlyName))
                             {
@@ -2808,8 +2807,7 @@ namespace pDocProOriginatorDemo
         private string GetApplicationPath()
         {
             string appPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            appPath += "\\pDoc Pro App Server\\Input";
-            return appPath;
+            return appPath + "\\pDoc Pro App Server\\Input";
             
         }
 
@@ -2835,8 +2833,7 @@ namespace pDocProOriginatorDemo
                 {
                     item = new ListViewItem(new string[] { name, selClient, sendingTime, clientAction, updatedFileName });
                 }
-                ListViewItem tempItem = lvwDocuments.Items.Insert(0, item);
-                tempItem.Checked = false;
+                lvwDocuments.Items.Insert(0, item).Checked = false;
 
                 if (lvwDocuments.Items.Count == 0)
                 {
@@ -2933,7 +2930,7 @@ namespace pDocProOriginatorDemo
                 }
 
                 // Update the file name in the proper format if the signing process is success.
-                bool fileExists = false;
+                bool rowFound = false;
 
                 foreach (ListViewItem item in lvwDocuments.Items)
                 {
@@ -2942,12 +2939,12 @@ namespace pDocProOriginatorDemo
                     // identifier.
                     if ((item.SubItems[0].Text.ToLower() == sentPDFFileName.ToLower() && item.SubItems[1].Text.ToLower() == (friendlyName + " (" + clientIdentifier + ")").ToLower() && item.SubItems[2].Text == sentTime) || (item.SubItems[0].Text.ToLower() == sentPDFFileName.ToLower() && item.SubItems[1].Text.Trim() == clientIdentifier.Trim() && item.SubItems[2].Text == sentTime))
                     {
-                        fileExists = true;
+                        rowFound = true;
 
                         switch (receivedMessage)
                         {
                             case "SIGNSUCCESS":
-                                #region Send reciept to client and update signature in pdf
+                                #region Send receipt to client and update signature in pdf
 
                                 if (_signingClient != null)
                                 {
@@ -2975,7 +2972,6 @@ namespace pDocProOriginatorDemo
                                 }
 
                                 //Move the received file in the OutputFolder with respective naming specified in the PDF folder and copy the XML file to the PDF folder.
-                                _updatedReceivedFileName = string.Empty;
                                 // Column 4 supplies the name chosen at push time.
                                 _updatedReceivedFileName = UpdateReceivedPDFFile(sentPDFFileName, receivedPDFPath, clientIdentifier, item.SubItems[4].Text, friendlyName);
 
@@ -3008,7 +3004,7 @@ namespace pDocProOriginatorDemo
                                 {
                                     item.BackColor = Color.FromArgb(113, 212, 69);
                                 }
-                                #endregion Send reciept to client and update signature in pdf
+                                #endregion Send receipt to client and update signature in pdf
                                 break;
                             case "SIGNCANCELLED":
                                 // Update the file name in the proper format if the signing process is cancelled.
@@ -3131,7 +3127,7 @@ namespace pDocProOriginatorDemo
                                             {
                                                 if (!string.IsNullOrEmpty(friendlyName))
                                                 {
-                                                    _item.Text = friendlyName + " (" + selectedClient + ")" + " (Available)*";
+                                                    _item.Text = friendlyName + " (" + selectedClient + ")" + CLIENT_AUTO_STATUS_AVAILABLE;
                                                 }
                                                 else
                                                 {
@@ -3140,7 +3136,7 @@ namespace pDocProOriginatorDemo
                                             }
                                             else if (!string.IsNullOrEmpty(friendlyName))
                                             {
-                                                _item.Text = friendlyName + " (" + selectedClient + ")" + " (Available)";
+                                                _item.Text = friendlyName + " (" + selectedClient + ")" + CLIENT_STATUS_AVAILABLE;
                                             }
                                             else
                                             {
@@ -3158,7 +3154,7 @@ namespace pDocProOriginatorDemo
                                             {
                                                 if (!string.IsNullOrEmpty(friendlyName))
                                                 {
-                                                    _item.Text = friendlyName + " (" + selectedClient + ")" + " (Busy)*";
+                                                    _item.Text = friendlyName + " (" + selectedClient + ")" + CLIENT_AUTO_STATUS_BUSY;
                                                 }
                                                 else
                                                 {
@@ -3167,7 +3163,7 @@ namespace pDocProOriginatorDemo
                                             }
                                             else if (!string.IsNullOrEmpty(friendlyName))
                                             {
-                                                _item.Text = friendlyName + " (" + selectedClient + ")" + " (Busy)";
+                                                _item.Text = friendlyName + " (" + selectedClient + ")" + CLIENT_STATUS_BUSY;
                                             }
                                             else
                                             {
@@ -3185,7 +3181,7 @@ namespace pDocProOriginatorDemo
                                             {
                                                 if (!string.IsNullOrEmpty(friendlyName))
                                                 {
-                                                    _item.Text = friendlyName + " (" + selectedClient + ")" + " (Not available)*";
+                                                    _item.Text = friendlyName + " (" + selectedClient + ")" + CLIENT_AUTO_STATUS_NOTAVAILABLE;
                                                 }
                                                 else
                                                 {
@@ -3194,7 +3190,7 @@ namespace pDocProOriginatorDemo
                                             }
                                             else if (!string.IsNullOrEmpty(friendlyName))
                                             {
-                                                _item.Text = friendlyName + " (" + selectedClient + ")" + " (Not available)";
+                                                _item.Text = friendlyName + " (" + selectedClient + ")" + CLIENT_STATUS_NOTAVAILABLE;
                                             }
                                             else
                                             {
@@ -3210,7 +3206,7 @@ namespace pDocProOriginatorDemo
                     }
                 }
 
-                if (fileExists == false)
+                if (!rowFound)
                 {
                     // A cancel for an unknown row only frees the client.
                     if (receivedMessage == "SIGNCANCELLED")
@@ -3338,31 +3334,29 @@ namespace pDocProOriginatorDemo
 
                 #region copy received signed file from temp to output folder of client
 
-                string outputAndTempPath = string.Empty;
+                string receivedOutputPath = GetOutputFolderPath(receivedPDFPath, clientIdentifier, friendlyName);
 
-                outputAndTempPath = GetOutputFolderPath(receivedPDFPath, clientIdentifier, friendlyName);
+                string outputPath = Path.GetDirectoryName(receivedOutputPath);
 
-                string outputPath = Path.GetDirectoryName(outputAndTempPath);
-
-                string previousStorgePath = outputPath + "\\" + updatedFileName;
+                string outputFilePath = outputPath + "\\" + updatedFileName;
 
                 // Existing files with the target name are deleted before each Move, because
                 // File.Move throws when the destination exists.
-                if (File.Exists(previousStorgePath + ".pdf"))
+                if (File.Exists(outputFilePath + ".pdf"))
                 {
-                    File.Delete(previousStorgePath + ".pdf");
+                    File.Delete(outputFilePath + ".pdf");
                 }
 
                 // Rename the pdf file to updated name
-                File.Move(outputAndTempPath + ".pdf", previousStorgePath + ".pdf");
+                File.Move(receivedOutputPath + ".pdf", outputFilePath + ".pdf");
 
                 // Rename the xml file to updated name
-                if (File.Exists(previousStorgePath + ".xml"))
+                if (File.Exists(outputFilePath + ".xml"))
                 {
-                    File.Delete(previousStorgePath + ".xml");
+                    File.Delete(outputFilePath + ".xml");
                 }
 
-                File.Move(outputAndTempPath + ".xml", previousStorgePath + ".xml");
+                File.Move(receivedOutputPath + ".xml", outputFilePath + ".xml");
 
                 #endregion copy received signed file from temp to output folder of client
 
@@ -3448,12 +3442,10 @@ namespace pDocProOriginatorDemo
         /// </summary>
         private string GetAuthenticationID()
         {
-            string authID = string.Empty;
             try
             {
                 UpdateRegistry _updateRegistry = new UpdateRegistry();
-                authID = _updateRegistry.GetAuthenticationID();
-                return authID;
+                return _updateRegistry.GetAuthenticationID();
             }
             catch (Exception ex)
             {
@@ -3498,23 +3490,22 @@ namespace pDocProOriginatorDemo
             }
 
             string logFileName = "ActivityLog." + DateTime.Now.ToString("yyyy-MM-dd") + ".xml";
-            string appPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            appPath = appPath + "\\pDoc Pro App Server\\" + logFileName;
-            string projectLink = PROJECT_LINK;
+            string logFilePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            logFilePath = logFilePath + "\\pDoc Pro App Server\\" + logFileName;
             
             try
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
 
-                if (!File.Exists(appPath))
+                if (!File.Exists(logFilePath))
                 {
                     using (StringWriter sw = new StringWriter())
                     {
                         using (XmlWriter xmlwriter = XmlWriter.Create(sw))
                         {
                             xmlwriter.WriteStartDocument();
-                            xmlwriter.WriteStartElement("OriginatorActivity", projectLink);
+                            xmlwriter.WriteStartElement("OriginatorActivity", PROJECT_LINK);
 
                             xmlwriter.WriteStartElement("Activity");
                             xmlwriter.WriteAttributeString("Type", type);
@@ -3532,41 +3523,41 @@ namespace pDocProOriginatorDemo
                             xmlwriter.WriteEndElement();
                         }
                         xmlDoc.LoadXml(sw.ToString());
-                        xmlDoc.Save(appPath);
+                        xmlDoc.Save(logFilePath);
                     }
                 }
                 else
                 {
-                    xmlDoc.Load(appPath);
-                    XmlNodeList nodeList = xmlDoc.GetElementsByTagName("OriginatorActivity", projectLink);
-                    XmlNode appServerlog = nodeList[0];              
+                    xmlDoc.Load(logFilePath);
+                    XmlNodeList nodeList = xmlDoc.GetElementsByTagName("OriginatorActivity", PROJECT_LINK);
+                    XmlNode activityRoot = nodeList[0];              
                     
-                    if (appServerlog != null)
+                    if (activityRoot != null)
                     {
-                        XmlElement streamElement = xmlDoc.CreateElement("Activity",projectLink);
+                        XmlElement activityElement = xmlDoc.CreateElement("Activity",PROJECT_LINK);
                         XmlAttribute attribute = xmlDoc.CreateAttribute("Type");
                         attribute.InnerXml = type;
-                        streamElement.Attributes.Append(attribute);
+                        activityElement.Attributes.Append(attribute);
 
-                        XmlElement elementFileName = xmlDoc.CreateElement("DocumentName",projectLink);
+                        XmlElement elementFileName = xmlDoc.CreateElement("DocumentName",PROJECT_LINK);
                         elementFileName.InnerText = fileName;
 
-                        XmlElement elementClientName = xmlDoc.CreateElement("ClientName", projectLink);
+                        XmlElement elementClientName = xmlDoc.CreateElement("ClientName", PROJECT_LINK);
                         elementClientName.InnerText = clientName;
 
-                        XmlElement elementTimestamp = xmlDoc.CreateElement("TimeStamp", projectLink);
+                        XmlElement elementTimestamp = xmlDoc.CreateElement("TimeStamp", PROJECT_LINK);
                         elementTimestamp.InnerText = time;
 
-                        XmlElement elementActivitytimestamp = xmlDoc.CreateElement("ActivityTimeStamp", projectLink);
+                        XmlElement elementActivitytimestamp = xmlDoc.CreateElement("ActivityTimeStamp", PROJECT_LINK);
                         elementActivitytimestamp.InnerText = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
-                        streamElement.AppendChild(elementFileName);
-                        streamElement.AppendChild(elementClientName);
-                        streamElement.AppendChild(elementTimestamp);
-                        streamElement.AppendChild(elementActivitytimestamp);
-                        appServerlog.AppendChild(streamElement);
+                        activityElement.AppendChild(elementFileName);
+                        activityElement.AppendChild(elementClientName);
+                        activityElement.AppendChild(elementTimestamp);
+                        activityElement.AppendChild(elementActivitytimestamp);
+                        activityRoot.AppendChild(activityElement);
 
-                        xmlDoc.Save(appPath);
+                        xmlDoc.Save(logFilePath);
                     }
                 }
             }
@@ -3660,7 +3651,7 @@ namespace pDocProOriginatorDemo
 
                         #region Update client status
 
-                        bool boolClientStatus = false;
+                        bool hasDocumentInProgress = false;
                         // i is the list position of the client at array position j. The two differ
                         // once an undetected client, left out at load, has been added at the end.
                         int i = 0; // Index of List view
@@ -3671,7 +3662,7 @@ namespace pDocProOriginatorDemo
                             {
                                 // The client's row is found by its label, as when it was added above.
                                 i = lstClients.FindItemWithText(string.IsNullOrEmpty(_clientInfo[j].FriendlyName) ? _clientInfo[j].ClientIdentifier : _clientInfo[j].FriendlyName + " (" + _clientInfo[j].ClientIdentifier + ")", true, 0).Index;
-                                boolClientStatus = false;
+                                hasDocumentInProgress = false;
                                 foreach (ListViewItem item in lvwDocuments.Items)
                                 {
                                     // Rows with A, G and B all 255 are in-progress rows with the
@@ -3679,12 +3670,12 @@ namespace pDocProOriginatorDemo
                                     // sides of the client comparison are lowered.
                                     if ((item.BackColor.A == 255) && (item.BackColor.B == 255) && (item.BackColor.G == 255) && item.SubItems[1].Text.ToLower() == (_clientInfo[j].FriendlyName + " (" + _clientInfo[j].ClientIdentifier + ")").ToLower())
                                     {
-                                        boolClientStatus = true;
+                                        hasDocumentInProgress = true;
                                         break;
                                     }
                                 }
 
-                                if (!boolClientStatus)
+                                if (!hasDocumentInProgress)
                                 {
                                     _signingClient.SelectClient(_clientInfo[j]);
                                     if (log.IsDebugEnabled)
@@ -3700,7 +3691,7 @@ namespace pDocProOriginatorDemo
                                         {
                                             if (!string.IsNullOrEmpty(_clientInfo[j].FriendlyName))
                                             {
-                                                lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + " (Available)*";
+                                                lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + CLIENT_AUTO_STATUS_AVAILABLE;
                                             }
                                             else
                                             {
@@ -3709,7 +3700,7 @@ namespace pDocProOriginatorDemo
                                         }
                                         else if (!string.IsNullOrEmpty(_clientInfo[j].FriendlyName))
                                         {
-                                            lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + " (Available)";
+                                            lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + CLIENT_STATUS_AVAILABLE;
                                         }
                                         else
                                         {
@@ -3723,7 +3714,7 @@ namespace pDocProOriginatorDemo
                                         {
                                             if (!string.IsNullOrEmpty(_clientInfo[j].FriendlyName))
                                             {
-                                                lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + " (Busy)*";
+                                                lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + CLIENT_AUTO_STATUS_BUSY;
                                             }
                                             else
                                             {
@@ -3732,7 +3723,7 @@ namespace pDocProOriginatorDemo
                                         }
                                         else if (!string.IsNullOrEmpty(_clientInfo[j].FriendlyName))
                                         {
-                                            lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + " (Busy)";
+                                            lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + CLIENT_STATUS_BUSY;
                                         }
                                         else
                                         {
@@ -3746,7 +3737,7 @@ namespace pDocProOriginatorDemo
                                         {
                                             if (!string.IsNullOrEmpty(_clientInfo[j].FriendlyName))
                                             {
-                                                lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + " (Not available)*";
+                                                lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + CLIENT_AUTO_STATUS_NOTAVAILABLE;
                                             }
                                             else
                                             {
@@ -3755,7 +3746,7 @@ namespace pDocProOriginatorDemo
                                         }
                                         else if (!string.IsNullOrEmpty(_clientInfo[j].FriendlyName))
                                         {
-                                            lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + " (Not available)";
+                                            lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + CLIENT_STATUS_NOTAVAILABLE;
                                         }
                                         else
                                         {
@@ -3769,7 +3760,7 @@ namespace pDocProOriginatorDemo
                                         {
                                             if (!string.IsNullOrEmpty(_clientInfo[j].FriendlyName))
                                             {
-                                                lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + " (Not available)*";
+                                                lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + CLIENT_AUTO_STATUS_NOTAVAILABLE;
                                             }
                                             else
                                             {
@@ -3778,7 +3769,7 @@ namespace pDocProOriginatorDemo
                                         }
                                         else if (!string.IsNullOrEmpty(_clientInfo[j].FriendlyName))
                                         {
-                                            lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + " (Not available)";
+                                            lstClients.Items[i].Text = _clientInfo[j].FriendlyName + " (" + GetClientName(lstClients.Items[i].Text) + ")" + CLIENT_STATUS_NOTAVAILABLE;
                                         }
                                         else
                                         {
@@ -3809,7 +3800,7 @@ namespace pDocProOriginatorDemo
         /// <returns>Returns client name specified in the selected list item</returns>
         private string GetClientName(string clientName)
         {
-            string friendlyName = string.Empty;
+            string clientIdentifier = string.Empty;
             List<string> list = new List<string>();
             try
             {
@@ -3837,16 +3828,16 @@ namespace pDocProOriginatorDemo
 
                         if (clientName.Contains(")"))
                         {
-                            friendlyName = clientName.Substring(0, clientName.IndexOf(")")).Trim();
+                            clientIdentifier = clientName.Substring(0, clientName.IndexOf(")")).Trim();
                         }
                         else
                         {
-                            friendlyName = clientName;
+                            clientIdentifier = clientName;
                         }
                     }
                     else
                     {
-                        friendlyName = clientName;
+                        clientIdentifier = clientName;
                     }
                 }
             }
@@ -3857,7 +3848,7 @@ namespace pDocProOriginatorDemo
                     log.Debug("ORIGINATOR :: GetClientName :: EXCEPTION = " + ex.Message);
                 }
             }
-            return friendlyName.Trim();
+            return clientIdentifier.Trim();
         }
 
         #region Set selection options form flds
@@ -4464,7 +4455,7 @@ namespace pDocProOriginatorDemo
             
             try
             {
-                ASCIIEncoding _encoding = new ASCIIEncoding();
+                ASCIIEncoding asciiEncoding = new ASCIIEncoding();
 
                 //Check if Document has certified or secured.
                 try
@@ -4487,7 +4478,7 @@ namespace pDocProOriginatorDemo
                                 {
                                     pdfReader = null;
 
-                                    pdfReader = new PdfReader(pdfFilePath, _encoding.GetBytes(_openPassword));
+                                    pdfReader = new PdfReader(pdfFilePath, asciiEncoding.GetBytes(_openPassword));
                                     break;
                                 }
                                 catch (Exception exc)
@@ -4533,7 +4524,7 @@ namespace pDocProOriginatorDemo
                     bool allowFillIn = PdfEncryptor.IsFillInAllowed(pdfReader.Permissions);
                     bool modifyAnnotation = PdfEncryptor.IsModifyAnnotationsAllowed(pdfReader.Permissions);
                     bool screenReader = PdfEncryptor.IsScreenReadersAllowed(pdfReader.Permissions);
-                    if (modifyContentsallowed == false && allowAssembly == false && allowFillIn == false && modifyAnnotation == false)
+                    if (!modifyContentsallowed && !allowAssembly && !allowFillIn && !modifyAnnotation)
                     {
                         if (log.IsDebugEnabled)
                         {
@@ -4542,7 +4533,7 @@ namespace pDocProOriginatorDemo
                         ShowMessage(MSG_DOCUMENT_SECURED, false);
                         return false;
                     }
-                    else if (modifyContentsallowed == true && allowFillIn == true && modifyAnnotation == true)
+                    else if (modifyContentsallowed && allowFillIn && modifyAnnotation)
                     {
                     }
                     else
