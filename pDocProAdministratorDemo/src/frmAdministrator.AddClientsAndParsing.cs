@@ -265,18 +265,18 @@ namespace pDocProAdministratorDemo
 
                                                 foreach (var item in cmbDefaultClient.Items)
                                                 {
-                                                    string defaultUImgrClientName = string.Empty;
+                                                    string comboClientIdentifier = string.Empty;
 
                                                     if (item.ToString().Contains("("))
                                                     {
-                                                        defaultUImgrClientName = item.ToString().Split('(').Last();
-                                                        defaultUImgrClientName = defaultUImgrClientName.Substring(0, defaultUImgrClientName.IndexOf(')')).Trim();
+                                                        comboClientIdentifier = item.ToString().Split('(').Last();
+                                                        comboClientIdentifier = comboClientIdentifier.Substring(0, comboClientIdentifier.IndexOf(')')).Trim();
                                                     }
                                                     else
                                                     {
-                                                        defaultUImgrClientName = item.ToString();
+                                                        comboClientIdentifier = item.ToString();
                                                     }
-                                                    if (defaultUImgrClientName == clientIdentifier.ToString())
+                                                    if (comboClientIdentifier == clientIdentifier.ToString())
                                                     {
                                                         // The entry is replaced at the same index to keep
                                                         // the list order. It is selected again if it was the
@@ -285,7 +285,7 @@ namespace pDocProAdministratorDemo
                                                         if (!string.IsNullOrEmpty(friendlyName))
                                                         {
                                                             cmbDefaultClient.Items.Insert(comboBoxIndex, friendlyName + " (" + clientIdentifier + ")");
-                                                            if (defaultClientName == defaultUImgrClientName)
+                                                            if (defaultClientName == comboClientIdentifier)
                                                             {
                                                                 cmbDefaultClient.SelectedItem = friendlyName + " (" + clientIdentifier + ")";
                                                             }
@@ -294,7 +294,7 @@ namespace pDocProAdministratorDemo
                                                         else
                                                         {
                                                             cmbDefaultClient.Items.Insert(comboBoxIndex, clientIdentifier);
-                                                            if (defaultClientName == defaultUImgrClientName)
+                                                            if (defaultClientName == comboClientIdentifier)
                                                             {
                                                                 cmbDefaultClient.SelectedItem = clientIdentifier;
                                                             }
@@ -880,12 +880,12 @@ namespace pDocProAdministratorDemo
 
                     // The old print options under DocumentOptions are removed so that they exist
                     // only under Operator.
-                    XmlNode remove = conFile.SelectSingleNode("pDocProInformation/DocumentOptions/DocumentPrintOption");
-                    XmlNode remove1 = conFile.SelectSingleNode("pDocProInformation/DocumentOptions/DisplayPrintDialog");
-                    if (remove != null)
-                        remove.ParentNode.RemoveChild(remove);
-                    if (remove1 != null)
-                        remove1.ParentNode.RemoveChild(remove1);
+                    XmlNode documentPrintOptionNode = conFile.SelectSingleNode("pDocProInformation/DocumentOptions/DocumentPrintOption");
+                    XmlNode displayPrintDialogNode = conFile.SelectSingleNode("pDocProInformation/DocumentOptions/DisplayPrintDialog");
+                    if (documentPrintOptionNode != null)
+                        documentPrintOptionNode.ParentNode.RemoveChild(documentPrintOptionNode);
+                    if (displayPrintDialogNode != null)
+                        displayPrintDialogNode.ParentNode.RemoveChild(displayPrintDialogNode);
                     conFile.Save(_configurationFilePath);
                     // The section is read again after saving, so the returned values are the
                     // defaults just written.

@@ -1075,12 +1075,12 @@ namespace pDocProAdministratorDemo
         /// </summary>
         private void PopulatePDFUniqueIdentifiers()
         {
-            string uniqueidenfierFilepath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
+            string uniqueIdentifiersFilePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
                                         "\\pDoc Pro App Server\\pDocUniqueIdentifiers.xml";
-            if (File.Exists(uniqueidenfierFilepath))
+            if (File.Exists(uniqueIdentifiersFilePath))
             {
                 var doc = new XmlDocument();
-                doc.Load(uniqueidenfierFilepath);
+                doc.Load(uniqueIdentifiersFilePath);
                 lstFielddefPairs.Items.Clear();
 
                 XmlNodeList list = doc.GetElementsByTagName("PDFUniqueIdentifier");
@@ -1185,12 +1185,12 @@ namespace pDocProAdministratorDemo
             try
             {
                 //Get value from AddField node of Configuration file
-                string _add_xpathExpression = "pDocProInformation/AddFields";
+                string _addFieldsXpathExpression = "pDocProInformation/AddFields";
                 var retAddFieldDictionary = new Dictionary<string, object>();
 
                 var xDocument = new XmlDocument();
                 xDocument.Load(_configurationFilePath);
-                XmlNode xAddnode = xDocument.SelectSingleNode(_add_xpathExpression);
+                XmlNode xAddnode = xDocument.SelectSingleNode(_addFieldsXpathExpression);
                 if (xAddnode != null)
                 {
                     // Duplicate child names make Add throw, and the catch turns that into a null
@@ -1219,7 +1219,7 @@ namespace pDocProAdministratorDemo
                 xDocument.DocumentElement.InsertAfter(xAddfieldNode, xOpNode);
                 xDocument.Save(_configurationFilePath);
 
-                xAddnode = xDocument.SelectSingleNode(_add_xpathExpression);
+                xAddnode = xDocument.SelectSingleNode(_addFieldsXpathExpression);
                 if (xAddnode != null)
                 {
                     foreach (XmlNode innerNode in xAddnode.ChildNodes)

@@ -348,7 +348,7 @@ namespace pDocProAdministratorDemo
                     string showOptionXMLPath = "pDocProInformation/FileNaming/ShowTextOnFileName";
                     string positionNameXMLPath = "pDocProInformation/FileNaming/PositionInFileName";
                     string textMaxLengthXMLPath = "pDocProInformation/FileNaming/TextFldMaxLength";
-                    string appenDateTimeXMLPath = "pDocProInformation/FileNaming/AppendDateAndTime";
+                    string appendDateTimeXMLPath = "pDocProInformation/FileNaming/AppendDateAndTime";
 
                     XmlDocument configurationData = new XmlDocument();
                     configurationData.Load(_configurationFilePath);
@@ -386,9 +386,9 @@ namespace pDocProAdministratorDemo
 
                         if (applyValues.ContainsKey("StandardDocName"))
                         {
-                            XmlNode standaddocnName = configurationData.SelectSingleNode(standarddocNameXMLPath);
-                            if (standaddocnName != null)
-                                standaddocnName.InnerText = applyValues["StandardDocName"].ToString();
+                            XmlNode standardDocNameNode = configurationData.SelectSingleNode(standarddocNameXMLPath);
+                            if (standardDocNameNode != null)
+                                standardDocNameNode.InnerText = applyValues["StandardDocName"].ToString();
                         }
 
                         if (applyValues.ContainsKey("StandardDocNameOption"))
@@ -426,7 +426,7 @@ namespace pDocProAdministratorDemo
 
                         if (applyValues.ContainsKey("AppendDateAndTime"))
                         {
-                            XmlNode appendDateTime = configurationData.SelectSingleNode(appenDateTimeXMLPath);
+                            XmlNode appendDateTime = configurationData.SelectSingleNode(appendDateTimeXMLPath);
                             if (appendDateTime != null)
                                 appendDateTime.InnerText = applyValues["AppendDateAndTime"].ToString();
                         }
@@ -647,7 +647,7 @@ namespace pDocProAdministratorDemo
                 }
 
                 string homeScreenScrollPath = "pDocProInformation/HomeScreen/DisplayScrollBarOption";
-                string homeScreeWidthPath = "pDocProInformation/HomeScreen/ScrollBarWidth";
+                string homeScreenWidthPath = "pDocProInformation/HomeScreen/ScrollBarWidth";
 
                 XmlDocument homeScreenXML = new XmlDocument();
                 homeScreenXML.Load(_configurationFilePath);
@@ -655,7 +655,7 @@ namespace pDocProAdministratorDemo
                 if (optionScrollNode != null)
                     optionScrollNode.InnerText = _prevScrollOption;
 
-                XmlNode homeScreenWidthNode = homeScreenXML.SelectSingleNode(homeScreeWidthPath);
+                XmlNode homeScreenWidthNode = homeScreenXML.SelectSingleNode(homeScreenWidthPath);
                 if (homeScreenWidthNode != null)
                     homeScreenWidthNode.InnerText = _prevScrollVal;
 

@@ -69,7 +69,7 @@ namespace pDocProAdministratorDemo
             string path = string.Empty;
             try
             {
-                bool blnRplaceExistingFile = false;
+                bool replaceExistingFile = false;
                 path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\pDoc Pro App Server\pDocUniqueIdentifiers.xml";
 
                 // A whitespace-only identifier is rejected here; the trimmed text is what gets
@@ -129,7 +129,7 @@ namespace pDocProAdministratorDemo
                                     // writes. A file edited by hand with a different child order
                                     // would have the wrong element overwritten.
                                     nodeFileDefName.ParentNode.ChildNodes[0].InnerText = txtuniqueIdentifier.Text.Trim();
-                                    blnRplaceExistingFile = true;
+                                    replaceExistingFile = true;
                                     break;
                                 }
                                 // Answering No abandons the add entirely. No new entry is created
@@ -138,7 +138,7 @@ namespace pDocProAdministratorDemo
                             }
                         }
 
-                        if (!blnRplaceExistingFile)
+                        if (!replaceExistingFile)
                         {
                             XmlElement child = xmlAdminInfo.CreateElement("PDFDocument");
                             XmlNode element = xmlAdminInfo.CreateElement("PDFUniqueIdentifier");
@@ -286,8 +286,8 @@ namespace pDocProAdministratorDemo
                         // Duplicate detection is an exact string match on Name, with the text
                         // untrimmed. A Client element without a Name child throws a null reference
                         // here, and the add is then only logged.
-                        IEnumerable<XElement> clientWhere = clients.Where(client => client.Element("Name").Value == txtClientIdentifier.Text);
-                        if (clientWhere.Count() > 0)
+                        IEnumerable<XElement> matchingClients = clients.Where(client => client.Element("Name").Value == txtClientIdentifier.Text);
+                        if (matchingClients.Count() > 0)
                         {
                             MessageBox.Show((txtClientIdentifier.Text + CLIENT_ALREADY_EXISTS), CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
@@ -308,9 +308,9 @@ namespace pDocProAdministratorDemo
                         doc.Save(this._configurationFilePath);
                         // The list row shows "Manual" where the file stores an empty FriendlyName.
                         // Keep these columns in step with the XElement values written above.
-                        ListViewItem item1 = new ListViewItem(new string[] { txtClientIdentifier.Text.Trim(), "Manual", "", "10", "False"});
+                        ListViewItem manualClientItem = new ListViewItem(new string[] { txtClientIdentifier.Text.Trim(), "Manual", "", "10", "False"});
 
-                        lstvwSignClients.Items.Add(item1);
+                        lstvwSignClients.Items.Add(manualClientItem);
                         strClientIdentifier = txtClientIdentifier.Text.Trim();
                         if (log.IsDebugEnabled)
                         {
@@ -552,10 +552,10 @@ namespace pDocProAdministratorDemo
                     {
                         chkConfirmationMsg.Checked = false;
                     }
-                    XmlNode showConfirmationMsgTexrnode = xmlAdminInfo.SelectSingleNode(confirmationMsgElement);
-                    if (showConfirmationMsgTexrnode != null)
+                    XmlNode showConfirmationMsgTextNode = xmlAdminInfo.SelectSingleNode(confirmationMsgElement);
+                    if (showConfirmationMsgTextNode != null)
                     {
-                        txtConfirmationMsg.Text = showConfirmationMsgTexrnode.InnerText;
+                        txtConfirmationMsg.Text = showConfirmationMsgTextNode.InnerText;
                     }
                     else
                     {

@@ -255,7 +255,7 @@ namespace pDocProAdministratorDemo
                         // The slideshow interval is entered in whole seconds and must lie in
                         // 1..300; IsNumber is checked first so that int.Parse here only fails on
                         // values too large for an int.
-                        if (!Enumerable.Contains<int>(Enumerable.Range(1, 300), int.Parse(txtImagesTimeInterval.Text.Trim())))
+                        if (!Enumerable.Range(1, 300).Contains(int.Parse(txtImagesTimeInterval.Text.Trim())))
                         {
                             ShowMessage(MSG_TIME_INTERVAL_LIMITS, true);
                             return;

@@ -237,7 +237,7 @@ namespace pDocProAdministratorDemo
         {
             try
             {
-                string AuthenticationID = GetAuthenticationID();
+                string authenticationID = GetAuthenticationID();
                 SigningClient signingClient = new SigningClient();
                 signingClient.clientDiscovered += signClient_clientDiscovered;
                 // Manually added clients are discovered before the list is fetched, so
@@ -246,7 +246,7 @@ namespace pDocProAdministratorDemo
 
                 // Passing false here returns both detected and undetected clients.
                 // UpdateExistingClients passes true and then filters out undetected ones itself.
-                ClientInfo[] lstClientInfo = signingClient.GetListOfClients(AuthenticationID, false);
+                ClientInfo[] lstClientInfo = signingClient.GetListOfClients(authenticationID, false);
 
                 foreach (ClientInfo clientInfo in lstClientInfo)
                 {
@@ -255,7 +255,7 @@ namespace pDocProAdministratorDemo
                     // before the loop.
                     XDocument xDoc = XDocument.Load(_configurationFilePath);
 
-                    var value = from client in xDoc.Descendants("Client")
+                    var undetectedClients = from client in xDoc.Descendants("Client")
                                 where client.Element("Name").Value == clientInfo.ClientIdentifier 
                                && client.Element("UnDetectedClient") != null &&
                                Convert.ToBoolean(client.Element("UnDetectedClient").Value)
@@ -264,10 +264,10 @@ namespace pDocProAdministratorDemo
                     // A client counts as undetected only when its configuration entry has an
                     // UnDetectedClient element whose text converts to true. A missing element
                     // means the client is treated as detected.
-                    if (value.Count() > 0)  //client is undetected client
+                    if (undetectedClients.Count() > 0)  //client is undetected client
                     {
                         signingClient.SelectClient(clientInfo);
-                        ClientStatus status = signingClient.GetClientStatus(AuthenticationID);
+                        ClientStatus status = signingClient.GetClientStatus(authenticationID);
                         // For an undetected client, NotAvailable is shown as "Manual" instead. Any
                         // other status is shown as returned.
                         if (status == ClientStatus.NotAvailable)  //dont change status
@@ -284,7 +284,7 @@ namespace pDocProAdministratorDemo
                         // A detected client always shows the status it reports, including
                         // NotAvailable.
                         signingClient.SelectClient(clientInfo);
-                        ClientStatus status = signingClient.GetClientStatus(AuthenticationID);
+                        ClientStatus status = signingClient.GetClientStatus(authenticationID);
                         UpdateClientStatus(Convert.ToString(status), clientInfo.ClientIdentifier);
                     }
                 }
@@ -362,11 +362,11 @@ namespace pDocProAdministratorDemo
                             lstFielddefPairs.Items.Remove(item);
                         }
 
-                        string directoriesFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Pro App Server\\pDocUniqueIdentifiers.xml";
-                        if (File.Exists(directoriesFolder))
+                        string uniqueIdentifiersFilePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Pro App Server\\pDocUniqueIdentifiers.xml";
+                        if (File.Exists(uniqueIdentifiersFilePath))
                         {
                             XmlDocument xDoc = new XmlDocument();
-                            xDoc.Load(directoriesFolder);
+                            xDoc.Load(uniqueIdentifiersFilePath);
                             XmlNodeList nodeList = xDoc.GetElementsByTagName("PDFUniqueIdentifier");
                             foreach (string deleteUniqueIdentifier in deleteUniqueIdentifiers)
                             {
@@ -374,7 +374,7 @@ namespace pDocProAdministratorDemo
                                 {
                                     // Both sides are compared after trimming the file text only. An
                                     // identifier with surrounding spaces in the list would not match.
-                                    if (node.InnerText.Trim() == deleteUniqueIdentifier.ToString())
+                                    if (node.InnerText.Trim() == deleteUniqueIdentifier)
                                     {
                                         // The PDFUniqueIdentifier element sits inside a record
                                         // element, and the whole record is removed from its parent.
@@ -387,7 +387,7 @@ namespace pDocProAdministratorDemo
                             }
                             // The file is saved even when nothing matched, which rewrites it
                             // unchanged.
-                            xDoc.Save(directoriesFolder);
+                            xDoc.Save(uniqueIdentifiersFilePath);
                         }
                     }
                 }
@@ -757,7 +757,7 @@ namespace pDocProAdministratorDemo
                     {
                         // Undetected clients are left out of the client lists and the default
                         // client choices.
-                        if (!Convert.ToBoolean(client.UndetectedClient))
+                        if (!client.UndetectedClient)
                         {
                             if (!string.IsNullOrEmpty(client.FriendlyName))
                             {
