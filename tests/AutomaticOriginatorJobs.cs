@@ -118,12 +118,14 @@ namespace pDocPro.Tests
             return Pdf.Create(Path.Combine(Monitor, name + ".pdf"), 2);
         }
 
-        /// <summary>The operator window opened for a document, on its own thread.</summary>
+        /// <summary>The operator window opened for a document, on its own thread, once its load has pushed the document.</summary>
         private static Form Window()
         {
             Form window = null;
             Assert.True(Ui.WaitFor(() => (window = Application.OpenForms.OfType<pDocProAutomaticOriginator.frmpDocAutoOriginator>()
                 .FirstOrDefault(form => form.IsHandleCreated && form.Visible)) != null, 20000));
+            // Mono may run an Invoke while the load still lays the window out, before it disables Confirm Save.
+            Assert.True(Ui.WaitFor(() => (bool)window.GetType().GetField("_isOpened", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window), 20000));
             return window;
         }
 
