@@ -384,6 +384,31 @@ namespace pDocPro.Tests
             Assert.Equal("taken", File.ReadAllText(Path.Combine(Suite.Storage, "Sample Health History Form-Ann.pdf")));
         }
 
+        /// <remarks>
+        /// The overwrite question is held open until the receipt has made the client available:
+        /// the receipt that comes while it is open must not print the document stored before.
+        /// </remarks>
+        [Fact]
+        public void AReceiptWhileTheOverwriteQuestionIsOpenPrintsNothing()
+        {
+            const string askBeforePrint = "Print a copy of the completed document?";
+            Open(new string[0], root =>
+            {
+                root.Element("FileNaming").Element("AppendDateAndTime").Value = "0";
+                root.Element("Operator").Element("DocumentPrintOption").Value = "2";
+            });
+            Ui.Answer = (form, text) => text == askBeforePrint ? DialogResult.No
+                : Control<ListView>("lstClients").Items[0].Text.EndsWith("(Available)*") ? DialogResult.Yes : (DialogResult?)null;
+            Push("Ann");
+            Assert.True(Ui.WaitFor(() => Ui.Shown.Contains(askBeforePrint), 20000));
+
+            Push("Ann");
+
+            Assert.True(Ui.WaitFor(() => Ui.Shown.Any(shown => shown.StartsWith("File with the specified name already exists"))
+                && History(1).Length == 5 && RowColour(0) == Green, 20000), string.Join(", ", Ui.Shown));
+            Assert.Equal(1, Ui.Shown.Count(shown => shown == askBeforePrint));
+        }
+
         [Fact]
         public void FieldsAreAddedBeforeThePush()
         {

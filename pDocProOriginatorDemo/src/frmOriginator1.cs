@@ -2972,6 +2972,7 @@ namespace pDocProOriginatorDemo
                                 }
 
                                 //Move the received file in the OutputFolder with respective naming specified in the PDF folder and copy the XML file to the PDF folder.
+                                _updatedReceivedFileName = string.Empty;
                                 // Column 4 supplies the name chosen at push time.
                                 _updatedReceivedFileName = UpdateReceivedPDFFile(sentPDFFileName, receivedPDFPath, clientIdentifier, item.SubItems[4].Text, friendlyName);
 
