@@ -309,13 +309,10 @@ namespace pDocProAdministratorDemo
                                                 // The label, "friendly (id)" or the bare id when there
                                                 // is no friendly name, is appended if it is still
                                                 // missing after the rename pass.
-                                                if (!string.IsNullOrEmpty(friendlyName) && !cmbDefaultClient.Items.Contains(friendlyName + " (" + clientIdentifier + ")"))
+                                                string clientLabel = string.IsNullOrEmpty(friendlyName) ? clientIdentifier : friendlyName + " (" + clientIdentifier + ")";
+                                                if (!cmbDefaultClient.Items.Contains(clientLabel))
                                                 {
-                                                    cmbDefaultClient.Items.Add(friendlyName + " (" + clientIdentifier + ")");
-                                                }
-                                                else if (string.IsNullOrEmpty(friendlyName) && !cmbDefaultClient.Items.Contains(clientIdentifier))
-                                                {
-                                                    cmbDefaultClient.Items.Add(clientIdentifier);
+                                                    cmbDefaultClient.Items.Add(clientLabel);
                                                 }
 
                                                 foreach (var item in lstClients.Items)
@@ -350,13 +347,9 @@ namespace pDocProAdministratorDemo
 
                                                 // This keeps the client list in step with the
                                                 // default-client combo box.
-                                                if (!string.IsNullOrEmpty(friendlyName) && !lstClients.Items.Contains(friendlyName + " (" + clientIdentifier + ")"))
+                                                if (!lstClients.Items.Contains(clientLabel))
                                                 {
-                                                    lstClients.Items.Add(friendlyName + " (" + clientIdentifier + ")");
-                                                }
-                                                else if (string.IsNullOrEmpty(friendlyName) && !lstClients.Items.Contains(clientIdentifier))
-                                                {
-                                                    lstClients.Items.Add(clientIdentifier);
+                                                    lstClients.Items.Add(clientLabel);
                                                 }
 
                                                 foreach (var item in lstTerminateClients.Items)
@@ -391,13 +384,9 @@ namespace pDocProAdministratorDemo
 
                                                 // This keeps the terminate list in step with the
                                                 // other two lists.
-                                                if (!string.IsNullOrEmpty(friendlyName) && !lstTerminateClients.Items.Contains(friendlyName + " (" + clientIdentifier + ")"))
+                                                if (!lstTerminateClients.Items.Contains(clientLabel))
                                                 {
-                                                    lstTerminateClients.Items.Add(friendlyName + " (" + clientIdentifier + ")");
-                                                }
-                                                else if (string.IsNullOrEmpty(friendlyName) && !lstTerminateClients.Items.Contains(clientIdentifier))
-                                                {
-                                                    lstTerminateClients.Items.Add(clientIdentifier);
+                                                    lstTerminateClients.Items.Add(clientLabel);
                                                 }
 
                                                 break;
