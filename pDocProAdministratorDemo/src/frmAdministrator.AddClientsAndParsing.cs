@@ -41,6 +41,9 @@ namespace pDocProAdministratorDemo
 
 				bool found = false;
 				int iresult = 0;
+				// The client's label in the three lists: "friendly (id)", or the bare id when
+				// there is no friendly name.
+				string clientLabel = string.IsNullOrEmpty(friendlyName) ? clientIdentifier : friendlyName + " (" + clientIdentifier + ")";
 
 
                 // This in-memory document is what the deferred queries below run against. Later
@@ -306,10 +309,8 @@ namespace pDocProAdministratorDemo
                                                     comboBoxIndex++;
                                                 }
 
-                                                // The label, "friendly (id)" or the bare id when there
-                                                // is no friendly name, is appended if it is still
-                                                // missing after the rename pass.
-                                                string clientLabel = string.IsNullOrEmpty(friendlyName) ? clientIdentifier : friendlyName + " (" + clientIdentifier + ")";
+                                                // The label is appended if it is still missing after
+                                                // the rename pass.
                                                 if (!cmbDefaultClient.Items.Contains(clientLabel))
                                                 {
                                                     cmbDefaultClient.Items.Add(clientLabel);
@@ -417,18 +418,9 @@ namespace pDocProAdministratorDemo
 				}
 
 				lstvwSignClients.Items.Add(listItem);
-                if (!string.IsNullOrEmpty(friendlyName))
-                {
-                    lstClients.Items.Add(friendlyName + " (" + clientIdentifier + ")");
-                    lstTerminateClients.Items.Add(friendlyName + " (" + clientIdentifier + ")");
-                    cmbDefaultClient.Items.Add(friendlyName + " (" + clientIdentifier + ")");
-                }
-                else
-                {
-                    lstClients.Items.Add(clientIdentifier);
-                    lstTerminateClients.Items.Add(clientIdentifier);
-                    cmbDefaultClient.Items.Add(clientIdentifier);
-                }
+                lstClients.Items.Add(clientLabel);
+                lstTerminateClients.Items.Add(clientLabel);
+                cmbDefaultClient.Items.Add(clientLabel);
                 // The session timeout in the stored value comes from the text box, not from
                 // signingSessionTimeOut. Non-numeric text throws.
                 int sessionTimeout = Convert.ToInt32(txtSessionTimeout.Text);
