@@ -41,8 +41,8 @@ namespace pDocProAdministratorDemo
 
 				bool found = false;
 				int iresult = 0;
-				// The client's label in the three lists: "friendly (id)", or the bare id when
-				// there is no friendly name.
+				// The client's label in the grid and the three lists: "friendly (id)", or the bare
+				// id when there is no friendly name.
 				string clientLabel = string.IsNullOrEmpty(friendlyName) ? clientIdentifier : friendlyName + " (" + clientIdentifier + ")";
 
 
@@ -193,14 +193,7 @@ namespace pDocProAdministratorDemo
 							}
 							if (newClient == clientIdentifier)
 							{
-                                if (!string.IsNullOrEmpty(friendlyName))
-                                {
-                                    Item.SubItems[0].Text = friendlyName + " (" + clientIdentifier + ")";
-                                }
-                                else
-                                {
-                                    Item.SubItems[0].Text = clientIdentifier;
-                                }
+                                Item.SubItems[0].Text = clientLabel;
 
 								if (Item.SubItems[2].Text != portNumber.ToString())
 								{
@@ -285,24 +278,12 @@ namespace pDocProAdministratorDemo
                                                         // the list order. It is selected again if it was the
                                                         // default client.
                                                         cmbDefaultClient.Items.RemoveAt(comboBoxIndex);
-                                                        if (!string.IsNullOrEmpty(friendlyName))
+                                                        cmbDefaultClient.Items.Insert(comboBoxIndex, clientLabel);
+                                                        if (defaultClientName == comboClientIdentifier)
                                                         {
-                                                            cmbDefaultClient.Items.Insert(comboBoxIndex, friendlyName + " (" + clientIdentifier + ")");
-                                                            if (defaultClientName == comboClientIdentifier)
-                                                            {
-                                                                cmbDefaultClient.SelectedItem = friendlyName + " (" + clientIdentifier + ")";
-                                                            }
-                                                            UpdateDefaultClient();
+                                                            cmbDefaultClient.SelectedItem = clientLabel;
                                                         }
-                                                        else
-                                                        {
-                                                            cmbDefaultClient.Items.Insert(comboBoxIndex, clientIdentifier);
-                                                            if (defaultClientName == comboClientIdentifier)
-                                                            {
-                                                                cmbDefaultClient.SelectedItem = clientIdentifier;
-                                                            }
-                                                            UpdateDefaultClient();
-                                                        }
+                                                        UpdateDefaultClient();
 
                                                         break;
                                                     }
@@ -332,14 +313,7 @@ namespace pDocProAdministratorDemo
                                                     if (clientName == clientIdentifier.ToString())
                                                     {
                                                         lstClients.Items.RemoveAt(defaultClientIndex);
-                                                        if (!string.IsNullOrEmpty(friendlyName))
-                                                        {
-                                                            lstClients.Items.Insert(defaultClientIndex, friendlyName + " (" + clientIdentifier + ")");
-                                                        }
-                                                        else
-                                                        {
-                                                            lstClients.Items.Insert(defaultClientIndex, clientIdentifier);
-                                                        }
+                                                        lstClients.Items.Insert(defaultClientIndex, clientLabel);
 
                                                         break;
                                                     }
@@ -369,14 +343,7 @@ namespace pDocProAdministratorDemo
                                                     if (Client == clientIdentifier.ToString())
                                                     {
                                                         lstTerminateClients.Items.RemoveAt(terminateClientIndex);
-                                                        if (!string.IsNullOrEmpty(friendlyName))
-                                                        {
-                                                            lstTerminateClients.Items.Insert(terminateClientIndex, friendlyName + " (" + clientIdentifier + ")");
-                                                        }
-                                                        else
-                                                        {
-                                                            lstTerminateClients.Items.Insert(terminateClientIndex, clientIdentifier);
-                                                        }
+                                                        lstTerminateClients.Items.Insert(terminateClientIndex, clientLabel);
 
                                                         break;
                                                     }
