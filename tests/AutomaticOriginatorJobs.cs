@@ -33,7 +33,9 @@ namespace pDocPro.Tests
             System.Timers.Timer timer = (System.Timers.Timer)Static("_timerFileMonitor");
             if (timer != null)
             {
+                // Disposed, so a tick still running cannot restart it into the next test.
                 timer.Stop();
+                timer.Dispose();
             }
             // An operator window still open is closed as after its Confirm button, once it is shown.
             foreach (Form window in Ui.Run(() => Application.OpenForms.Cast<Form>().Where(form => form is pDocProAutomaticOriginator.frmpDocAutoOriginator).ToArray()))
