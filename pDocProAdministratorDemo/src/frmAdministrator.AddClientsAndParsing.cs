@@ -375,14 +375,7 @@ namespace pDocProAdministratorDemo
 				}
 
 
-				if (!string.IsNullOrEmpty(friendlyName))
-				{
-					listItem = new ListViewItem(new string[] { friendlyName + " (" + clientIdentifier + ")", "", portNumber.ToString(), signingSessionTimeOut.ToString(), checkForSignaturePad.ToString() });
-				}
-				else
-				{
-					listItem = new ListViewItem(new string[] { clientIdentifier, "", portNumber.ToString(), signingSessionTimeOut.ToString(), checkForSignaturePad.ToString() });
-				}
+				listItem = new ListViewItem(new string[] { clientLabel, "", portNumber.ToString(), signingSessionTimeOut.ToString(), checkForSignaturePad.ToString() });
 
 				lstvwSignClients.Items.Add(listItem);
                 lstClients.Items.Add(clientLabel);
