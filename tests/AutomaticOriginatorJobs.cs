@@ -127,7 +127,7 @@ namespace pDocPro.Tests
             Assert.True(Ui.WaitFor(() => (window = Application.OpenForms.OfType<pDocProAutomaticOriginator.frmpDocAutoOriginator>()
                 .FirstOrDefault(form => form.IsHandleCreated && form.Visible)) != null, 20000));
             // Mono may run an Invoke while the load still lays the window out, before it disables Confirm Save.
-            Assert.True(Ui.WaitFor(() => (bool)window.GetType().GetField("_isOpened", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window), 20000));
+            Assert.True(Ui.WaitFor(() => Ui.Get<bool>(window, "_isOpened"), 20000));
             return window;
         }
 
