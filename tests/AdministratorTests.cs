@@ -155,6 +155,36 @@ namespace pDocPro.Tests
             }
         }
 
+        [Fact]
+        public void DetectRenamesTheDefaultClientEverywhere()
+        {
+            int port;
+            SigningClientDevice.Program device = Suite.StartDevice(out port, "--name", "Front Desk");
+            try
+            {
+                Open();
+                Detect("1 new client(s) found.");
+                Ui.Run(() => Control<ComboBox>("cmbDefaultClient").SelectedItem = "Front Desk (127.0.0.1)");
+                Click("btnApplySystemInfo");
+                Assert.True(WaitForMessage("Information updated successfully."));
+                device.Stop();
+                device = Suite.StartDevice(out port, "--name", "Reception");
+                Ui.Reset();
+
+                Detect("No new clients found.");
+
+                Assert.Equal(new[] { "No new clients found." }, Ui.Shown);
+                Assert.Equal(new[] { "Reception (127.0.0.1)|Available|" + port + "|10|False" }, Rows());
+                AssertListed("Reception (127.0.0.1)");
+                Assert.Equal("Reception (127.0.0.1)", Ui.Run(() => Control<ComboBox>("cmbDefaultClient").SelectedItem));
+                Assert.Equal(new[] { "127.0.0.1", "Reception" }, Suite.Configuration.Element("System").Element("DefaultClient").Elements().Select(e => e.Value));
+            }
+            finally
+            {
+                device.Stop();
+            }
+        }
+
         /// <summary>The client lists of the Home Screen tab and the default-client choice.</summary>
         private void AssertListed(params string[] labels)
         {

@@ -906,6 +906,11 @@ namespace pDocProAdministratorDemo
         /// <param name="e">event data</param>
         private void cmbDefaultClient_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // With nothing selected there is nothing to check or record.
+            if (cmbDefaultClient.SelectedItem == null)
+            {
+                return;
+            }
             // The status check runs only when a real previous client was chosen (not empty and not
             // "None") and the selection changed. Otherwise the new selection is simply recorded.
             if (!((cmbDefaultClient.SelectedItem.ToString() == _prevSelDefaultClient) ||
